@@ -1,0 +1,14 @@
+using System;
+using ProtoBuffer.Serialization;
+using DRASANEX.Sims4.Locks;
+
+namespace DRASANEX.Sims4.Network.Persistence
+{
+	public class PersistableTraitTracker : ProtoMessageBaseReduce<PersistableTraitTracker>
+	{
+
+	  [ProtoMember(1, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed, ValueType=ValueTypes.UInt32)]
+    public UInt32[] TraitIds { get; set; }
+
+	}
+}

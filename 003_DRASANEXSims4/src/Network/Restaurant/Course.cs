@@ -1,0 +1,16 @@
+namespace DRASANEX.Sims4.Network.Restaurant
+{
+    using pb = ProtoBuffer.Serialization;
+    using Localization;
+    /// <summary>
+    /// One course; CourseTag is 0 when unsent.
+    /// </summary>
+    public class Course : pb::ProtoMessageBaseReduce<Course>
+    {
+        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        public RecipeItem[] Items { get; set; }
+        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT32)]
+        [System.ComponentModel.DefaultValue(0)]
+        public uint CourseTag { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using DRASANEX.Sims4.Network.ResourceKeys;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.Social {
+
+
+/// <summary>
+/// Personas are returned in wire order.
+/// </summary>
+public class SocialPersonaResponseMsg : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialPersonaResponseMsg> {
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@string, Kind=LabelKinds.repeated)]
+  public string[] Personas {
+    get; 
+    set; 
+  }
+}
+}

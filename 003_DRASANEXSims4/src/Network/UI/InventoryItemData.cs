@@ -1,0 +1,19 @@
+using DRASANEX.Sims4;
+using DRASANEX.Sims4.Network;
+using ProtoBuffer;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.UI
+{
+    public class InventoryItemData : ProtoMessageBaseReduce<InventoryItemData>
+    {
+        [ProtoMember(1, 4, Kind=2)]
+        public ulong DefinitionId { get; set; }
+
+        /// <summary>
+        /// Both fields are required, so DynamicData has to be set before sending.
+        /// </summary>
+        [ProtoMember(2, 11, Kind=2)]
+        public DRASANEX.Sims4.Network.UI.DynamicInventoryItemData DynamicData { get; set; }
+    }
+}

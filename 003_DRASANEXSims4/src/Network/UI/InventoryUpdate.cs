@@ -1,0 +1,18 @@
+using DRASANEX.Sims4.Network;
+using ProtoBuffer;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.UI
+{
+    public class InventoryUpdate : ProtoMessageBaseReduce<InventoryUpdate>
+    {
+        /// <summary>
+        /// Both fields are required. SimId is a varint uint64 and Size a uint32.
+        /// </summary>
+        [ProtoMember(1, 4, Kind=2)]
+        public ulong SimId { get; set; }
+
+        [ProtoMember(2, 13, Kind=2)]
+        public uint Size { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using DRASANEX.Sims4.Network.ResourceKeys;
+using ProtoBuffer.Serialization;
+
+namespace DRASANEX.Sims4.Network.UI {
+
+
+/// <summary>
+/// The repeated entries keep their wire order, and an empty list is legal.
+/// </summary>
+public class RetailMarkupMultiplierMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce<RetailMarkupMultiplierMessage> {
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.message, Kind=LabelKinds.repeated)]
+  public RetailMarkupMultiplierEntry[] MarkupMultipliers {
+    get; 
+    set; 
+  }
+}
+}

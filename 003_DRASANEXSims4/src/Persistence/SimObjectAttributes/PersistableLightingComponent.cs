@@ -1,0 +1,30 @@
+namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
+{
+    using ProtoBuffer.Serialization;
+    using System.ComponentModel;
+
+    /// <summary>
+    /// Lighting state. Field 2 is not used, so its number must stay free for compatibility.
+    /// </summary>
+    public class PersistableLightingComponent : ProtoMessageBaseReduce<PersistableLightingComponent>
+    {
+        [ProtoMember(1, ValueTypes.Single_Float)]
+        [DefaultValue(0)]
+        public float DimmerSetting { get; set; }
+        
+        /// <summary>
+        /// Color is stored as one 32-bit unsigned value.
+        /// </summary>
+        [ProtoMember(3, ValueTypes.UInt32_Variable)]
+        [DefaultValue(0)]
+        public uint Color { get; set; }
+        
+        [ProtoMember(4, ValueTypes.Single_Float)]
+        [DefaultValue(0)]
+        public float PendingDimmerSetting { get; set; }
+        
+        [ProtoMember(5, ValueTypes.Single_Float)]
+        [DefaultValue(0)]
+        public float UserIntensity { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using Sims4TrayImporter.Properties;
+using System.Windows.Forms;
+using static Sims4TrayImporter.Enums.Common;
+
+namespace Sims4TrayImporter.Controls
+{
+    /// <summary>
+    /// Default icon kinds for a content item.
+    /// </summary>
+    public enum ContentImage
+    {
+        None,
+        TypeHH,
+        TypeBP,
+        TypeRO,
+        TypeALL,
+        ModdedContent,
+        ModdedImage,
+        Featured
+    }
+  
+}

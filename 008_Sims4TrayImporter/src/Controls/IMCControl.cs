@@ -1,0 +1,12 @@
+using Sims4TrayImporter.Resources.Enums;
+
+namespace Sims4TrayImporter.Controls
+{
+    internal interface IMCControl
+    {
+        /// <summary>
+        /// Turns the MC state on or off for the control.
+        /// </summary>
+        void SetMCState(bool enabled);
+    }
+}
