@@ -805,11 +805,11 @@ namespace ProtoBuffer
                         {
                             field.type = attr.DataType;
                         }
-                        if (attr.Kind != LabelKinds.Unknown)
+                        if (attr.Kind != LabelKinds.NotDefined)
                         {
                             field.kind = attr.Kind;
                         }
-                        if (attr.PackMode != ProtoPackMode.Unknown)
+                        if (attr.PackMode != ProtoPackMode.NotSet)
                         {
                             field.ispacked = attr.PackMode == ProtoPackMode.Packed;
                         }

@@ -102,9 +102,10 @@ namespace Sims4.GameInfos {
                 InitMac(productname);
                 break;
             default:
-                // Only Windows and macOS have a lookup path; any other platform throws rather than
-                // yielding an empty product.
-                throw new InvalidDataException("Platform not supported!");
+                // Only Windows and macOS have a native lookup path; any other platform reports the
+                // product as not installed, so that the XML settings decide.
+                IsInstalled = false;
+                break;
             }
         }
 
@@ -323,7 +324,7 @@ namespace Sims4.GameInfos {
                             pi._exePathOverride = exePath;
 
                             Version ver;
-                            if (!Version.TryParse(XElementGetValue(e.Element("InstallDir"), "1.0.0.0"), out ver))
+                            if (!Version.TryParse(XElementGetValue(e.Element("Version"), "1.0.0.0"), out ver))
                                 ver = new Version(1, 0, 0, 0);
                             pi.Version = ver;
 

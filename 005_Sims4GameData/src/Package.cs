@@ -368,7 +368,7 @@ namespace Sims4.GameData
 
         public static Package Open(System.IO.Stream stream) { return Open(stream, true, false); }
 
-        public IndexEntry? Find(uint? type, uint? group, ulong? instance)
+        public IndexEntry? Find(uint? type, uint? group = null, ulong? instance = null)
         {
             bool byType = type.HasValue, byGroup = group.HasValue, byInstance = instance.HasValue;
             if (byType || byGroup || byInstance)
@@ -395,7 +395,7 @@ namespace Sims4.GameData
             return null;
         }
 
-        public IEnumerable<IndexEntry> FindAll(uint? type, uint? group, ulong? instance)
+        public IEnumerable<IndexEntry> FindAll(uint? type, uint? group = null, ulong? instance = null)
         {
             bool byType = type.HasValue, byGroup = group.HasValue, byInstance = instance.HasValue;
             if (byType || byGroup || byInstance)

@@ -336,10 +336,10 @@ namespace Sims4.GameData
 
 		private void CompressDataEnhanced(Stream input, Stream output)
 		{
-			// The final argument keeps the output stream open, so the caller can still rewind the
+			// The non-disposing wrapper keeps the output stream open, so the caller can still rewind the
 			// buffer and copy it.
-			using (var zlibStream = new ZlibStream(output, CompressionMode.Compress, CompressionLevel.BestCompression,
-				true)) {
+			using (var zlibStream = new ZlibStream(SharpCompress.IO.NonDisposingStream.Create(output, false),
+				CompressionMode.Compress, CompressionLevel.BestCompression)) {
 				input.CopyTo(zlibStream);
 				zlibStream.Flush();
 			}

@@ -104,6 +104,27 @@ namespace ProtoBuffer.Serialization
     {
 
       var result = Activator.CreateInstance<T>();
+      return (T)ReadFields(result, stream);
+    }
+
+    public object Deserialize(byte[] data)
+    {
+      using (var stream = new MemoryStream(data))
+      {
+        return Deserialize(stream);
+      }
+    }
+
+    /// <summary>
+    /// Parses the stream into this instance, as LoadFromStream does, and returns it.
+    /// </summary>
+    public object Deserialize(Stream stream)
+    {
+      return ReadFields(this, stream);
+    }
+
+    private static ProtoMessage ReadFields(ProtoMessage result, Stream stream)
+    {
       ProtoFieldInfo[] fields = result.CreateHelpers();
       var dictFields = fields.ToDictionary(k => k.number, v => v);
 

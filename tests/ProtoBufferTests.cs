@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.IO;
+using ProtoBuffer;
+using ProtoBuffer.Serialization;
+using Xunit;
+
+namespace Sims4TrayImporter.Tests
+{
+    public class SampleChild : ProtoMessageBaseReduce<SampleChild>
+    {
+        [ProtoMember(1, ValueTypes.String)]
+        public string Name { get; set; }
+    }
+
+    public class SampleMessage : ProtoMessageBaseReduce<SampleMessage>
+    {
+        [ProtoMember(1, ValueTypes.UInt64)]
+        public ulong Id { get; set; }
+
+        [ProtoMember(2, ValueTypes.String)]
+        public string Title { get; set; }
+
+        [ProtoMember(3, ValueTypes.Message)]
+        public SampleChild Child { get; set; }
+
+        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Normal)]
+        public List<uint> Values { get; set; }
+    }
+
+    public class ProtoBufferTests
+    {
+        static byte[] Sample()
+        {
+            using (var ms = new MemoryStream())
+            {
+                using (var w = new ProtoWriter(ms))
+                {
+                    w.WriteMessage(1, 0x123456789UL);
+                    w.WriteMessage(2, "title");
+                    var child = new SampleChild { Name = "child" };
+                    w.WriteMessage(3, child.Serialize());
+                    w.WriteMessage(4, 7u);
+                    w.WriteMessage(4, 9u);
+                    w.WriteMessage(15, 42); // not in the message class
+                }
+                return ms.ToArray();
+            }
+        }
+
+        [Fact]
+        public void MessageReadsAndWritesBackWithUnknownFields()
+        {
+            var msg = ProtoFactory.CreateMessage<SampleMessage>(Sample());
+            Assert.Equal(0x123456789UL, msg.Id);
+            Assert.Equal("title", msg.Title);
+            Assert.Equal("child", msg.Child.Name);
+            Assert.Equal(new uint[] { 7, 9 }, msg.Values);
+            Assert.Single(msg.UninterpretedFields);
+
+            var again = ProtoFactory.CreateMessage<SampleMessage>(((MemoryStream)ProtoFactory.CreateStream(msg)).ToArray());
+            Assert.Equal("title", again.Title);
+            Assert.Equal("child", again.Child.Name);
+            Assert.Equal(new uint[] { 7, 9 }, again.Values);
+            Assert.Equal(15, Assert.Single(again.UninterpretedFields).number);
+        }
+
+        [Fact]
+        public void ReaderReadsFieldsThatWriterWrote()
+        {
+            var ms = new MemoryStream();
+            using (var w = new ProtoWriter(ms))
+            {
+                w.WriteMessage(1, -5, false, true);
+                w.WriteMessage(2, 1.5f);
+                w.WriteMessage(3, new byte[] { 1, 2, 3 });
+            }
+            var fields = new ProtoReader().ReadAllMessages(ms.ToArray(),
+                new ProtoFieldInfo(1, ValueTypes.SInt32, "A"),
+                new ProtoFieldInfo(2, ValueTypes.Float, "B"),
+                new ProtoFieldInfo(3, ValueTypes.Bytes, "C"));
+            Assert.Equal(3, fields.Length);
+            Assert.Equal(-5, fields[0].value);
+            Assert.Equal(1.5f, fields[1].value);
+            Assert.Equal(new byte[] { 1, 2, 3 }, fields[2].value);
+            Assert.Equal(WireType.Fixed32, fields[1].wire_type);
+        }
+    }
+}
