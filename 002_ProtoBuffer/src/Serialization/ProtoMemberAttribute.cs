@@ -27,7 +27,11 @@ namespace ProtoBuffer.Serialization
     /// Number is read-only because it identifies the member on the wire.
     /// </summary>
     public int Number { get; }
-    public ValueTypes DataType { get; }
+    public ValueTypes DataType { get; private set; }
+    /// <summary>
+    /// The named form of DataType.
+    /// </summary>
+    public ValueTypes ValueType { get { return DataType; } set { DataType = value; } }
     public LabelKinds Kind { get; set; }
     public ProtoPackMode PackMode { get; set; }
   }

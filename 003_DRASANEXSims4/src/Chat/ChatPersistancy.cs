@@ -11,15 +11,15 @@ namespace DRASANEX.Sims4.Chat
         /// <summary>
         /// Repeated groups, each holding its own repeated list of users.
         /// </summary>
-        [ProtoMember(1, 11, Kind=3)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public ChatPersistancy.ChatGroup[] Groups { get; set; }
 
         public class ChatGroup : ProtoMessageBaseReduce<ChatPersistancy.ChatGroup>
         {
-            [ProtoMember(1, 9, Kind=2)]
+            [ProtoMember(1, ValueTypes.String, Kind=LabelKinds.Required)]
             public string GroupName { get; set; }
 
-            [ProtoMember(2, 11, Kind=3)]
+            [ProtoMember(2, ValueTypes.Message, Kind=LabelKinds.Repeated)]
             public ChatPersistancy.ChatGroup.ChatGroupUser[] Users { get; set; }
 
             public class ChatGroupUser : ProtoMessageBaseReduce<ChatPersistancy.ChatGroup.ChatGroupUser>
@@ -27,10 +27,10 @@ namespace DRASANEX.Sims4.Chat
                 /// <summary>
                 /// NucleusId is required, while Name is optional and reads as null when absent.
                 /// </summary>
-                [ProtoMember(1, 4, Kind=2)]
+                [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Required)]
                 public ulong NucleusId { get; set; }
 
-                [ProtoMember(2, 9)]
+                [ProtoMember(2, ValueTypes.String)]
                 [DefaultValue(null)]
                 public string Name { get; set; }
             }

@@ -9,10 +9,10 @@ namespace DRASANEX.Sims4.Commands
     /// </summary>
     public class SimTravelCommand : ProtoMessageBaseReduce<SimTravelCommand>
     {
-        [ProtoMember(1, 4, Kind=2)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong DestZoneID { get; set; }
 
-        [ProtoMember(2, 9, Kind=2)]
+        [ProtoMember(2, ValueTypes.String, Kind=LabelKinds.Required)]
         public string SelectedSims { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.S4Common
     /// Packed fixed64 stores each id as 8 bytes after a single length prefix, so three ids take 24
     /// bytes of payload plus one tag and length.
     /// </summary>
-    [ProtoMember(1, ValueTypes.FixedUInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
+    [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] Ids { get; set; }
   }
   
@@ -98,7 +98,7 @@ namespace DRASANEX.Sims4.S4Common
     	/// Each entitlement is written as its own length-delimited entry; an empty or null array
     	/// writes nothing and reads back as no entries.
     	/// </summary>
-    	[ProtoMember(1, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    	[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     	public UserEntitlement[] Entitlements { get; set; }
 
     	[ProtoMember(2, ValueTypes.UInt64)]
@@ -162,7 +162,7 @@ namespace DRASANEX.Sims4.S4Common
     [DefaultValueAttribute(null)]
     public string Gamename {get;set;}
 
-    [ProtoMember(3, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public AchievementItem[] Achievements {get;set;}
   }
 
@@ -176,7 +176,7 @@ namespace DRASANEX.Sims4.S4Common
     [DefaultValueAttribute(0)]
     public uint Mode {get;set;}
 
-    [ProtoMember(3, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public AchievementList[] Lists {get;set;}
 
   }
@@ -219,7 +219,7 @@ namespace DRASANEX.Sims4.S4Common
   // user shopping cart
   public class UserShoppingCart : ProtoMessageBaseReduce<UserShoppingCart>
   {
-    [ProtoMember(1, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public UserShoppingCartItem[] Items { get; set; }
 
     /// <summary>
@@ -245,27 +245,27 @@ namespace DRASANEX.Sims4.S4Common
     /// Each value is a nested message with its own tag and length, larger than a packed list such
     /// as IdList.
     /// </summary>
-    [ProtoMember(1, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public Uint64Value[] Values { get; set; }
   }
   
   public class HouseholdSimIds : ProtoMessageBaseReduce<HouseholdSimIds>
   {
-    [ProtoMember(1, ValueTypes.FixedUInt64)]
+    [ProtoMember(1, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong HouseholdId { get; set; }
 
     /// <summary>
     /// Packed fixed64, the same layout as IdList; a household with no sims writes no field at all.
     /// </summary>
-    [ProtoMember(2, ValueTypes.FixedUInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
+    [ProtoMember(2, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] SimIds { get; set; }
   }
   
   
   public class Schedule : ProtoMessageBaseReduce<Schedule>
   {
-    [ProtoMember(1, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public Schedule.ScheduleEntry[] ScheduleEntries { get; set; }
     
     public class ScheduleEntry : ProtoMessageBaseReduce<Schedule.ScheduleEntry>

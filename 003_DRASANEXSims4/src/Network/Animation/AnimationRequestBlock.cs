@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Animation
     /// </summary>
     public class AnimationRequestBlock : ProtoMessageBaseReduce<AnimationRequestBlock>
     {
-        [ProtoMember(1, ValueTypes.Binary, Kind = LabelKinds.Required)]
+        [ProtoMember(1, ValueTypes.Bytes, Kind = LabelKinds.Required)]
         public byte[] ArbData
         {
             get;

@@ -22,28 +22,28 @@ namespace DRASANEX.Sims4.Network.Area
         /// Packed repeated fields go out as one length-prefixed block, and an empty array sends
         /// nothing.
         /// </summary>
-        [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] GoalsUpdated
         {
             get;
             set;
         }
 
-        [ProtoMember(3, ValueTypes.Int64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+        [ProtoMember(3, ValueTypes.Int64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public long[] GoalValues
         {
             get;
             set;
         }
 
-        [ProtoMember(4, ValueTypes.Int64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+        [ProtoMember(4, ValueTypes.Int64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public long[] GoalObjectives
         {
             get;
             set;
         }
 
-        [ProtoMember(5, ValueTypes.Bool, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+        [ProtoMember(5, ValueTypes.Bool, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public bool[] GoalsThatAreMoney
         {
             get;

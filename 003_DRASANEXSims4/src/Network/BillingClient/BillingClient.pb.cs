@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.BillingClient {
     /// <summary>
     /// Enum field defaulting to 0, so an omitted code reads as the enum's zero member.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enumeration)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enum)]
     [DefaultValue(0)]
     public BillingClientResponseType ResponseCode { get; set; }
   }

@@ -11,7 +11,7 @@ namespace DRASANEX.Sims4.Network.Business
 		[ProtoMember(1, ValueTypes.Fixed64), DefaultValue(0)]
 		public ulong ZoneId { get; set; }
 
-		[ProtoMember(2, ValueTypes.F32), DefaultValue(0)]
+		[ProtoMember(2, ValueTypes.Float), DefaultValue(0)]
 		public float Score { get; set; }
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace DRASANEX.Sims4.Network.ChunkHeaders
 		/// <summary>
 		/// Packed, so all Sim ids travel as one length-delimited block.
 		/// </summary>
-		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] SimIds { get; set; }
 
 		[ProtoMember(3, ValueTypes.UInt64), DefaultValue(0)]

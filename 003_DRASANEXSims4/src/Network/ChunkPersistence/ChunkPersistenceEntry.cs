@@ -10,7 +10,7 @@ namespace DRASANEX.Sims4.Network.ChunkPersistence
 		/// </summary>
 		[ProtoMember(1, ValueTypes.UInt32), DefaultValue(0)]
 		public uint DataCRC { get; set; }
-		[ProtoMember(2, ValueTypes.CString), DefaultValue((string)null)]
+		[ProtoMember(2, ValueTypes.String), DefaultValue((string)null)]
 		public string FileName { get; set; }
 	}
 }

@@ -50,16 +50,16 @@ namespace DRASANEX.Sims4.Network.Commodities
 		/// Commodity ids here are 32-bit varints, while CommodityProgressUpdate carries its id as
 		/// Fixed64.
 		/// </summary>
-		[ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public uint[] CommodityIds { get; set; }
 
-		[ProtoMember(2, ValueTypes.F32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(2, ValueTypes.Float, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public float[] ChangeRate { get; set; }
 
-		[ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public uint[] CommodityImageIndex { get; set; }
 
-		[ProtoMember(4, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(4, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] CommodityGuids { get; set; }
 	}
 
@@ -98,10 +98,10 @@ namespace DRASANEX.Sims4.Network.Commodities
 		/// CurrentValue, RateOfChange and CommodityStateIndex are all required, so a Remove entry
 		/// must still fill them.
 		/// </summary>
-		[ProtoMember(2, ValueTypes.F32, Kind = LabelKinds.Required)]
+		[ProtoMember(2, ValueTypes.Float, Kind = LabelKinds.Required)]
 		public float CurrentValue { get; set; }
 
-		[ProtoMember(3, ValueTypes.F32, Kind = LabelKinds.Required)]
+		[ProtoMember(3, ValueTypes.Float, Kind = LabelKinds.Required)]
 		public float RateOfChange { get; set; }
 
 		[ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Required)]
@@ -176,7 +176,7 @@ namespace DRASANEX.Sims4.Network.Commodities
 		[ProtoMember(1, ValueTypes.Fixed64), DefaultValue(0)]
 		public ulong StatId { get; set; }
 
-		[ProtoMember(2, ValueTypes.F32), DefaultValue(0)]
+		[ProtoMember(2, ValueTypes.Float), DefaultValue(0)]
 		public float ChangeRate { get; set; }
 
 		[ProtoMember(3, ValueTypes.UInt32), DefaultValue(0)]
@@ -194,7 +194,7 @@ namespace DRASANEX.Sims4.Network.Commodities
 		[ProtoMember(1, ValueTypes.Fixed64), DefaultValue(0)]
 		public ulong StatId { get; set; }
 
-		[ProtoMember(2, ValueTypes.F32), DefaultValue(0)]
+		[ProtoMember(2, ValueTypes.Float), DefaultValue(0)]
 		public float Amount { get; set; }
 
 	}

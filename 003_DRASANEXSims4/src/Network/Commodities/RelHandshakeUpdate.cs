@@ -30,10 +30,10 @@ namespace DRASANEX.Sims4.Network.Commodities
 		/// <summary>
 		/// BitIds are 32-bit here, unlike the 64-bit bit ids in RelationshipUpdate.
 		/// </summary>
-		[ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public uint[] BitIds { get; set; }
 
-		[ProtoMember(4, ValueTypes.Enum, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(4, ValueTypes.Enum, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public HandshakeStatus[] BitStatus { get; set; }
 	}
 }

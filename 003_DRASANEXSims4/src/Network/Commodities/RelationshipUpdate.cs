@@ -9,13 +9,13 @@ namespace DRASANEX.Sims4.Network.Commodities
 	/// </summary>
 	public class RelationshipUpdate : ProtoMessageBaseReduce<RelationshipUpdate>
 	{
-		[ProtoMember(1, ValueTypes.F32), DefaultValue(0)]
+		[ProtoMember(1, ValueTypes.Float), DefaultValue(0)]
 		public float Score { get; set; }
 
-		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] BitIds { get; set; }
 
-		[ProtoMember(5, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(5, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] TrackBitIds { get; set; }
 
 		/// <summary>
@@ -27,13 +27,13 @@ namespace DRASANEX.Sims4.Network.Commodities
 		[ProtoMember(4, ValueTypes.UInt64), DefaultValue(0)]
 		public ulong TargetSimId { get; set; }
 
-		[ProtoMember(6, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(6, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] HandshakeBitIds { get; set; }
 
 		[ProtoMember(7, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public RelationshipTrack[] Tracks { get; set; }
 
-		[ProtoMember(8, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(8, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] KnownTraitIds { get; set; }
 
 		[ProtoMember(9, ValueTypes.Message), DefaultValue((Consts.ManagerObjectId)null)]
@@ -49,12 +49,12 @@ namespace DRASANEX.Sims4.Network.Commodities
 
 		[ProtoMember(12, ValueTypes.UInt32), DefaultValue(0)]
 		public uint NumTraits { get; set; }
-		[ProtoMember(13, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(13, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] KnownCareertrackIds { get; set; }
 		[ProtoMember(14, ValueTypes.UInt64), DefaultValue(0)]
 		public ulong LastUpdateTime { get; set; }
 
-		[ProtoMember(15, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(15, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] KnownStatIds { get; set; }
 	}
 }

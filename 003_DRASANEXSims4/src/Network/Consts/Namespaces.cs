@@ -44,7 +44,7 @@ namespace DRASANEX.Sims4.Network.Consts
             Mask = uint.MaxValue;
         }
     
-        [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
         public ManagerObjectId Id { get; set; }
 
         /// <summary>

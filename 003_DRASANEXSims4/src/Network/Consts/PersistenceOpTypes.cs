@@ -1,4 +1,3 @@
-using Contracts = Google.ProtocolBuffers.Serialization;
 
 namespace DRASANEX.Sims4.Network.Consts
 {

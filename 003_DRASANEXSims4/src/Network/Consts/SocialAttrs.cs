@@ -1,5 +1,4 @@
 using System;
-using Contracts = Google.ProtocolBuffers.Serialization;
 
 namespace DRASANEX.Sims4.Network.Consts
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DRASANEX.Sims4.Network;
 using DRASANEX.Sims4.Network.DebugVisualization;
 using DRASANEX.Sims4.Network.Math;
-using DRASANEX.Sims4.Network.Vfx;
 using ProtoBuffer.Serialization;
 
 // ReSharper disable InconsistentNaming
@@ -15,15 +14,15 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
     /// </summary>
     public class DebugViz_LineSet : ProtoMessageBaseReduce<DebugViz_LineSet>
     {
-        [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public Line[] Lines { get; set; }
 
         public class Line : ProtoMessageBaseReduce<Line>
         {
-            [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Required)]
+            [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
             public Vector3 Begin { get; set; }
 
-            [ProtoMemberAttribute(2, ValueTypes.Object, Kind = LabelKinds.Required)]
+            [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Required)]
             public Vector3 End { get; set; }
 
             [ProtoMemberAttribute(3, ValueTypes.UInt32, Kind = LabelKinds.Required)]
@@ -48,8 +47,28 @@ namespace DRASANEX.Sims4.Network.DebugVisualization
         [DefaultValueAttribute(0)]
         public ulong ZoneId { get; set; }
 
-        [ProtoMemberAttribute(4, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DebugViz_Text[] TextSet { get; set; }
+    }
+
+    /// <summary>
+    /// A text drawn at a position, with its foreground and background colours.
+    /// </summary>
+    public class DebugViz_Text : ProtoMessageBaseReduce<DebugViz_Text>
+    {
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
+        public Vector3 Position { get; set; }
+
+        [ProtoMemberAttribute(2, ValueTypes.String, Kind = LabelKinds.Required)]
+        public string Text { get; set; }
+
+        [ProtoMemberAttribute(3, ValueTypes.UInt32)]
+        [DefaultValueAttribute(0)]
+        public uint ColorForeground { get; set; }
+
+        [ProtoMemberAttribute(4, ValueTypes.UInt32)]
+        [DefaultValueAttribute(0)]
+        public uint ColorBackground { get; set; }
     }
 
     /// <summary>

@@ -18,20 +18,20 @@ namespace DRASANEX.Sims4.Network.Dialog
         [ProtoMemberAttribute(1, ValueTypes.UInt64, Kind = LabelKinds.Required)]
         public ulong SimId { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Required)]
         public UiDialogMessage Dialog { get; set; }
 
-        [ProtoMemberAttribute(3, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(3, ValueTypes.Message, Kind = LabelKinds.Required)]
         public LocalizedString SecondaryTitle { get; set; }
 
-        [ProtoMemberAttribute(4, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(4, ValueTypes.Message, Kind = LabelKinds.Required)]
         public LocalizedString AgeDescription { get; set; }
 
-        [ProtoMemberAttribute(5, ValueTypes.Object)]
+        [ProtoMemberAttribute(5, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString NamingTitleText { get; set; }
 
-        [ProtoMemberAttribute(6, ValueTypes.Object)]
+        [ProtoMemberAttribute(6, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString AspirationsAndTraitAssignmentText { get; set; }
 
@@ -44,13 +44,13 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// one byte and a full 64-bit id costs ten. Null and an empty array both put nothing on the
         /// wire.
         /// </summary>
-        [ProtoMemberAttribute(8, ValueTypes.UInt64, Kind = LabelKinds.Array, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(8, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] CurrentPersonalityTraitIds { get; set; }
 
-        [ProtoMemberAttribute(9, ValueTypes.UInt64, Kind = LabelKinds.Array, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(9, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] AvailablePersonalityTraitIds { get; set; }
 
-        [ProtoMemberAttribute(10, ValueTypes.UInt64, Kind = LabelKinds.Array, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(10, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] AvailableAspirationIds { get; set; }
 
         [ProtoMemberAttribute(11, ValueTypes.Bool)]
@@ -63,14 +63,14 @@ namespace DRASANEX.Sims4.Network.Dialog
     /// </summary>
     public class RetailSummaryDialog : ProtoMessageBaseReduce<RetailSummaryDialog>
     {
-        [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
         public LocalizedString Name { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString Subtitle { get; set; }
 
-        [ProtoMemberAttribute(3, ValueTypes.Object)]
+        [ProtoMemberAttribute(3, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public IconInfo Icon { get; set; }
 
@@ -78,7 +78,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [DefaultValueAttribute(0)]
         public uint HoursOpen { get; set; }
 
-        [ProtoMemberAttribute(5, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(5, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RetailSummaryLineItem[] LineItems { get; set; }
 
         /// <summary>
@@ -92,10 +92,10 @@ namespace DRASANEX.Sims4.Network.Dialog
 
     public class RetailSummaryLineItem : ProtoMessageBaseReduce<RetailSummaryLineItem>
     {
-        [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
         public LocalizedString Name { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString ItemType { get; set; }
 
@@ -118,10 +118,10 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// Employees and AvailableSims share one row type, and every row must carry its required
         /// SimId.
         /// </summary>
-        [ProtoMemberAttribute(2, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RetailEmployeeRowData[] Employees { get; set; }
 
-        [ProtoMemberAttribute(3, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RetailEmployeeRowData[] AvailableSims { get; set; }
 
         [ProtoMemberAttribute(4, ValueTypes.UInt32)]
@@ -138,7 +138,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [ProtoMemberAttribute(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public ulong SimId { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object)]
+        [ProtoMemberAttribute(2, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString SatisfactionString { get; set; }
 
@@ -146,7 +146,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [DefaultValueAttribute(0)]
         public uint Pay { get; set; }
 
-        [ProtoMemberAttribute(4, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RetailEmployeeSkillData[] SkillData { get; set; }
 
         [ProtoMemberAttribute(5, ValueTypes.UInt32)]
@@ -176,7 +176,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [ProtoMemberAttribute(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint BucksType { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public GameplayPerk[] PerkList { get; set; }
     }
 
@@ -197,19 +197,19 @@ namespace DRASANEX.Sims4.Network.Dialog
         [DefaultValueAttribute(PerkType.Default)]
         public PerkType Type { get; set; }
 
-        [ProtoMemberAttribute(3, ValueTypes.Object)]
+        [ProtoMemberAttribute(3, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString DisplayName { get; set; }
 
-        [ProtoMemberAttribute(4, ValueTypes.Object)]
+        [ProtoMemberAttribute(4, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString Description { get; set; }
 
-        [ProtoMemberAttribute(5, ValueTypes.Object)]
+        [ProtoMemberAttribute(5, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public LocalizedString DisabledTooltip { get; set; }
 
-        [ProtoMemberAttribute(6, ValueTypes.Object)]
+        [ProtoMemberAttribute(6, ValueTypes.Message)]
         [DefaultValueAttribute(null)]
         public IconInfo Icon { get; set; }
 
@@ -233,7 +233,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// Packed fixed64 ids take eight bytes each, so three ids make a 24-byte payload plus tag
         /// and length. ConflictingPerks is encoded the same way.
         /// </summary>
-        [ProtoMemberAttribute(11, ValueTypes.Fixed64, Kind = LabelKinds.Array, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(11, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] LockOnPurchase { get; set; }
 
         [ProtoMemberAttribute(12, ValueTypes.Bool)]
@@ -244,7 +244,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [DefaultValueAttribute(0)]
         public ulong NextPerkId { get; set; }
 
-        [ProtoMemberAttribute(14, ValueTypes.Fixed64, Kind = LabelKinds.Array, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(14, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] ConflictingPerks { get; set; }
 
         /// <summary>
@@ -267,13 +267,13 @@ namespace DRASANEX.Sims4.Network.Dialog
         [ProtoMemberAttribute(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint TransferAmount { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.Object, Kind = LabelKinds.Array)]
+        [ProtoMemberAttribute(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public BalanceTransferLotData[] LotData { get; set; }
     }
 
     public class BalanceTransferLotData : ProtoMessageBaseReduce<BalanceTransferLotData>
     {
-        [ProtoMemberAttribute(1, ValueTypes.Object, Kind = LabelKinds.Required)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Required)]
         public LocalizedString LotName { get; set; }
 
         [ProtoMemberAttribute(2, ValueTypes.UInt64)]

@@ -33,31 +33,31 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(3, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(3, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Name
 		{
 			get;
 			set;
 		}
-		[ProtoMember(4, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(4, ValueTypes.Message), DefaultValue(null)]
 		public ResourceKey Icon
 		{
 			get;
 			set;
 		}
-		[ProtoMember(5, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(5, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Description
 		{
 			get;
 			set;
 		}
-		[ProtoMember(6, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(6, ValueTypes.Message), DefaultValue(null)]
 		public IconInfo IconInfo
 		{
 			get;
 			set;
 		}
-		[ProtoMember(7, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(7, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Tooltip
 		{
 			get;

@@ -52,19 +52,19 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(4, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(4, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Label
 		{
 			get;
 			set;
 		}
-		[ProtoMember(5, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(5, ValueTypes.Message), DefaultValue(null)]
 		public ResourceKey Icon
 		{
 			get;
 			set;
 		}
-		[ProtoMember(6, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(6, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Tooltip
 		{
 			get;

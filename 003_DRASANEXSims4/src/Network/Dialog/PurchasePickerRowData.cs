@@ -23,7 +23,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         [DefaultValue(0)]
         public uint NumOwned { get; set; }
 
-        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enabled)]
+        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public uint[] TagList { get; set; }
 
         /// <summary>

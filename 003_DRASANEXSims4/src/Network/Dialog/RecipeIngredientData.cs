@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			// false.
 			this.InInventory = true;
 		}
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public LocalizedString IngredientName
 		{
 			get;

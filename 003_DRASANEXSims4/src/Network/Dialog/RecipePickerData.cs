@@ -24,7 +24,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// <summary>
         /// Packed repeated field of column numbers used for sorting.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enabled)]
+        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public uint[] ColumnSortList { get; set; }
 
         /// <summary>

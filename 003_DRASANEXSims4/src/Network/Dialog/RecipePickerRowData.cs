@@ -32,7 +32,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// Packed encoding writes all ids in one length-delimited field instead of one tag per
         /// element.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enabled)]
+        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public uint[] LinkedOptionIds { get; set; }
 
         [ProtoMember(5, ValueTypes.Message)]

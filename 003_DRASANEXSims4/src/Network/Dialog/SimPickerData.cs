@@ -30,7 +30,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// Field number 11 leaves numbers 4 to 10 unused; numbers must stay unchanged for wire
         /// compatibility.
         /// </summary>
-        [ProtoMember(11, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enabled)]
+        [ProtoMember(11, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public uint[] RelBitCollectionIds { get; set; }
     }
 }

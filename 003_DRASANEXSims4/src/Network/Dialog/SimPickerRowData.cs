@@ -28,7 +28,7 @@ namespace DRASANEX.Sims4.Network.Dialog
         /// <summary>
         /// Packed repeated field; an empty or null array writes nothing.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enabled)]
+        [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public uint[] FailedCriteria { get; set; }
     }
 }

@@ -58,7 +58,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(2, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(2, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Text
 		{
 			get;
@@ -73,13 +73,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(4, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(4, ValueTypes.Message), DefaultValue(null)]
 		public UiExchangeArgs ExchangeArgs
 		{
 			get;
 			set;
 		}
-		[ProtoMember(5, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(5, ValueTypes.Message), DefaultValue(null)]
 		public UiTutorialArgs TutorialArgs
 		{
 			get;
@@ -89,7 +89,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 		/// Command name plus arguments for a choice; the arguments are an object from outside this
 		/// namespace.
 		/// </summary>
-		[ProtoMember(6, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(6, ValueTypes.Message), DefaultValue(null)]
 		public UiCommandArgs CommandWithArgs
 		{
 			get;
@@ -131,7 +131,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(6, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(6, ValueTypes.Message), DefaultValue(null)]
 		public TrayMetadata ItemData
 		{
 			get;
@@ -182,7 +182,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(2, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(2, ValueTypes.Message), DefaultValue(null)]
 		public DRASANEX.Sims4.Commands.RemoteArgs CommandRemoteArgs
 		{
 			get;
@@ -200,13 +200,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(2, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(2, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString DefaultText
 		{
 			get;
 			set;
 		}
-		[ProtoMember(3, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(3, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString InitialValue
 		{
 			get;
@@ -227,7 +227,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(6, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(6, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString RestrictedCharacters
 		{
 			get;
@@ -237,13 +237,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 		/// Field numbers 7 to 9 are not used here; keep them free so existing data still reads
 		/// correctly.
 		/// </summary>
-		[ProtoMember(10, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(10, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString InputTooShortTooltip
 		{
 			get;
 			set;
 		}
-		[ProtoMember(11, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(11, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Title
 		{
 			get;
@@ -276,13 +276,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 		/// Repeated choices; each ChoiceId should be distinct so a response can be matched to one
 		/// choice.
 		/// </summary>
-		[ProtoMember(2, ValueTypes.Object_Value, Kind = LabelKinds.Repeated)]
+		[ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public UiDialogChoiceMessage[] Choices
 		{
 			get;
 			set;
 		}
-		[ProtoMember(3, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public LocalizedString Text
 		{
 			get;
@@ -306,7 +306,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(7, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(7, ValueTypes.Message), DefaultValue(null)]
 		public UiDialogPicker PickerData
 		{
 			get;
@@ -321,13 +321,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(9, ValueTypes.Object_Value, Kind = LabelKinds.Repeated)]
+		[ProtoMember(9, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public UiDialogTextInputMessage[] TextInput
 		{
 			get;
 			set;
 		}
-		[ProtoMember(10, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(10, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Title
 		{
 			get;
@@ -339,19 +339,19 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(12, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(12, ValueTypes.Message), DefaultValue(null)]
 		public ResourceKey Icon
 		{
 			get;
 			set;
 		}
-		[ProtoMember(13, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(13, ValueTypes.Message), DefaultValue(null)]
 		public IconInfo IconInfo
 		{
 			get;
 			set;
 		}
-		[ProtoMember(14, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(14, ValueTypes.Message), DefaultValue(null)]
 		public IconInfo SecondaryIconInfo
 		{
 			get;
@@ -363,13 +363,13 @@ namespace DRASANEX.Sims4.Network.Dialog
 			get;
 			set;
 		}
-		[ProtoMember(16, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(16, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString LotTitle
 		{
 			get;
 			set;
 		}
-		[ProtoMember(17, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(17, ValueTypes.Message), DefaultValue(null)]
 		public IconInfo VenueIcon
 		{
 			get;
@@ -379,7 +379,7 @@ namespace DRASANEX.Sims4.Network.Dialog
 		/// Field number 102 lies apart from 1 to 17; it is required, so every dialog message must
 		/// carry a notification.
 		/// </summary>
-		[ProtoMember(102, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(102, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public UiDialogNotification Dialog_UiDialogNotification
 		{
 			get;

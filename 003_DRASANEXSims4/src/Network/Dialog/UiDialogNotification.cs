@@ -1,4 +1,3 @@
-using DRASANEX.Sims4.Network.Lot;
 using DRASANEX.Sims4.Network.UI;
 using ProtoBuffer.Serialization;
 using System;

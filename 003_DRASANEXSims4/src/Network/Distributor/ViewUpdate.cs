@@ -9,13 +9,13 @@ namespace DRASANEX.Sims4.Network.Distributor
 	/// </summary>
 	public class ViewUpdateEntry : ProtoMessageBaseReduce<ViewUpdateEntry>
 	{
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public OperationChannel PrimaryChannel
 		{
 			get;
 			set;
 		}
-		[ProtoMember(2, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(2, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public OperationList OperationList
 		{
 			get;
@@ -27,7 +27,7 @@ namespace DRASANEX.Sims4.Network.Distributor
 	/// </summary>
 	public class ViewUpdate : ProtoMessageBaseReduce<ViewUpdate>
 	{
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public ViewUpdateEntry[] Entries
 		{
 			get;

@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// Required, and unlike the other fields it has no initializer, so a new instance holds 0. That
     /// value is not a member of OperationType, so Type must be set before sending.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enumerator, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enum, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
     public DRASANEX.Sims4.Network.DistributorOps.Operation.OperationType Type { get; set; }
 
     /// <summary>
@@ -33,7 +33,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// <summary>
     /// Optional tag for the message type inside Data. It defaults to 0 when left unset.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Enumerator)]
+    [global::ProtoBuffer.Serialization.ProtoMember(3, global::ProtoBuffer.Serialization.ValueTypes.Enum)]
     [global::System.ComponentModel.DefaultValue(0)]
     public DRASANEX.Sims4.Network.Consts.MessageTypes DataContext { get; set; } = default(DRASANEX.Sims4.Network.Consts.MessageTypes);
 
@@ -49,7 +49,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// Repeated, unpacked message entries. A null or empty array writes nothing, and a reader
     /// cannot tell the two apart.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(5, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public DRASANEX.Sims4.Network.Consts.OperationChannel[] AdditionalChannels { get; set; }
     
     /// <summary>
@@ -340,7 +340,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
   /// the operations in array order.
   /// </summary>
   public class OperationList : global::ProtoBuffer.Serialization.ProtoMessageBaseReduce<OperationList> {
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public DRASANEX.Sims4.Network.DistributorOps.Operation[] Operations { get; set; }
     
   }
@@ -361,7 +361,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// Required nested list, so a null value makes the message invalid. Send an empty OperationList
     /// when there are no operations.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
+    [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
     public DRASANEX.Sims4.Network.DistributorOps.OperationList OperationList { get; set; }
 
     /// <summary>
@@ -410,7 +410,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
   /// Body of SocialGroupCreate. The required OperationList must not be null.
   /// </summary>
   public class SocialGroupCreate : global::ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialGroupCreate> {
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
     public DRASANEX.Sims4.Network.DistributorOps.OperationList OperationList { get; set; }
     
   }
@@ -436,7 +436,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// The full member set is sent as repeated unpacked messages. A null or empty array means no
     /// members on the wire.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public SocialGroupUpdate.SocialGroupMember[] Members { get; set; }
     
   }
@@ -479,7 +479,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// Set to AddMember, the value equals the default and is not written; only RemoveMember reaches
     /// the wire.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enumerator)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enum)]
     [global::System.ComponentModel.DefaultValue(default(UpdateClubGathering.UpdateType))]
     public UpdateClubGathering.UpdateType ClubUpdateType { get; set; } = default(UpdateClubGathering.UpdateType);
 
@@ -511,13 +511,13 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     /// <summary>
     /// Required, with no initializer, so a new instance holds Add until it is assigned.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enumerator, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Enum, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
     public ClubInfo.ClubMessageType MessageType { get; set; }
 
     /// <summary>
     /// The club records are the persisted save-data type, sent as repeated messages.
     /// </summary>
-    [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(2, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public DRASANEX.Sims4.Persistence.GameplaySaveData.Club[] Clubs { get; set; }
     
   }
@@ -540,7 +540,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
     }
     
 
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public ClubMembershipCriteriaValidation.FailureInfo[] FailureInfos { get; set; }
     
   }
@@ -587,7 +587,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
   /// Body of PartyCreate. The required OperationList must not be null.
   /// </summary>
   public class PartyCreate : global::ProtoBuffer.Serialization.ProtoMessageBaseReduce<PartyCreate> {
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Required)]
     public DRASANEX.Sims4.Network.DistributorOps.OperationList OperationList { get; set; }
   }
   
@@ -595,7 +595,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps {
   /// Sends the member set as repeated messages. A null or empty array means no members on the wire.
   /// </summary>
   public class PartyUpdate : global::ProtoBuffer.Serialization.ProtoMessageBaseReduce<PartyUpdate> {
-    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.MessageObject, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
+    [global::ProtoBuffer.Serialization.ProtoMember(1, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind = global::ProtoBuffer.Serialization.LabelKinds.Repeated)]
     public DRASANEX.Sims4.Network.DistributorOps.PartyMember[] PartyMembers { get; set; }
 
   }

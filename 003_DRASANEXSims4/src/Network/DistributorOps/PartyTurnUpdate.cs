@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 		/// Field 1 is repeated and packed; keep the number and wire type fixed or old readers will
 		/// misparse it.
 		/// </summary>
-		[ProtoMember(1, Kind = LabelKinds.Repeated, ValueType = ValueTypes.UInt64, PackMode = ProtoPackMode.MaxZigzag)]
+		[ProtoMember(1, Kind = LabelKinds.Repeated, ValueType = ValueTypes.UInt64, PackMode = ProtoPackMode.Packed)]
 		public ulong[] ActiveSimIds { get; set; }
 		#endregion
 	}

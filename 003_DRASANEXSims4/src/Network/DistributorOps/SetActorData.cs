@@ -20,7 +20,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 		/// <summary>
 		/// Packed repeated field; an empty array writes nothing.
 		/// </summary>
-		[ProtoMember(2, Kind = LabelKinds.Repeated, ValueType = ValueTypes.UInt32, PackMode = ProtoPackMode.MaxZigzag)]
+		[ProtoMember(2, Kind = LabelKinds.Repeated, ValueType = ValueTypes.UInt32, PackMode = ProtoPackMode.Packed)]
 		public uint[] Data { get; set; }
 		#endregion
 	}

@@ -12,7 +12,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 		/// Required field; both the colour and the opacity must be present or the message is
 		/// rejected.
 		/// </summary>
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public Vector3 Color
 		{
 			get;

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 	/// </summary>
 	public class SetCallToAction : ProtoMessageBaseReduce<SetCallToAction>
 	{
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Required)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Required)]
 		public Vector3 Color
 		{
 			get;

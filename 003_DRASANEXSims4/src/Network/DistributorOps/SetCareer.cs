@@ -80,7 +80,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 		/// Packed repeated field: all ids go in one length-prefixed block instead of one tag per
 		/// id.
 		/// </summary>
-		[ProtoMember(16, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Repeated)]
+		[ProtoMember(16, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] ActiveAssignments { get; set; }
 	}
 }

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 	/// </summary>
 	public class SetMulticolor : ProtoMessageBaseReduce<SetMulticolor>
 	{
-		[ProtoMember(1, ValueTypes.Object_Value, Kind = LabelKinds.Repeated)]
+		[ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
 		public Vector3[] Color
 		{
 			get;

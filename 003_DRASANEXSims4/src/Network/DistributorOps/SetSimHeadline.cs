@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.DistributorOps
 	/// </summary>
 	public class SetSimHeadline : ProtoMessageBaseReduce<SetSimHeadline>
 	{
-		[ProtoMember(1, ValueTypes.Object_Value), DefaultValue(null)]
+		[ProtoMember(1, ValueTypes.Message), DefaultValue(null)]
 		public LocalizedString Headline
 		{
 			get;

@@ -223,9 +223,9 @@ namespace DRASANEX.Sims4.Network.Exchange
     /// </summary>
     public class ExchangeSocialMessage : ProtoMessageBaseReduce<ExchangeSocialMessage>
     {
-        [ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enable)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] Friends { get; set; }
-        [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Enable)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] Subscriptions { get; set; }
         /// <summary>
         /// False is the default and is not sent. Because of this, a message with no Added field

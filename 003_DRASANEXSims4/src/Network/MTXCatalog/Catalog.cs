@@ -1,9 +1,7 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Persistence.Events;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using DRASANEX.Sims4.Network.MTXCatalog;
-using DRASANEX.Sims4.Locks;
 
 namespace DRASANEX.Sims4.Network.MTXCatalog
 {
@@ -15,7 +13,7 @@ namespace DRASANEX.Sims4.Network.MTXCatalog
     [ProtoMember(1, ValueType=ValueTypes.UInt64, Kind=LabelKinds.Required)]
     public UInt64 Timestamp { get; set; }
 
-    [ProtoMember(2, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Object)]
+    [ProtoMember(2, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Message)]
     public Product[] Products { get; set; }
   }
 }

@@ -1,8 +1,6 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Persistence.Events;
 using DRASANEX.Sims4.Network.ResourceKeys;
-using DRASANEX.Sims4.Locks;
 
 namespace DRASANEX.Sims4.Network.MTXCatalog
 {

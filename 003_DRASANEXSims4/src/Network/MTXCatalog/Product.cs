@@ -1,9 +1,7 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Persistence.Events;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using DRASANEX.Sims4.Network.MTXCatalog;
-using DRASANEX.Sims4.Locks;
 using System.ComponentModel;
 
 namespace DRASANEX.Sims4.Network.MTXCatalog
@@ -63,14 +61,14 @@ namespace DRASANEX.Sims4.Network.MTXCatalog
     [ProtoMember(3, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed, ValueType=ValueTypes.UInt64)]
     public UInt64[] Children { get; set; }
 
-    [ProtoMember(4, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Object)]
+    [ProtoMember(4, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Message)]
     public DRASANEX.Sims4.Network.ResourceKeys.ResourceKey[] Instances { get; set; }
 
     [ProtoMember(5, ValueType=ValueTypes.String)]
     [DefaultValue(null)]
     public string Name { get; set; }
 
-    [ProtoMember(6, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Object)]
+    [ProtoMember(6, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Message)]
     public Country[] Countries { get; set;}
 
     [ProtoMember(7, Kind=LabelKinds.Required, ValueType=ValueTypes.Bool)]

@@ -1,8 +1,6 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Persistence.Events;
 using DRASANEX.Sims4.Network.ResourceKeys;
-using DRASANEX.Sims4.Locks;
 
 namespace DRASANEX.Sims4.Network.MTXEntitlement
 {
@@ -11,7 +9,7 @@ namespace DRASANEX.Sims4.Network.MTXEntitlement
   /// </summary>
   public class ListOfEntitlements : ProtoMessageBaseReduce<ListOfEntitlements>
   {
-    [ProtoMember(1, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+    [ProtoMember(1, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public Entitlement[] Entitlements { get; set; }
 
     public class Entitlement : ProtoMessageBaseReduce<Entitlement>

@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using System.ComponentModel;
 
 namespace DRASANEX.Sims4.Network.Persistence
@@ -43,7 +42,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  /// <summary>
 	  /// Null leaves the nested statistics message out entirely.
 	  /// </summary>
-	  [ProtoMember(7, ValueType=ValueTypes.Object)]
+	  [ProtoMember(7, ValueType=ValueTypes.Message)]
 	  [DefaultValue(null)]
     public PersistableStatisticsTracker StatisticTracker { get; set; }
 

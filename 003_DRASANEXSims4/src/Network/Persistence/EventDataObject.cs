@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using DRASANEX.Sims4.Network.Persistence;
 using System.ComponentModel;
@@ -13,22 +12,22 @@ namespace DRASANEX.Sims4.Network.Persistence
 	public class EventDataObject : ProtoMessageBaseReduce<EventDataObject>
 	{
 
-	  [ProtoMember(1, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(1, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_SituationData[] SituationData { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] ObjectiveData { get; set; }
 
-	  [ProtoMember(3, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(3, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] SimoleonData { get; set; }
 
-	  [ProtoMember(4, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(4, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] TimeData { get; set; }
 
-	  [ProtoMember(5, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(5, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_NamedData[] InteractionData { get; set; }
 
-	  [ProtoMember(6, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(6, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_RelationshipData[] RelationshipData { get; set; }
 	  
 	  /// <summary>
@@ -37,10 +36,10 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [ProtoMember(8, ValueType=ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
     public ulong[] TravelData { get; set; }
 
-	  [ProtoMember(9, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(9, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_TagData[] TagData { get; set; }
 
-	  [ProtoMember(10, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(10, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_CareerData[] CareerData { get; set; }
 
   }
@@ -54,7 +53,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(null)]
     public string Name { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_SituationEnums[] Results { get; set;}
   }
 
@@ -67,7 +66,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(0)]
     public uint ResultEnum { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] EnumQuality { get; set; }
   }
 
@@ -77,7 +76,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(0)]
     public uint TagEnum { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] Enums { get; set; }
   }
 
@@ -87,7 +86,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(0)]
     public uint RelationshipId { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] Enums { get; set;}
   }
 
@@ -113,7 +112,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(null)]
     public string Name { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object, Kind=LabelKinds.Repeated)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message, Kind=LabelKinds.Repeated)]
     public EventData_EnumToAmount[] Enums { get; set;}
   }
 

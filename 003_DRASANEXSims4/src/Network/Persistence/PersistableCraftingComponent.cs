@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using DRASANEX.Sims4.Network.Persistence;
 using System.ComponentModel;
@@ -17,7 +16,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  /// <summary>
 	  /// Null means no crafting is in progress, and the field is then left off the wire.
 	  /// </summary>
-	  [ProtoMember(1, ValueType=ValueTypes.Object)]
+	  [ProtoMember(1, ValueType=ValueTypes.Message)]
 	  [DefaultValue(null)]
     public CraftingProcess Process { get; set; }
 

@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using System.ComponentModel;
 
 namespace DRASANEX.Sims4.Network.Persistence

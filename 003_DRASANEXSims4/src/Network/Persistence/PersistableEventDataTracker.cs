@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using DRASANEX.Sims4.Network.Persistence;
 using System.ComponentModel;
@@ -23,7 +22,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  /// <summary>
 	  /// Null means there are no event counters to save.
 	  /// </summary>
-	  [ProtoMember(3, ValueType=ValueTypes.Object)]
+	  [ProtoMember(3, ValueType=ValueTypes.Message)]
 	  [DefaultValue(null)]
     public EventDataObject Data { get; set; }
 

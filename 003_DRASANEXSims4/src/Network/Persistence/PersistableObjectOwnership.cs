@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 
 namespace DRASANEX.Sims4.Network.Persistence
 {
@@ -11,7 +10,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	public class PersistableObjectOwnership : ProtoMessageBaseReduce<PersistableObjectOwnership>
 	{
 
-	  [ProtoMember(1, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Object)]
+	  [ProtoMember(1, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Message)]
     public ObjectPreference[] OwnedObject { get; set; }
 
 	}

@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 
 namespace DRASANEX.Sims4.Network.Persistence
 {
@@ -14,7 +13,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  /// Repeated message field; an empty or null array writes nothing, so readers must accept a
 	  /// missing list.
 	  /// </summary>
-	  [ProtoMember(1, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Object)]
+	  [ProtoMember(1, Kind=LabelKinds.Repeated, ValueType=ValueTypes.Message)]
     public ObjectPreference[] Preferences { get; set; }
 
 	}

@@ -1,6 +1,5 @@
 using System;
 using ProtoBuffer.Serialization;
-using DRASANEX.Sims4.Locks;
 using DRASANEX.Sims4.Persistence;
 using System.ComponentModel;
 

@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.Persistence
 	  [DefaultValue(0)]
     public ulong SimId { get; set; }
 
-	  [ProtoMember(2, ValueType=ValueTypes.Object)]
+	  [ProtoMember(2, ValueType=ValueTypes.Message)]
 	  [DefaultValue(null)]
     public SimInfoNameData SimInfoNameData { get; set; }
 

@@ -7,9 +7,9 @@ namespace DRASANEX.Sims4.Network.Restaurant
     /// </summary>
     public class Course : pb::ProtoMessageBaseReduce<Course>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RecipeItem[] Items { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(2, pb::ValueTypes.UInt32)]
         [System.ComponentModel.DefaultValue(0)]
         public uint CourseTag { get; set; }
     }

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Network.Restaurant
     /// </summary>
     public class Menu : pb::ProtoMessageBaseReduce<Menu>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public Course[] Courses { get; set; }
     }
 }

@@ -14,15 +14,15 @@ namespace DRASANEX.Sims4.Network.Restaurant
             Special = 1
         }
 
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong RecipeId { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_ENUM)]
+        [pb::ProtoMember(2, pb::ValueTypes.Enum)]
         [DefaultValue(0)]
         public RecipeItemType ItemType { get; set; }
         /// <summary>
         /// Signed varint; negative values take ten bytes on the wire.
         /// </summary>
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_INT32)]
+        [pb::ProtoMember(3, pb::ValueTypes.Int32)]
         [DefaultValue(0)]
         public int PriceOverride { get; set; }
     }

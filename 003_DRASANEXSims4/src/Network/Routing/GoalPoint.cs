@@ -16,12 +16,12 @@ namespace DRASANEX.Sims4.Network.Routing
             this.Weight = 1;
             this.Radius = 0.123f;
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Required)]
         public Transform Location { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(2, pb::ValueTypes.Float)]
         [DefaultValue(1)]
         public float Weight { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(3, pb::ValueTypes.Float)]
         [DefaultValue(0.123)]
         public float Radius { get; set; }
     }

@@ -17,22 +17,22 @@ namespace DRASANEX.Sims4.Network.Routing
             this.Flags = default(global::System.UInt32);
             this.Type = default(global::System.UInt32);
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message)]
         [DefaultValue(null)]
         public Vector2 ParentOffset { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_MESSAGE)]
+        [pb::ProtoMember(2, pb::ValueTypes.Message)]
         [DefaultValue(null)]
         public Vector2 Offset { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(3, pb::ValueTypes.Float)]
         [DefaultValue(3.1415)]
         public float AngleConstraint { get; set; }
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(4, pb::ValueTypes.Float)]
         [DefaultValue(0.25)]
         public float Radius { get; set; }
-        [pb::ProtoMember(5, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(5, pb::ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Flags { get; set; }
-        [pb::ProtoMember(6, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(6, pb::ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Type { get; set; }
     }
@@ -47,10 +47,10 @@ namespace DRASANEX.Sims4.Network.Routing
             this.FromWalkstyle = default(global::System.UInt32);
             this.ToWalkstyle = default(global::System.UInt32);
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint FromWalkstyle { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(2, pb::ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint ToWalkstyle { get; set; }
     }
@@ -73,22 +73,22 @@ namespace DRASANEX.Sims4.Network.Routing
         }
 
 
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong Id { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_ENUM)]
+        [pb::ProtoMember(2, pb::ValueTypes.Enum)]
         [DefaultValue(SlaveDataType.None)]
         public SlaveDataType Type { get; set; }
         /// <summary>
         /// Repeated despite the singular name.
         /// </summary>
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(3, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public AttachmentInfo[] Offset { get; set; }
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(4, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public WalkstyleOverride[] WalkstyleOverrides { get; set; }
         /// <summary>
         /// Field 10 recurses into this type, giving a tree of arbitrary depth.
         /// </summary>
-        [pb::ProtoMember(10, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(10, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public SlaveData[] Slaves { get; set; }
     }
 
@@ -102,37 +102,37 @@ namespace DRASANEX.Sims4.Network.Routing
             // Kept equal to DefaultValue(10000) so an unsent Track reads the same as a new Route.
             this.Track = 10000;
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong Id { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(2, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RouteNode[] Nodes { get; set; }
         /// <summary>
         /// Zero when unsent.
         /// </summary>
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(3, pb::ValueTypes.Float)]
         [DefaultValue(0)]
         public float Time { get; set; }
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_UINT64)]
+        [pb::ProtoMember(4, pb::ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong AbsoluteTimeMs { get; set; }
-        [pb::ProtoMember(5, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(5, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public GoalPoint[] Goals { get; set; }
-        [pb::ProtoMember(6, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(6, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RouteEvent[] Events { get; set; }
-        [pb::ProtoMember(7, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(7, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RoutePolygon[] BoundsPolygons { get; set; }
-        [pb::ProtoMember(8, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(8, pb::ValueTypes.UInt32)]
         [DefaultValue(10000)]
         public uint Track { get; set; }
         /// <summary>
         /// Each entry is itself a group of polygons.
         /// </summary>
-        [pb::ProtoMember(9, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(9, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RoutePolygons[] ObstaclePolygons { get; set; }
         /// <summary>
         /// Uses field 10, leaving numbers open between 10 and SlaveData's own fields.
         /// </summary>
-        [pb::ProtoMember(10, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(10, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public SlaveData[] Slaves { get; set; }
     }
 

@@ -19,14 +19,14 @@ namespace DRASANEX.Sims4.Network.Routing
             ChangeOpacity = 2,
         }
 
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_ENUM, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Enum, Kind = pb::LabelKinds.Required)]
         public RouteEventType Type { get; set; }
         /// <summary>
         /// Required; events without a time fail to parse.
         /// </summary>
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_FLOAT, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(2, pb::ValueTypes.Float, Kind = pb::LabelKinds.Required)]
         public float Time { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_BYTES)]
+        [pb::ProtoMember(3, pb::ValueTypes.Bytes)]
         [DefaultValue(null)]
         public byte[] Data { get; set; }
     }
@@ -41,16 +41,16 @@ namespace DRASANEX.Sims4.Network.Routing
             // Matches DefaultValue(true); a missing field means entering the front.
             this.EnteringFront = true;
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong PortalObjectId { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_BOOL)]
+        [pb::ProtoMember(2, pb::ValueTypes.Bool)]
         [DefaultValue(true)]
         public bool EnteringFront { get; set; }
     }
 
     public class PortalExitEvent : pb::ProtoMessageBaseReduce<PortalExitEvent>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong PortalObjectId { get; set; }
     }
 
@@ -59,13 +59,13 @@ namespace DRASANEX.Sims4.Network.Routing
     /// </summary>
     public class PortalChangeOpacityEvent : pb::ProtoMessageBaseReduce<PortalChangeOpacityEvent>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_FIXED64)]
+        [pb::ProtoMember(1, pb::ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong ObjectId { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(2, pb::ValueTypes.Float)]
         [DefaultValue(0)]
         public float Opacity { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FLOAT)]
+        [pb::ProtoMember(3, pb::ValueTypes.Float)]
         [DefaultValue(0)]
         public float Duration { get; set; }
     }

@@ -18,13 +18,13 @@ namespace DRASANEX.Sims4.Network.Routing
             Animate = 2
         }
 
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_ENUM, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Enum, Kind = pb::LabelKinds.Required)]
         public DataType Type { get; set; }
         /// <summary>
         /// Raw bytes; Type says which message they hold, RouteStairsData or RouteAnimateData by
         /// name.
         /// </summary>
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_BYTES)]
+        [pb::ProtoMember(2, pb::ValueTypes.Bytes)]
         [DefaultValue(null)]
         public byte[] Data { get; set; }
     }
@@ -40,14 +40,14 @@ namespace DRASANEX.Sims4.Network.Routing
             // Kept equal to DefaultValue(1) so an omitted field and a fresh object agree.
             this.StairsPerCycle = 1;
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_BOOL, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Bool, Kind = pb::LabelKinds.Required)]
         public bool TraversingUp { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT32, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(2, pb::ValueTypes.UInt32, Kind = pb::LabelKinds.Required)]
         public uint StairCount { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(3, pb::ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Walkstyle { get; set; }
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(4, pb::ValueTypes.UInt32)]
         [DefaultValue(1)]
         public uint StairsPerCycle { get; set; }
     }
@@ -57,7 +57,7 @@ namespace DRASANEX.Sims4.Network.Routing
         /// <summary>
         /// Required opaque bytes carried through unchanged.
         /// </summary>
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_BYTES, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Bytes, Kind = pb::LabelKinds.Required)]
         public byte[] ArbData { get; set; }
     }
 }

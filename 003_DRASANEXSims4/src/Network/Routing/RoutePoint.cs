@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Routing
     /// </summary>
     public class RoutePoint : pb::ProtoMessageBaseReduce<RoutePoint>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Required)]
         public Vector2 Pos { get; set; }
     }
 }

@@ -9,9 +9,9 @@ namespace DRASANEX.Sims4.Network.Routing
     /// </summary>
     public class RoutePolygon : pb::ProtoMessageBaseReduce<RoutePolygon>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RoutePoint[] Points { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_MESSAGE)]
+        [pb::ProtoMember(2, pb::ValueTypes.Message)]
         [DefaultValue(null)]
         public SurfaceId RoutingSurfaceId { get; set; }
     }
@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Network.Routing
     /// </summary>
     public class RoutePolygons : pb::ProtoMessageBaseReduce<RoutePolygons>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(1, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public RoutePolygon[] Polygons { get; set; }
     }
 }

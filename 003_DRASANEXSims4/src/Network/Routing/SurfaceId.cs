@@ -14,13 +14,13 @@ namespace DRASANEX.Sims4.Network.Routing
             // Matches DefaultValue(1), so a new instance equals one decoded without field 3.
             this.Type = 1;
         }
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong PrimaryId { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_INT32)]
+        [pb::ProtoMember(2, pb::ValueTypes.Int32)]
         [DefaultValue(0)]
         public int SecondaryId { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_UINT32)]
+        [pb::ProtoMember(3, pb::ValueTypes.UInt32)]
         [DefaultValue(1)]
         public uint Type { get; set; }
     }

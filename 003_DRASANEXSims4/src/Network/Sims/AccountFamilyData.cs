@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ProtoBuffer;
-using ProtoBuffer.Collections;
 using ProtoBuffer.Serialization;
 using DRASANEX.Sims4.Persistence.FileSerialization;
 namespace DRASANEX.Sims4.Network.Sims

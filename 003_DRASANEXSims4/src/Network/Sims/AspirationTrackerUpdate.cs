@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ProtoBuffer;
-using ProtoBuffer.Collections;
 using ProtoBuffer.Serialization;
 namespace DRASANEX.Sims4.Network.Sims
 {
@@ -15,10 +14,10 @@ namespace DRASANEX.Sims4.Network.Sims
     [DefaultValue(0)]
     public ulong SimId { get; set; }
 
-    [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] AspirationsCompleted { get; set; }
 
-    [ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] ObjectivesCompleted { get; set; }
 
     /// <summary>
@@ -29,10 +28,10 @@ namespace DRASANEX.Sims4.Network.Sims
     [DefaultValue(false)]
     public bool InitMessage { get; set; }
 
-    [ProtoMember(5, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(5, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] UnlockedHiddenAspirationTracks { get; set; }
 
-    [ProtoMember(6, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(6, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] ObjectivesReset { get; set; }
   }
 }

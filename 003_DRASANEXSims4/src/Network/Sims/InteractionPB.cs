@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ProtoBuffer;
-using ProtoBuffer.Collections;
 using ProtoBuffer.Serialization;
 using DRASANEX.Sims4.Network.UI;
 using DRASANEX.Sims4.Network.Consts;
@@ -76,7 +75,7 @@ namespace DRASANEX.Sims4.Network.Sims
     /// <summary>
     /// Packed fixed64 ids, so each entry takes eight bytes.
     /// </summary>
-    [ProtoMember(16, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(16, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] InteractionsToBeCanceled { get; set; }
 
     [ProtoMember(23, ValueTypes.UInt64)]
@@ -116,7 +115,7 @@ namespace DRASANEX.Sims4.Network.Sims
     [DefaultValue(null)]
     public IconInfo SuperIconInfo { get; set; }
 
-    [ProtoMember(36, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.DefaultPack)]
+    [ProtoMember(36, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
     public ulong[] MoodList { get; set; }
   }
   /// <summary>

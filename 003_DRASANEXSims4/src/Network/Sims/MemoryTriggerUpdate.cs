@@ -11,15 +11,15 @@ namespace DRASANEX.Sims4.Network.Sims
         /// <summary>
         /// Required field, so a message without it fails to parse.
         /// </summary>
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong SimId { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_BOOL, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(2, pb::ValueTypes.Bool, Kind = pb::LabelKinds.Required)]
         public bool TriggerMemory { get; set; }
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_UINT64)]
+        [pb::ProtoMember(3, pb::ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong Timeout { get; set; }
 
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_UINT64)]
+        [pb::ProtoMember(4, pb::ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong MemoryId { get; set; }
     }

@@ -6,7 +6,7 @@ namespace DRASANEX.Sims4.Network.Sims
     /// </summary>
     public class RewardCount : pb::ProtoMessageBaseReduce<RewardCount>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT32, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt32, Kind = pb::LabelKinds.Required)]
         public uint Count { get; set; }
     }
 }

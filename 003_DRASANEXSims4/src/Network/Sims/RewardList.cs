@@ -6,14 +6,14 @@ namespace DRASANEX.Sims4.Network.Sims
     /// </summary>
     public class RewardList : pb::ProtoMessageBaseReduce<RewardList>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public ulong[] InstanceIds { get; set; }
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(2, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public ulong[] RewardIds { get; set; }
         /// <summary>
         /// Fixed64 costs eight bytes per id, unlike the varint fields above it.
         /// </summary>
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FIXED64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(3, pb::ValueTypes.Fixed64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public ulong[] SimIds { get; set; }
     }
 }

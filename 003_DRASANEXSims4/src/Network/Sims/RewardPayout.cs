@@ -7,24 +7,24 @@ namespace DRASANEX.Sims4.Network.Sims
     /// </summary>
     public class RewardPayout : pb::ProtoMessageBaseReduce<RewardPayout>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Required)]
+        [pb::ProtoMember(1, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Required)]
         public ulong RewardId { get; set; }
         /// <summary>
         /// Unpacked repeated field; each amount carries its own tag.
         /// </summary>
-        [pb::ProtoMember(2, pb::ValueTypes.TYPE_UINT32, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(2, pb::ValueTypes.UInt32, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public uint[] Money { get; set; }
         /// <summary>
         /// Fixed-width keys, eight bytes each on the wire.
         /// </summary>
-        [pb::ProtoMember(3, pb::ValueTypes.TYPE_FIXED64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(3, pb::ValueTypes.Fixed64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public ulong[] CasPartKeys { get; set; }
-        [pb::ProtoMember(4, pb::ValueTypes.TYPE_UINT64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.NON_INLINE)]
+        [pb::ProtoMember(4, pb::ValueTypes.UInt64, Kind = pb::LabelKinds.Repeated, PackMode = pb::ProtoPackMode.Normal)]
         public ulong[] TraitIds { get; set; }
         /// <summary>
         /// Repeated nested messages, one length-prefixed entry per name.
         /// </summary>
-        [pb::ProtoMember(5, pb::ValueTypes.TYPE_MESSAGE, Kind = pb::LabelKinds.Repeated)]
+        [pb::ProtoMember(5, pb::ValueTypes.Message, Kind = pb::LabelKinds.Repeated)]
         public LocalizedString[] ObjectNames { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using ProtoBuffer;
-using ProtoBuffer.Collections;
 using ProtoBuffer.Serialization;
 using DRASANEX.Sims4.Persistence.FileSerialization;
 namespace DRASANEX.Sims4.Network.Sims

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Network.Sims
     /// </summary>
     public class SocialContextUpdate : pb::ProtoMessageBaseReduce<SocialContextUpdate>
     {
-        [pb::ProtoMember(1, pb::ValueTypes.TYPE_FIXED64)]
+        [pb::ProtoMember(1, pb::ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong BitId { get; set; }
     }

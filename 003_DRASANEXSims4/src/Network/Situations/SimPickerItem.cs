@@ -20,10 +20,10 @@ namespace DRASANEX.Sims4.Network.Situations
         /// <summary>
         /// SimId is required and FIXED64, so it always takes 8 bytes whatever its value.
         /// </summary>
-        [ProtoMember(1, ValueTypes.FIXED64, Kind = LabelKinds.REQUIRED)]
+        [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public UInt64 SimId { get; set; }
 
-        [DefaultValue(true), ProtoMember(2, ValueTypes.BOOL)]
+        [DefaultValue(true), ProtoMember(2, ValueTypes.Bool)]
         public Boolean Enabled { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Network.Social {
 /// Opcode reads as the enum's zero value when not sent.
 /// </summary>
 public class SocialCassandraTest : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialCassandraTest> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@enum)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Enum)]
   [System.ComponentModel.DefaultValue(0)]
   public CassandraTestCode Opcode {
     get; 

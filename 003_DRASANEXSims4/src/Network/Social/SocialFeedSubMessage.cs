@@ -8,13 +8,13 @@ namespace DRASANEX.Sims4.Network.Social {
 /// A feed subscription list for one owner; both the owner and the list are optional.
 /// </summary>
 public class SocialFeedSubMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialFeedSubMessage> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.message)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Message)]
   [System.ComponentModel.DefaultValue(null)]
   public SocialId OwnerId {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.message, Kind=LabelKinds.repeated)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Message, Kind=LabelKinds.Repeated)]
   public SocialFeedSubMessage.SubscriptionObject[] Subscriptions {
     get; 
     set; 
@@ -23,13 +23,13 @@ public class SocialFeedSubMessage : ProtoBuffer.Serialization.ProtoMessageBaseRe
   /// Per-subscription flags; FilterTypes is packed and may be empty.
   /// </summary>
   public class SubscriptionFlags : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialFeedSubMessage.SubscriptionFlags> {
-    [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@bool)]
+    [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Bool)]
     [System.ComponentModel.DefaultValue(false)]
     public bool Hidden {
       get; 
       set; 
     }
-    [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.uint32, Kind=LabelKinds.repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+    [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.UInt32, Kind=LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
     public uint[] FilterTypes {
       get; 
       set; 
@@ -40,19 +40,19 @@ public class SocialFeedSubMessage : ProtoBuffer.Serialization.ProtoMessageBaseRe
   /// readers.
   /// </summary>
   public class SubscriptionObject : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialFeedSubMessage.SubscriptionObject> {
-    [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@string)]
+    [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.String)]
     [System.ComponentModel.DefaultValue(null)]
     public string Name {
       get; 
       set; 
     }
-    [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.message)]
+    [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Message)]
     [System.ComponentModel.DefaultValue(null)]
     public SocialId Id {
       get; 
       set; 
     }
-    [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.message)]
+    [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.Message)]
     [System.ComponentModel.DefaultValue(null)]
     public SocialFeedSubMessage.SubscriptionFlags Flags {
       get; 

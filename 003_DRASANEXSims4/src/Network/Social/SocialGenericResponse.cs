@@ -9,13 +9,13 @@ namespace DRASANEX.Sims4.Network.Social {
 /// A reply tagged with the operation type; the post ids are raw bytes and null when absent.
 /// </summary>
 public class SocialGenericResponse : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialGenericResponse> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.uint32)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.UInt32)]
   [System.ComponentModel.DefaultValue(0)]
   public uint Error {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.@enum)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Enum)]
   [System.ComponentModel.DefaultValue(0)]
   public SocialOpTypes MsgType {
     get; 
@@ -24,13 +24,13 @@ public class SocialGenericResponse : ProtoBuffer.Serialization.ProtoMessageBaseR
   /// <summary>
   /// Binary ids are kept as raw bytes and never read as text.
   /// </summary>
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.binary)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.Bytes)]
   [System.ComponentModel.DefaultValue(null)]
   public byte[] PostId {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.binary)]
+  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.Bytes)]
   [System.ComponentModel.DefaultValue(null)]
   public byte[] PostParentId {
     get; 

@@ -9,25 +9,25 @@ namespace DRASANEX.Sims4.Network.Social {
 /// absent.
 /// </summary>
 public class SocialId : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialId> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@string)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.String)]
   [System.ComponentModel.DefaultValue(null)]
   public string Persona {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.uint64)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.UInt64)]
   [System.ComponentModel.DefaultValue(0)]
   public ulong S4guid {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.@string)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.String)]
   [System.ComponentModel.DefaultValue(null)]
   public string GuidDescriptor {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.uint64)]
+  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.UInt64)]
   [System.ComponentModel.DefaultValue(0)]
   public ulong NucleusId {
     get; 

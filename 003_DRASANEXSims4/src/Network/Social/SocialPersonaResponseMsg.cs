@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Social {
 /// Personas are returned in wire order.
 /// </summary>
 public class SocialPersonaResponseMsg : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SocialPersonaResponseMsg> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@string, Kind=LabelKinds.repeated)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.String, Kind=LabelKinds.Repeated)]
   public string[] Personas {
     get; 
     set; 

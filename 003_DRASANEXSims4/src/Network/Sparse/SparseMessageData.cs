@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Sparse {
 /// Lists field numbers as packed int32 values.
 /// </summary>
 public class SparseMessageData : ProtoBuffer.Serialization.ProtoMessageBaseReduce<SparseMessageData> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.int32, Kind=LabelKinds.repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Int32, Kind=LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
   public int[] SetFields {
     get; 
     set; 

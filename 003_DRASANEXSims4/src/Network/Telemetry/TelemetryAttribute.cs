@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.Telemetry {
 /// A typed telemetry value where Type selects which of the value fields is meaningful.
 /// </summary>
 public class TelemetryAttribute : ProtoBuffer.Serialization.ProtoMessageBaseReduce<TelemetryAttribute> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint Name {
     get; 
     set; 
@@ -17,42 +17,42 @@ public class TelemetryAttribute : ProtoBuffer.Serialization.ProtoMessageBaseRedu
   /// Required, and it decides which value field to read; the other value fields keep their
   /// defaults.
   /// </summary>
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.@enum, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Enum, Kind = LabelKinds.Required)]
   public TelemetryAttribute.TelemetryAttributeType Type {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.@bool)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.Bool)]
   [System.ComponentModel.DefaultValue(false)]
   public bool Boolval {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.int32)]
+  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.Int32)]
   [System.ComponentModel.DefaultValue(0)]
   public int Int32val {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(5, ValueTypes.uint32)]
+  [ProtoBuffer.Serialization.ProtoMember(5, ValueTypes.UInt32)]
   [System.ComponentModel.DefaultValue(0)]
   public uint Uint32val {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(6, ValueTypes.float32)]
+  [ProtoBuffer.Serialization.ProtoMember(6, ValueTypes.Float)]
   [System.ComponentModel.DefaultValue(0)]
   public float Floatval {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(7, ValueTypes.@string)]
+  [ProtoBuffer.Serialization.ProtoMember(7, ValueTypes.String)]
   [System.ComponentModel.DefaultValue(null)]
   public string Stringval {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(8, ValueTypes.uint64)]
+  [ProtoBuffer.Serialization.ProtoMember(8, ValueTypes.UInt64)]
   [System.ComponentModel.DefaultValue(0)]
   public ulong Uint64val {
     get; 

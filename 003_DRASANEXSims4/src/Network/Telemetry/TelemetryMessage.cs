@@ -8,17 +8,17 @@ namespace DRASANEX.Sims4.Network.Telemetry {
 /// One telemetry event named by three required numeric ids plus a timestamp.
 /// </summary>
 public class TelemetryMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce<TelemetryMessage> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint Module {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint Group {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint Name {
     get; 
     set; 
@@ -26,12 +26,12 @@ public class TelemetryMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce
   /// <summary>
   /// Encoded as fixed32, so it always takes four bytes whatever the value.
   /// </summary>
-  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.fixed32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.Fixed32, Kind = LabelKinds.Required)]
   public uint Timestamp {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(5, ValueTypes.message, Kind=LabelKinds.repeated)]
+  [ProtoBuffer.Serialization.ProtoMember(5, ValueTypes.Message, Kind=LabelKinds.Repeated)]
   public TelemetryAttribute[] Attrs {
     get; 
     set; 

@@ -18,7 +18,7 @@ namespace DRASANEX.Sims4.Network.UI
         public ulong ActorSimId { get; set; }
         [ProtoMember (2, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] SimIdsForTravel { get; set; }
-        [ProtoMember (3, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.SimTravelAvailability[] AvailableSims { get; set; }
         public AvailableSimsForTravel() {}
     }

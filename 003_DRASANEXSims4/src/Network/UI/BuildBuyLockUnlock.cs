@@ -9,13 +9,13 @@ namespace DRASANEX.Sims4.Network.UI {
 /// Locks or unlocks build and buy, optionally with a localized Reason.
 /// </summary>
 public class BuildBuyLockUnlock : ProtoBuffer.Serialization.ProtoMessageBaseReduce<BuildBuyLockUnlock> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@bool)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Bool)]
   [System.ComponentModel.DefaultValue(false)]
   public bool BuildBuyLocked {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.message)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Message)]
   [System.ComponentModel.DefaultValue(null)]
   public LocalizedString Reason {
     get; 

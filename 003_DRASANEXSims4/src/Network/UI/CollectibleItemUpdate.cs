@@ -9,28 +9,28 @@ namespace DRASANEX.Sims4.Network.UI
 {
     public class CollectibleItemUpdate : ProtoMessageBaseReduce<CollectibleItemUpdate>
     {
-        [ProtoMember(1, 14, Kind=2)]
+        [ProtoMember(1, ValueTypes.Enum, Kind=LabelKinds.Required)]
         public CollectibleItemUpdate.UpdateType Type { get; set; }
 
-        [ProtoMember(2, 4, Kind=2)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong CollectionId { get; set; }
 
         /// <summary>
         /// Only Type and CollectionId are required. The other ids read as 0 when absent.
         /// </summary>
-        [ProtoMember(3, 4)]
+        [ProtoMember(3, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong HouseholdId { get; set; }
 
-        [ProtoMember(4, 4)]
+        [ProtoMember(4, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ObjectId { get; set; }
 
-        [ProtoMember(5, 4)]
+        [ProtoMember(5, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ObjectDefId { get; set; }
 
-        [ProtoMember(6, 4)]
+        [ProtoMember(6, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong SimId { get; set; }
 

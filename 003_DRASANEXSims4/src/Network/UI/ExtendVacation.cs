@@ -35,7 +35,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Unsigned, so a cost is never negative on the wire; unset reads as 0.
         /// </summary>
-        [ProtoMember (7, ValueTypes.Uint32)]
+        [ProtoMember (7, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint LotDailyCost { get; set; }
         public ExtendVacation() {}

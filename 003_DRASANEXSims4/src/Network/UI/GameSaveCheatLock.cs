@@ -13,7 +13,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// Optional with a default of zero, so a message that leaves the slot unset reads back as
         /// slot 0.
         /// </summary>
-        [ProtoMember (1, ValueTypes.Uint32)]
+        [ProtoMember (1, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint SlotId { get; set; }
         public GameSaveCheatLock() {}

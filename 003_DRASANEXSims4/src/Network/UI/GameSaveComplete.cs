@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class GameSaveComplete : ProtoMessageBaseReduce<GameSaveComplete>
     {
-        [ProtoMember (1, ValueTypes.Uint32, Kind = LabelKinds.Required)]
+        [ProtoMember (1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint ReturnStatus { get; set; }
         [ProtoMember (2, ValueTypes.Float)]
         [DefaultValue (0)]
@@ -23,10 +23,10 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Null by default, so readers check for null before showing a reason.
         /// </summary>
-        [ProtoMember (3, ValueTypes.PA11)]
+        [ProtoMember (3, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString FailureReason { get; set; }
-        [ProtoMember (4, ValueTypes.Uint32)]
+        [ProtoMember (4, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint SlotId { get; set; }
         public GameSaveComplete() {}

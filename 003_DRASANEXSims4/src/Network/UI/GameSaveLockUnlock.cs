@@ -19,7 +19,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Optional and null by default, so an unlock can omit the reason entirely.
         /// </summary>
-        [ProtoMember (3, ValueTypes.PA11)]
+        [ProtoMember (3, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString LockReason { get; set; }
         public GameSaveLockUnlock() {}

@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Network.UI
         [ProtoMember (3, ValueTypes.Fixed64)]
         [DefaultValue (0)]
         public ulong HomeZoneId { get; set; }
-        [ProtoMember (4, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.SimInfoLocationStatus[] SimInfoStatus { get; set; }
         /// <summary>
         /// Defaults to false when the field is absent.

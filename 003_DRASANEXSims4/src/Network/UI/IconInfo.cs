@@ -1,4 +1,3 @@
-using DRASANEX.Sims4.Localization;
 using DRASANEX.Sims4.Network;
 using DRASANEX.Sims4.Network.Consts;
 using DRASANEX.Sims4.Network.Localization;
@@ -12,25 +11,25 @@ namespace DRASANEX.Sims4.Network.UI
 {
     public class IconInfo : ProtoMessageBaseReduce<IconInfo>
     {
-        [ProtoMember(1, 11)]
+        [ProtoMember(1, ValueTypes.Message)]
         [DefaultValue(null)]
         public DRASANEX.Sims4.Network.Localization.LocalizedString Name { get; set; }
 
         /// <summary>
         /// Icon is the only required field in this message.
         /// </summary>
-        [ProtoMember(2, 11, Kind=2)]
+        [ProtoMember(2, ValueTypes.Message, Kind=LabelKinds.Required)]
         public DRASANEX.Sims4.Network.ResourceKeys.ResourceKey Icon { get; set; }
 
-        [ProtoMember(3, 11)]
+        [ProtoMember(3, ValueTypes.Message)]
         [DefaultValue(null)]
         public DRASANEX.Sims4.Network.Localization.LocalizedString Desc { get; set; }
 
-        [ProtoMember(4, 11)]
+        [ProtoMember(4, ValueTypes.Message)]
         [DefaultValue(null)]
         public DRASANEX.Sims4.Network.Consts.ManagerObjectId IconObject { get; set; }
 
-        [ProtoMember(5, 11)]
+        [ProtoMember(5, ValueTypes.Message)]
         [DefaultValue(null)]
         public DRASANEX.Sims4.Network.Consts.DefinitionGeoPair IconObjectDef { get; set; }
 
@@ -38,15 +37,15 @@ namespace DRASANEX.Sims4.Network.UI
         /// TextureId, ObjectInstanceId and TextureEffect use type 6 (fixed 64-bit), so each takes
         /// eight bytes when written rather than a varint.
         /// </summary>
-        [ProtoMember(6, 6)]
+        [ProtoMember(6, ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong TextureId { get; set; }
 
-        [ProtoMember(7, 6)]
+        [ProtoMember(7, ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong ObjectInstanceId { get; set; }
 
-        [ProtoMember(8, 6)]
+        [ProtoMember(8, ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong TextureEffect { get; set; }
     }

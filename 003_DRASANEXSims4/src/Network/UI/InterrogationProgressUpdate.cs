@@ -19,10 +19,10 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Required despite the default, so senders must always write the field.
         /// </summary>
-        [ProtoMember (1, ValueTypes.Enum_, Kind = LabelKinds.Required)]
+        [ProtoMember (1, ValueTypes.Enum, Kind = LabelKinds.Required)]
         [DefaultValue (UpdateType.Update)]
         public UpdateType Type { get; set; }
-        [ProtoMember (2, ValueTypes.Uint64, Kind = LabelKinds.Required)]
+        [ProtoMember (2, ValueTypes.UInt64, Kind = LabelKinds.Required)]
         public ulong TargetId { get; set; }
         [ProtoMember (3, ValueTypes.Float)]
         [DefaultValue (0)]

@@ -12,7 +12,7 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class InventoryCountUpdate : ProtoMessageBaseReduce<InventoryCountUpdate>
     {
-        [ProtoMember (1, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.InventoryCountUpdate.InventoryCount[] InventoryCounts { get; set; }
         public InventoryCountUpdate() {}
         /// <summary>
@@ -21,9 +21,9 @@ namespace DRASANEX.Sims4.Network.UI
         /// </summary>
         public class InventoryCount : ProtoMessageBaseReduce<DRASANEX.Sims4.Network.UI.InventoryCountUpdate.InventoryCount>
         {
-            [ProtoMember (1, ValueTypes.Uint32, Kind = LabelKinds.Required)]
+            [ProtoMember (1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
             public uint InventoryType { get; set; }
-            [ProtoMember (2, ValueTypes.Uint32, Kind = LabelKinds.Required)]
+            [ProtoMember (2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
             public uint Count { get; set; }
             public InventoryCount() {}
         }

@@ -7,13 +7,13 @@ namespace DRASANEX.Sims4.Network.UI
 {
     public class InventoryItemData : ProtoMessageBaseReduce<InventoryItemData>
     {
-        [ProtoMember(1, 4, Kind=2)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong DefinitionId { get; set; }
 
         /// <summary>
         /// Both fields are required, so DynamicData has to be set before sending.
         /// </summary>
-        [ProtoMember(2, 11, Kind=2)]
+        [ProtoMember(2, ValueTypes.Message, Kind=LabelKinds.Required)]
         public DRASANEX.Sims4.Network.UI.DynamicInventoryItemData DynamicData { get; set; }
     }
 }

@@ -9,30 +9,30 @@ namespace DRASANEX.Sims4.Network.UI
 {
     public class InventoryItemUpdate : ProtoMessageBaseReduce<InventoryItemUpdate>
     {
-        [ProtoMember(1, 14, Kind=2)]
+        [ProtoMember(1, ValueTypes.Enum, Kind=LabelKinds.Required)]
         public InventoryItemUpdate.UpdateType Type { get; set; }
 
-        [ProtoMember(2, 4, Kind=2)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong InventoryId { get; set; }
 
-        [ProtoMember(3, 4, Kind=2)]
+        [ProtoMember(3, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong ObjectId { get; set; }
 
-        [ProtoMember(4, 11)]
+        [ProtoMember(4, ValueTypes.Message)]
         [DefaultValue(null)]
         public InventoryItemData AddData { get; set; }
 
-        [ProtoMember(5, 11)]
+        [ProtoMember(5, ValueTypes.Message)]
         [DefaultValue(null)]
         public DynamicInventoryItemData UpdateData { get; set; }
 
         /// <summary>
         /// Unlike SimInventoryItemUpdate, InventoryType and StackId are required here.
         /// </summary>
-        [ProtoMember(6, 14, Kind=2)]
+        [ProtoMember(6, ValueTypes.Enum, Kind=LabelKinds.Required)]
         public InventoryItemUpdate.InventoryItemUpdateInventoryType InventoryType { get; set; }
 
-        [ProtoMember(7, 4, Kind=2)]
+        [ProtoMember(7, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong StackId { get; set; }
 
         /// <summary>

@@ -13,13 +13,13 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class LightColorAndIntensity : ProtoMessageBaseReduce<LightColorAndIntensity>
     {
-        [ProtoMember (1, ValueTypes.Uint32)]
+        [ProtoMember (1, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Red { get; set; }
-        [ProtoMember (2, ValueTypes.Uint32)]
+        [ProtoMember (2, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Green { get; set; }
-        [ProtoMember (3, ValueTypes.Uint32)]
+        [ProtoMember (3, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Blue { get; set; }
         [ProtoMember (4, ValueTypes.Float)]
@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Network.UI
         [ProtoMember (5, ValueTypes.Fixed64)]
         [DefaultValue (0)]
         public ulong TargetId { get; set; }
-        [ProtoMember (6, ValueTypes.Uint32)]
+        [ProtoMember (6, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint ResponseId { get; set; }
         public LightColorAndIntensity() {}

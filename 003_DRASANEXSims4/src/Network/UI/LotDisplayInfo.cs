@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Repeated entries keep their order; an empty array is sent as no entries.
         /// </summary>
-        [ProtoMember (3, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.IconInfo[] IconInfos { get; set; }
         public LotDisplayInfo() {}
     }

@@ -13,13 +13,13 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class NotebookCategoryMessage : ProtoMessageBaseReduce<NotebookCategoryMessage>
     {
-        [ProtoMember (1, ValueTypes.PA11)]
+        [ProtoMember (1, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString CategoryName { get; set; }
-        [ProtoMember (2, ValueTypes.PA11)]
+        [ProtoMember (2, ValueTypes.Message)]
         [DefaultValue (null)]
         public IconInfo CategoryIcon { get; set; }
-        [ProtoMember (3, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public NotebookSubCategoryMessage[] Subcategories { get; set; }
         public NotebookCategoryMessage() {}
     }

@@ -13,13 +13,13 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class NotebookEntryListMessage : ProtoMessageBaseReduce<NotebookEntryListMessage>
     {
-        [ProtoMember (1, ValueTypes.PA11)]
+        [ProtoMember (1, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString ItemMessage { get; set; }
-        [ProtoMember (2, ValueTypes.Uint32)]
+        [ProtoMember (2, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint ItemCount { get; set; }
-        [ProtoMember (3, ValueTypes.Uint32)]
+        [ProtoMember (3, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint ItemTotal { get; set; }
         public NotebookEntryListMessage() {}

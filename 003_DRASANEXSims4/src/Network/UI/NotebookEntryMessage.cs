@@ -18,19 +18,19 @@ namespace DRASANEX.Sims4.Network.UI
         {
             NewEntry = true;
         }
-        [ProtoMember (1, ValueTypes.PA11)]
+        [ProtoMember (1, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString EntryMessage { get; set; }
-        [ProtoMember (2, ValueTypes.PA11)]
+        [ProtoMember (2, ValueTypes.Message)]
         [DefaultValue (null)]
         public IconInfo EntryIcon { get; set; }
-        [ProtoMember (3, ValueTypes.PA11)]
+        [ProtoMember (3, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString EntryTooltip { get; set; }
         /// <summary>
         /// Repeated list items; an empty array means the entry has no list.
         /// </summary>
-        [ProtoMember (4, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public NotebookEntryListMessage[] EntryList { get; set; }
         [ProtoMember (5, ValueTypes.Bool)]
         [DefaultValue (true)]

@@ -18,25 +18,25 @@ namespace DRASANEX.Sims4.Network.UI
         {
             EntryType = NotebookEntryStyle.Expandable;
         }
-        [ProtoMember (1, ValueTypes.PA11)]
+        [ProtoMember (1, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString SubcategoryName { get; set; }
-        [ProtoMember (2, ValueTypes.PA11)]
+        [ProtoMember (2, ValueTypes.Message)]
         [DefaultValue (null)]
         public IconInfo SubcategoryIcon { get; set; }
-        [ProtoMember (3, ValueTypes.PA11)]
+        [ProtoMember (3, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString SubcategoryTooltip { get; set; }
-        [ProtoMember (4, ValueTypes.Enum_)]
+        [ProtoMember (4, ValueTypes.Enum)]
         [DefaultValue (NotebookEntryStyle.Expandable)]
         public NotebookEntryStyle EntryType { get; set; }
         /// <summary>
         /// Zero is also the value read when the field is absent.
         /// </summary>
-        [ProtoMember (5, ValueTypes.Uint32)]
+        [ProtoMember (5, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint MaxNumEntries { get; set; }
-        [ProtoMember (6, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (6, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public NotebookEntryMessage[] Entries { get; set; }
     
         /// <summary>

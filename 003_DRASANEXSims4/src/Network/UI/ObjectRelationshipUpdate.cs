@@ -9,19 +9,19 @@ namespace DRASANEX.Sims4.Network.UI {
 /// starts, updates or stops it.
 /// </summary>
 public class ObjectRelationshipUpdate : ProtoBuffer.Serialization.ProtoMessageBaseReduce<ObjectRelationshipUpdate> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.@enum)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Enum)]
   [System.ComponentModel.DefaultValue(ObjectRelationshipUpdate.UpdateType.Update)]
   public ObjectRelationshipUpdate.UpdateType Type {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.uint64)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.UInt64)]
   [System.ComponentModel.DefaultValue(0)]
   public ulong TargetId {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.float32)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.Float)]
   [System.ComponentModel.DefaultValue(0)]
   public float Value {
     get; 

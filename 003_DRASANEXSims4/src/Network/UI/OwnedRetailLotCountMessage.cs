@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.UI {
 /// A single required count, so zero must still be written explicitly.
 /// </summary>
 public class OwnedRetailLotCountMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce<OwnedRetailLotCountMessage> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint OwnedLotCount {
     get; 
     set; 

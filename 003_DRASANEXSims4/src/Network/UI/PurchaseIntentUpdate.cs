@@ -9,17 +9,17 @@ namespace DRASANEX.Sims4.Network.UI {
 /// optional.
 /// </summary>
 public class PurchaseIntentUpdate : ProtoBuffer.Serialization.ProtoMessageBaseReduce<PurchaseIntentUpdate> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.uint64, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Required)]
   public ulong SimId {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint CurrValue {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.uint32, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.UInt32, Kind = LabelKinds.Required)]
   public uint TargetValue {
     get; 
     set; 
@@ -27,7 +27,7 @@ public class PurchaseIntentUpdate : ProtoBuffer.Serialization.ProtoMessageBaseRe
   /// <summary>
   /// Left false when absent on the wire.
   /// </summary>
-  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.@bool)]
+  [ProtoBuffer.Serialization.ProtoMember(4, ValueTypes.Bool)]
   [System.ComponentModel.DefaultValue(false)]
   public bool ShowContinuously {
     get; 

@@ -10,18 +10,18 @@ namespace DRASANEX.Sims4.Network.UI {
 /// false when not sent.
 /// </summary>
 public class RetailMarkupMultiplierEntry : ProtoBuffer.Serialization.ProtoMessageBaseReduce<RetailMarkupMultiplierEntry> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.message, Kind = LabelKinds.required)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Message, Kind = LabelKinds.Required)]
   public LocalizedString Name {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.float32)]
+  [ProtoBuffer.Serialization.ProtoMember(2, ValueTypes.Float)]
   [System.ComponentModel.DefaultValue(0)]
   public float Multiplier {
     get; 
     set; 
   }
-  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.@bool)]
+  [ProtoBuffer.Serialization.ProtoMember(3, ValueTypes.Bool)]
   [System.ComponentModel.DefaultValue(false)]
   public bool IsSelected {
     get; 

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Network.UI {
 /// The repeated entries keep their wire order, and an empty list is legal.
 /// </summary>
 public class RetailMarkupMultiplierMessage : ProtoBuffer.Serialization.ProtoMessageBaseReduce<RetailMarkupMultiplierMessage> {
-  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.message, Kind=LabelKinds.repeated)]
+  [ProtoBuffer.Serialization.ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
   public RetailMarkupMultiplierEntry[] MarkupMultipliers {
     get; 
     set; 

@@ -25,7 +25,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// </summary>
         [ProtoMember (2, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] LotIdsForTravel { get; set; }
-        [ProtoMember (3, ValueTypes.Uint32)]
+        [ProtoMember (3, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint DialogId { get; set; }
         [ProtoMember (4, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
@@ -36,7 +36,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Travel is 0, so an unset mode decodes as Travel.
         /// </summary>
-        [ProtoMember (6, ValueTypes.Enum_)]
+        [ProtoMember (6, ValueTypes.Enum)]
         [DefaultValue (MapViewMode.Travel)]
         public MapViewMode Mode { get; set; }
         [ProtoMember (7, ValueTypes.Fixed64)]

@@ -10,10 +10,10 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Name is required. Items is repeated and may hold no entries.
         /// </summary>
-        [ProtoMember(1, 11, Kind=2)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Required)]
         public DRASANEX.Sims4.Network.Localization.LocalizedString Name { get; set; }
 
-        [ProtoMember(2, 11, Kind=3)]
+        [ProtoMember(2, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.InventoryItemData[] Items { get; set; }
     }
 }

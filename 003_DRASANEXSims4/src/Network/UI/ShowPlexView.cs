@@ -18,7 +18,7 @@ namespace DRASANEX.Sims4.Network.UI
         public ulong ActorSimId { get; set; }
         [ProtoMember (2, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] LotIdsForTravel { get; set; }
-        [ProtoMember (3, ValueTypes.Uint32)]
+        [ProtoMember (3, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint DialogId { get; set; }
         [ProtoMember (4, ValueTypes.Fixed64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]

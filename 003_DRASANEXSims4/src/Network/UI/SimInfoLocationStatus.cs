@@ -15,7 +15,7 @@ namespace DRASANEX.Sims4.Network.UI
         [ProtoMember (1, ValueTypes.Fixed64)]
         [DefaultValue (0)]
         public ulong SimId { get; set; }
-        [ProtoMember (2, ValueTypes.Uint32)]
+        [ProtoMember (2, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Age { get; set; }
         [ProtoMember (3, ValueTypes.Bool)]

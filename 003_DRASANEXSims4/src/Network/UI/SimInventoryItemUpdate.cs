@@ -8,20 +8,20 @@ namespace DRASANEX.Sims4.Network.UI
 {
     public class SimInventoryItemUpdate : ProtoMessageBaseReduce<SimInventoryItemUpdate>
     {
-        [ProtoMember(1, 14, Kind=2)]
+        [ProtoMember(1, ValueTypes.Enum, Kind=LabelKinds.Required)]
         public SimInventoryItemUpdate.UpdateType Type { get; set; }
 
-        [ProtoMember(2, 4, Kind=2)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong SimId { get; set; }
 
-        [ProtoMember(3, 4, Kind=2)]
+        [ProtoMember(3, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong ObjectId { get; set; }
 
-        [ProtoMember(4, 11)]
+        [ProtoMember(4, ValueTypes.Message)]
         [DefaultValue(null)]
         public InventoryItemData AddData { get; set; }
 
-        [ProtoMember(5, 11)]
+        [ProtoMember(5, ValueTypes.Message)]
         [DefaultValue(null)]
         public DynamicInventoryItemData UpdateData { get; set; }
 
@@ -29,11 +29,11 @@ namespace DRASANEX.Sims4.Network.UI
         /// A raw optional uint64 here, not the required enum that InventoryItemUpdate uses for its
         /// inventory type.
         /// </summary>
-        [ProtoMember(6, 4)]
+        [ProtoMember(6, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ObjectInventoryType { get; set; }
 
-        [ProtoMember(7, 4)]
+        [ProtoMember(7, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong StackId { get; set; }
 

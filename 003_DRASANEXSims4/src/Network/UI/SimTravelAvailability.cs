@@ -30,7 +30,7 @@ namespace DRASANEX.Sims4.Network.UI
         /// <summary>
         /// Age travels as a raw uint; its meaning comes from the reader.
         /// </summary>
-        [ProtoMember (6, ValueTypes.Uint32)]
+        [ProtoMember (6, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Age { get; set; }
         [ProtoMember (7, ValueTypes.Bool)]

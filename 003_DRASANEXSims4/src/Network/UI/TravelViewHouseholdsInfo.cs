@@ -11,7 +11,7 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class TravelViewHouseholdsInfo : ProtoMessageBaseReduce<TravelViewHouseholdsInfo>
     {
-        [ProtoMember (1, ValueTypes.PA11, Kind = LabelKinds.Repeated)]
+        [ProtoMember (1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public DRASANEX.Sims4.Network.UI.HouseholdLocationStatus[] HouseholdLocations { get; set; }
         public TravelViewHouseholdsInfo() {}
     }

@@ -11,11 +11,11 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class UiDayAndTime : ProtoMessageBaseReduce<UiDayAndTime>
     {
-        [ProtoMember (1, ValueTypes.Enum_, Kind = LabelKinds.Required)]
+        [ProtoMember (1, ValueTypes.Enum, Kind = LabelKinds.Required)]
         public DaysInWeek Day { get; set; }
-        [ProtoMember (2, ValueTypes.Uint32, Kind = LabelKinds.Required)]
+        [ProtoMember (2, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint Hour { get; set; }
-        [ProtoMember (3, ValueTypes.Uint32, Kind = LabelKinds.Required)]
+        [ProtoMember (3, ValueTypes.UInt32, Kind = LabelKinds.Required)]
         public uint Minute { get; set; }
         public UiDayAndTime() {}
     

@@ -15,25 +15,25 @@ namespace DRASANEX.Sims4.Network.UI
     /// </summary>
     public class UiScreenSlam : ProtoMessageBaseReduce<UiScreenSlam>
     {
-        [ProtoMember (1, ValueTypes.Uint32)]
+        [ProtoMember (1, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Type { get; set; }
-        [ProtoMember (2, ValueTypes.PA11)]
+        [ProtoMember (2, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString Name { get; set; }
-        [ProtoMember (3, ValueTypes.PA11)]
+        [ProtoMember (3, ValueTypes.Message)]
         [DefaultValue (null)]
         public ResourceKey Icon { get; set; }
-        [ProtoMember (4, ValueTypes.Uint32)]
+        [ProtoMember (4, ValueTypes.UInt32)]
         [DefaultValue (0)]
         public uint Size { get; set; }
-        [ProtoMember (5, ValueTypes.PA11)]
+        [ProtoMember (5, ValueTypes.Message)]
         [DefaultValue (null)]
         public LocalizedString Title { get; set; }
         /// <summary>
         /// Encoded as a varint Uint64, unlike the Fixed64 sim ids in the travel messages.
         /// </summary>
-        [ProtoMember (6, ValueTypes.Uint64)]
+        [ProtoMember (6, ValueTypes.UInt64)]
         [DefaultValue (0)]
         public ulong SimId { get; set; }
         public UiScreenSlam() {}

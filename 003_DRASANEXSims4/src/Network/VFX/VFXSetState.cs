@@ -15,19 +15,19 @@ namespace DRASANEX.Sims4.Network.VFX
             this.TransitionType = VFXTransitionType.HardTransition;
         }
 
-        [ProtoMember(1, 4, Kind=2)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong ObjectId { get; set; }
 
-        [ProtoMember(2, 4, Kind=2)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Required)]
         public ulong ActorId { get; set; }
 
         /// <summary>
         /// StateIndex is a required signed int32.
         /// </summary>
-        [ProtoMember(3, 5, Kind=2)]
+        [ProtoMember(3, ValueTypes.Int32, Kind=LabelKinds.Required)]
         public int StateIndex { get; set; }
 
-        [ProtoMember(4, 14)]
+        [ProtoMember(4, ValueTypes.Enum)]
         [DefaultValue(VFXTransitionType.HardTransition)]
         public VFXTransitionType TransitionType { get; set; }
     }

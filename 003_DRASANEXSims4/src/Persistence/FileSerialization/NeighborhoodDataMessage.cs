@@ -24,7 +24,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
 		/// Packed encoding writes all ids in a single length-prefixed block instead of one tag per
 		/// element.
 		/// </summary>
-		[ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+		[ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] UninstalledRegionIds
 		{
 			get;

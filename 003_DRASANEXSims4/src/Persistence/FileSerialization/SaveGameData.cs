@@ -70,7 +70,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
 		/// Packed like UninstalledRegionIds in NeighborhoodDataMessage, keeping both encodings the
 		/// same.
 		/// </summary>
-		[ProtoMember(10, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Pack)]
+		[ProtoMember(10, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] UninstalledRegionIds
 		{
 			get;

@@ -36,7 +36,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// </summary>
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(1, ValueTypes.Fixed64, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public ulong SimId { get; set; }
 
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
@@ -45,7 +45,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         public ulong ZoneId { get; set; }
 
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(3, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(3, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint WorldId { get; set; }
 
@@ -77,13 +77,13 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(7, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(7, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Gender { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(8, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(8, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Age { get; set; }
 
@@ -95,13 +95,13 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(10, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(10, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong SkinTone { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(11, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(11, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint VoiceActor { get; set; }
 
@@ -143,7 +143,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public byte[] FacialAttr { get; set; }
 
-        [ProtoMemberAttribute(19, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(19, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong Created { get; set; }
 
@@ -177,11 +177,11 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// Field 14 sits out of numeric order between 24 and 27; as a uint32 it holds less range
         /// than Money (field 27, uint64), which has its own separate slot.
         /// </summary>
-        [ProtoMemberAttribute(14, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(14, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint DeprecatedMoney { get; set; }
 
-        [ProtoMemberAttribute(27, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(27, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong Money { get; set; }
 
@@ -191,7 +191,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public GeneticData GeneticData { get; set; }
 
-        [ProtoMemberAttribute(29, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(29, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Flags { get; set; }
 
@@ -199,7 +199,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public PersistableSimInfoAttributes Attributes { get; set; }
 
-        [ProtoMemberAttribute(31, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(31, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Revision { get; set; }
 
@@ -210,21 +210,21 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// <summary>
         /// Retained for wire compatibility; tag 33 must not be reused for a new field.
         /// </summary>
-        [ProtoMemberAttribute(33, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(33, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint DeprecatedChangeNumber { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(34, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(34, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong PrimaryAspiration { get; set; }
 
-        [ProtoMemberAttribute(35, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(35, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong LastInstantiatedTime { get; set; }
 
-        [ProtoMemberAttribute(36, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(36, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong AdditionalBonusDays { get; set; }
 
@@ -237,12 +237,12 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// CurrentOutfitType, and the same holds for the LastInzone and Previous pairs below.
         /// </summary>
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(38, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(38, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint CurrentOutfitType { get; set; }
 
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(39, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(39, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint CurrentOutfitIndex { get; set; }
 
@@ -258,7 +258,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(0)]
         public ulong CurrentMood { get; set; }
 
-        [ProtoMemberAttribute(42, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(42, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint CurrentMoodIntensity { get; set; }
 
@@ -266,15 +266,15 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public ZoneTimeStamp ZoneTimeStamp { get; set; }
 
-        [ProtoMemberAttribute(44, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(44, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint WhimBucks { get; set; }
 
-        [ProtoMemberAttribute(45, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(45, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Level { get; set; }
 
-        [ProtoMemberAttribute(46, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(46, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong InventoryValue { get; set; }
 
@@ -286,15 +286,15 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(0)]
         public float PregnancyProgress { get; set; }
 
-        [ProtoMemberAttribute(49, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(49, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint FullNameKey { get; set; }
 
-        [ProtoMemberAttribute(50, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(50, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint LastInzoneOutfitType { get; set; }
 
-        [ProtoMemberAttribute(51, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(51, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint LastInzoneOutfitIndex { get; set; }
 
@@ -314,39 +314,39 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(54, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(54, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong VoiceEffect { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
-        [ProtoMemberAttribute(55, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(55, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint FirstNameKey { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
-        [ProtoMemberAttribute(56, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(56, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint LastNameKey { get; set; }
 
-        [ProtoMemberAttribute(57, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(57, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Generation { get; set; }
 
-        [ProtoMemberAttribute(58, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(58, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint PreviousOutfitType { get; set; }
 
-        [ProtoMemberAttribute(59, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(59, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint PreviousOutfitIndex { get; set; }
 
         [ProtoFieldOptionAttribute(400000, 1, "persist_for_new_game")]
         [ProtoFieldOptionAttribute(400008, 1, "persist_for_cloned_sim")]
-        [ProtoMemberAttribute(60, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(60, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Species { get; set; }
 
-        [ProtoMemberAttribute(61, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(61, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint SimLod { get; set; }
 
@@ -363,7 +363,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// Repeated field with no packing: each SimData is written as its own length-delimited
         /// entry under tag 1, and an empty array writes nothing.
         /// </summary>
-        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public SimData[] Sims { get; set; }
 
     }
@@ -378,7 +378,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         {
         }
 
-        [ProtoMemberAttribute(1, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(1, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong PartId { get; set; }
 
@@ -395,7 +395,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         {
         }
 
-        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.repeated)]
+        [ProtoMemberAttribute(1, ValueTypes.Message, Kind = LabelKinds.Repeated)]
         public RewardPartData[] RewardParts { get; set; }
 
     }
@@ -415,7 +415,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// Tag 1 is deliberately absent so numbering stays aligned with HouseholdData, where 1 is
         /// AccountId.
         /// </summary>
-        [ProtoMemberAttribute(2, ValueTypes.Fixed64, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(2, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public ulong HouseholdId { get; set; }
 
         [ProtoMemberAttribute(3, ValueTypes.String)]
@@ -443,7 +443,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// Required, matching HouseholdDataDescOnly field 2; both must keep the same number and
         /// Fixed64 type for the reduced read to work.
         /// </summary>
-        [ProtoMemberAttribute(2, ValueTypes.Fixed64, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(2, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public ulong HouseholdId { get; set; }
 
         [ProtoMemberAttribute(3, ValueTypes.String)]
@@ -457,7 +457,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// <summary>
         /// Uint64 varint, the same width as SimData.Money.
         /// </summary>
-        [ProtoMemberAttribute(5, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(5, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong Money { get; set; }
 
@@ -465,11 +465,11 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public ObjectList Inventory { get; set; }
 
-        [ProtoMemberAttribute(9, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(9, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong LastPlayed { get; set; }
 
-        [ProtoMemberAttribute(10, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(10, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong CreationTime { get; set; }
 
@@ -485,7 +485,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(null)]
         public IdList OwnedLots { get; set; }
 
-        [ProtoMemberAttribute(13, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(13, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint InstancedObjectCount { get; set; }
 
@@ -493,7 +493,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(false)]
         public bool IsNpc { get; set; }
 
-        [ProtoMemberAttribute(15, ValueTypes.Uint32)]
+        [ProtoMemberAttribute(15, ValueTypes.UInt32)]
         [DefaultValueAttribute(0)]
         public uint Revision { get; set; }
 
@@ -505,14 +505,14 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// Packed repeated: all values go in one length-delimited block under tag 17, so readers
         /// must accept the packed form for this field.
         /// </summary>
-        [ProtoMemberAttribute(17, ValueTypes.Uint64, Kind = LabelKinds.repeated, PackMode = ProtoPackMode.Packed)]
+        [ProtoMemberAttribute(17, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] CasInventory { get; set; }
 
         [ProtoMemberAttribute(18, ValueTypes.String)]
         [DefaultValueAttribute(null)]
         public string Description { get; set; }
 
-        [ProtoMemberAttribute(19, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(19, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong LastModifiedTime { get; set; }
 
@@ -552,7 +552,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         [DefaultValueAttribute(false)]
         public bool NeedsWelcomeWagon { get; set; }
 
-        [ProtoMemberAttribute(29, ValueTypes.Uint64)]
+        [ProtoMemberAttribute(29, ValueTypes.UInt64)]
         [DefaultValueAttribute(0)]
         public ulong PremadeHouseholdId { get; set; }
 
@@ -569,10 +569,10 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         {
         }
 
-        [ProtoMemberAttribute(1, ValueTypes.Fixed64, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
         public ulong NucleusId { get; set; }
 
-        [ProtoMemberAttribute(2, ValueTypes.String, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(2, ValueTypes.String, Kind = LabelKinds.Required)]
         public string PersonaName { get; set; }
 
         /// <summary>
@@ -580,7 +580,7 @@ namespace DRASANEX.Sims4.Persistence.FileSerialization
         /// SimData and HouseholdData, so the same id is encoded differently on the wire depending
         /// on which message holds it.
         /// </summary>
-        [ProtoMemberAttribute(3, ValueTypes.Uint64, Kind = LabelKinds.required)]
+        [ProtoMemberAttribute(3, ValueTypes.UInt64, Kind = LabelKinds.Required)]
         public ulong HouseholdId { get; set; }
 
         [ProtoMemberAttribute(4, ValueTypes.String)]

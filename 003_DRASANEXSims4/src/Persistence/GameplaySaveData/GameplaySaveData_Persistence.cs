@@ -5,14 +5,14 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 	/// null sub-messages.
 	/// </summary>
 	public class GameplayZoneData: ProtoBuffer.Serialization.ProtoMessageBaseReduce<GameplayZoneData> {
-		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong GameTime { get; set; }
 
 		/// <summary>
 		/// Varint, unlike the id fields around it, which are Fixed64.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint ClockSpeedMode { get; set; }
 
@@ -74,7 +74,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// <summary>
 		/// Uint32 caps the amount at 4294967295. CurrentPaymentOwed uses Uint64.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint MoneyAmount { get; set; }
 
@@ -108,7 +108,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[System.ComponentModel.DefaultValue(false)]
 		public bool CheatsEnabled { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint OwnedObjectCount { get; set; }
 
@@ -122,26 +122,26 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// <summary>
 		/// Packed varint list. Each entry takes 1 to 5 bytes depending on its value.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.Uint32, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+		[ProtoBuffer.Serialization.ProtoMember(4, ProtoBuffer.Serialization.ValueTypes.UInt32, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
 		public uint[] DelinquentUtilities { get; set; }
 
 		[ProtoBuffer.Serialization.ProtoMember(5, ProtoBuffer.Serialization.ValueTypes.Bool)]
 		[System.ComponentModel.DefaultValue(false)]
 		public bool CanDeliverBill { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(6, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong CurrentPaymentOwed { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(7, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong BillTimer { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong ShutoffTimer { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong WarningTimer { get; set; }
 
@@ -155,7 +155,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[System.ComponentModel.DefaultValue(false)]
 		public bool PutBillInHiddenInventory { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(13, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(13, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong BillableHouseholdValue { get; set; }
 
@@ -166,7 +166,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// Field 17 (BuildBuyUnlockList) also holds build/buy unlocks as a message. Both fields can
 		/// be present in one save.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(15, ProtoBuffer.Serialization.ValueTypes.Uint64, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
+		[ProtoBuffer.Serialization.ProtoMember(15, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated, PackMode=ProtoBuffer.Serialization.ProtoPackMode.Packed)]
 		public ulong[] BuildBuyUnlocks { get; set; }
 
 		/// <summary>
@@ -188,14 +188,14 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[ProtoBuffer.Serialization.ProtoMember(19, ProtoBuffer.Serialization.ValueTypes.Message, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public BucksData[] BucksData { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint AdditionalEmployeeSlots { get; set; }
 
 		[ProtoBuffer.Serialization.ProtoMember(21, ProtoBuffer.Serialization.ValueTypes.Message, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public LotUnpaidBillData[] LotUnpaidBillData { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(22, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(22, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong HomeWorldId { get; set; }
 
@@ -203,7 +203,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong LastPlayedHomeZoneId { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(24, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(24, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong HomeZoneMoveInTicks { get; set; }
 
@@ -221,7 +221,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong SituationId { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint Medal { get; set; }
 
@@ -232,10 +232,10 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// Required: a CollectionData that lacks this field or field 2 does not meet the message
 		/// contract. That is why neither has a DefaultValue.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
+		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
 		public ulong CollectibleDefId { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
 		public ulong CollectionId { get; set; }
 
 		[ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.Bool)]
@@ -287,7 +287,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[ProtoBuffer.Serialization.ProtoMember(8, ProtoBuffer.Serialization.ValueTypes.Message, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public RetailData.RetailDataPayroll[] EmployeePayroll { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+		[ProtoBuffer.Serialization.ProtoMember(9, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 		[System.ComponentModel.DefaultValue(0)]
 		public ulong OpenTime { get; set; }
 
@@ -322,7 +322,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 			[System.ComponentModel.DefaultValue(0)]
 			public ulong SimId { get; set; }
 
-			[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+			[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 			[System.ComponentModel.DefaultValue(0)]
 			public ulong ClockInTime { get; set; }
 
@@ -346,7 +346,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		}
 
 		public class RetailFundsCategoryEntry: ProtoBuffer.Serialization.ProtoMessageBaseReduce<RetailData.RetailFundsCategoryEntry> {
-			[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+			[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 			[System.ComponentModel.DefaultValue(0)]
 			public uint FundsCategory { get; set; }
 
@@ -365,14 +365,14 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 	/// Used by both households (field 19) and clubs (field 13).
 	/// </summary>
 	public class BucksData: ProtoBuffer.Serialization.ProtoMessageBaseReduce<BucksData> {
-		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint BucksType { get; set; }
 
 		/// <summary>
 		/// Unsigned, so a bucks balance cannot hold a negative value.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint Amount { get; set; }
 
@@ -380,18 +380,18 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		public BucksData.UnlockedPerk[] UnlockedPerks { get; set; }
 
 		public class UnlockedPerk: ProtoBuffer.Serialization.ProtoMessageBaseReduce<BucksData.UnlockedPerk> {
-			[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+			[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 			[System.ComponentModel.DefaultValue(0)]
 			public uint Perk { get; set; }
 
-			[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+			[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 			[System.ComponentModel.DefaultValue(0)]
 			public uint UnlockReason { get; set; }
 
 			/// <summary>
 			/// Absent means 0.
 			/// </summary>
-			[ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.Uint64)]
+			[ProtoBuffer.Serialization.ProtoMember(3, ProtoBuffer.Serialization.ValueTypes.UInt64)]
 			[System.ComponentModel.DefaultValue(0)]
 			public ulong TimeLeft { get; set; }
 
@@ -412,7 +412,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[System.ComponentModel.DefaultValue(false)]
 		public bool HasSeededClubs { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint ClubCount { get; set; }
 
@@ -426,7 +426,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// Required, like Leader (field 6). A Club without both does not meet the message contract,
 		/// while every other Club field may be absent.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.Uint64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
+		[ProtoBuffer.Serialization.ProtoMember(1, ProtoBuffer.Serialization.ValueTypes.UInt64, Kind=ProtoBuffer.Serialization.LabelKinds.Required)]
 		public ulong ClubId { get; set; }
 
 		[ProtoBuffer.Serialization.ProtoMember(2, ProtoBuffer.Serialization.ValueTypes.String)]
@@ -471,7 +471,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[ProtoBuffer.Serialization.ProtoMember(10, ProtoBuffer.Serialization.ValueTypes.Message, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public DRASANEX.Sims4.Network.Clubs.ClubConductRule[] ClubRules { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(11, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(11, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint AssociatedColor { get; set; }
 
@@ -486,7 +486,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		[ProtoBuffer.Serialization.ProtoMember(13, ProtoBuffer.Serialization.ValueTypes.Message, Kind=ProtoBuffer.Serialization.LabelKinds.Repeated)]
 		public BucksData[] BucksData { get; set; }
 
-		[ProtoBuffer.Serialization.ProtoMember(14, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(14, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint AssociatedStyle { get; set; }
 
@@ -527,7 +527,7 @@ namespace DRASANEX.Sims4.Persistence.GameplaySaveData {
 		/// Absent means 0. This class sets no limit; what a 0 cap means depends on the code that
 		/// reads it.
 		/// </summary>
-		[ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.Uint32)]
+		[ProtoBuffer.Serialization.ProtoMember(20, ProtoBuffer.Serialization.ValueTypes.UInt32)]
 		[System.ComponentModel.DefaultValue(0)]
 		public uint MemberCap { get; set; }
 

@@ -6,7 +6,7 @@ namespace DRASANEX.Sims4.Persistence.Outfits
 {
     public class BodyTypesList : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.Outfits.BodyTypesList>
     {
-        [ProtoMember(1, ValueTypes.UInt32, Kind=LabelKinds.List, PackMode=ProtoPackMode.YesPacked)]
+        [ProtoMember(1, ValueTypes.UInt32, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public uint[] BodyTypes { get; set; }
     }
 
@@ -64,7 +64,7 @@ namespace DRASANEX.Sims4.Persistence.Outfits
 
     public class OutfitList : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.Outfits.OutfitList>
     {
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.Outfits.OutfitData[] Outfits { get; set; }
     }
 
@@ -82,7 +82,7 @@ namespace DRASANEX.Sims4.Persistence.Outfits
 
     public class PartDataList : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.Outfits.PartDataList>
     {
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.Outfits.PartData[] Parts { get; set; }
     }
 
@@ -99,7 +99,7 @@ namespace DRASANEX.Sims4.Persistence.Outfits
         [DefaultValue(null)]
         public string Physique { get; set; }
         
-        [ProtoMember(3, ValueTypes.Float32)]
+        [ProtoMember(3, ValueTypes.Float)]
         [DefaultValue(0f)]
         public float VoicePitch { get; set; }
         

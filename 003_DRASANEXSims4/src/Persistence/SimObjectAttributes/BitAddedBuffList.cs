@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
 			set;
 		}
 
-		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+		[ProtoMember(2, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
 		public ulong[] BuffIds
 		{
 			get;

@@ -10,15 +10,15 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class Commodity : ProtoMessageBaseReduce<Commodity>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong NameHash { get; set; }
         
-        [ProtoMember(2, ValueTypes.Single_Float)]
+        [ProtoMember(2, ValueTypes.Float)]
         [DefaultValue(0)]
         public float Value { get; set; }
         
-        [ProtoMember(3, ValueTypes.Boolean)]
+        [ProtoMember(3, ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool ApplyBuffOnStartUp { get; set; }
         

@@ -9,15 +9,15 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class CraftingProcess : ProtoMessageBaseReduce<CraftingProcess>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong RecipeId { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt32_Variable)]
+        [ProtoMember(2, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint PhaseId { get; set; }
         
-        [ProtoMember(3, ValueTypes.UInt32_Variable)]
+        [ProtoMember(3, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint PreviousPhaseId { get; set; }
         
@@ -25,14 +25,14 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// Fixed 64-bit encoding always takes eight bytes, unlike the variable-length ids around
         /// it.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInt64_Fixed)]
+        [ProtoMember(4, ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong CurrentIco { get; set; }
         
         /// <summary>
         /// Field 6 follows 4; number 5 stays free so older data keeps decoding.
         /// </summary>
-        [ProtoMember(6, ValueTypes.UInt64_Variable)]
+        [ProtoMember(6, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong CrafterSimId { get; set; }
         
@@ -50,7 +50,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         [DefaultValue(null)]
         public string Inscription { get; set; }
         
-        [ProtoMember(10, ValueTypes.UInt32_Variable)]
+        [ProtoMember(10, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint CraftedValue { get; set; }
         

@@ -32,7 +32,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// <summary>
         /// The only packed scalar list in this type; the others are repeated messages.
         /// </summary>
-        [ProtoMember(8, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(8, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] TravelData { get; set; }
         
         [ProtoMember(9, ValueTypes.Message, Kind=LabelKinds.Repeated)]

@@ -12,11 +12,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         [DefaultValue(null)]
         public string Name { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable)]
+        [ProtoMember(2, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong Time { get; set; }
         
-        [ProtoMember(3, ValueTypes.UInt64_Variable)]
+        [ProtoMember(3, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong Money { get; set; }
     }

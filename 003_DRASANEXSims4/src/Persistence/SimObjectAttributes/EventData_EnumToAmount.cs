@@ -9,11 +9,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class EventData_EnumToAmount : ProtoMessageBaseReduce<EventData_EnumToAmount>
     {
-        [ProtoMember(1, ValueTypes.UInt32_Variable)]
+        [ProtoMember(1, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Enum { get; set; }
         
-        [ProtoMember(2, ValueTypes.Int64_Variable)]
+        [ProtoMember(2, ValueTypes.Int64)]
         [DefaultValue(0)]
         public long Amount { get; set; }
     }

@@ -8,15 +8,15 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class EventData_Objective_Data : ProtoMessageBaseReduce<EventData_Objective_Data>
     {
-        [ProtoMember(1, ValueTypes.UInt32_Variable)]
+        [ProtoMember(1, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Enum { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt32_Variable)]
+        [ProtoMember(2, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Amount { get; set; }
         
-        [ProtoMember(3, ValueTypes.UInt64_Fixed, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(3, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] Ids { get; set; }
     }
 }

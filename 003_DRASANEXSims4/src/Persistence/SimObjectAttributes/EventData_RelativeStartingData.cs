@@ -8,11 +8,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class EventData_RelativeStartingData : ProtoMessageBaseReduce<EventData_RelativeStartingData>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ObjectiveGuid64 { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] StartingValues { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class EventData_SituationEnums : ProtoMessageBaseReduce<EventData_SituationEnums>
     {
-        [ProtoMember(1, ValueTypes.UInt32_Variable)]
+        [ProtoMember(1, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint ResultEnum { get; set; }
         

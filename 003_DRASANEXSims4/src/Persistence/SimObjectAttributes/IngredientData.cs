@@ -12,7 +12,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         [DefaultValue(null)]
         public PersistenceMaster Data { get; set; }
         
-        [ProtoMember(2, ValueTypes.Boolean)]
+        [ProtoMember(2, ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool InSimInventory { get; set; }
     }

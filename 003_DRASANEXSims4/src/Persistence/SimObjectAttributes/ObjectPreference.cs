@@ -8,11 +8,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class ObjectPreference : ProtoMessageBaseReduce<ObjectPreference>
     {
-        [ProtoMember(1, ValueTypes.UInt32_Variable)]
+        [ProtoMember(1, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Tag { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable)]
+        [ProtoMember(2, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ObjectId { get; set; }
     }

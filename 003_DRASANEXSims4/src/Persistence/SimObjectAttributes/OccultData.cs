@@ -31,7 +31,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             [DefaultValue(null)]
             public byte[] FacialAttributes { get; set; }
             
-            [ProtoMember(13, ValueTypes.Float32)]
+            [ProtoMember(13, ValueTypes.Float)]
             [DefaultValue(0f)]
             public float VoicePitch { get; set; }
             
@@ -79,7 +79,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// A repeated field with no DefaultValue, so an empty or absent list may come back as null
         /// rather than an empty array.
         /// </summary>
-        [ProtoMember(3, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(3, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableOccultTracker.OccultSimData[] OccultSimInfos { get; set; }
 
         [ProtoMember(4, ValueTypes.UInt32)]
@@ -178,7 +178,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
 
     public class PersistableNotebookTracker : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableNotebookTracker>
     {
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableNotebookTracker.NotebookEntryData[] NotebookEntries { get; set; }
 
         public class NotebookEntryData : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableNotebookTracker.NotebookEntryData>
@@ -191,7 +191,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             /// Packed repeated field: all ids are written in one length-delimited block, eight
             /// bytes each, so three ids take 24 bytes plus the tag and length.
             /// </summary>
-            [ProtoMember(2, ValueTypes.Fixed64, Kind=LabelKinds.List, PackMode=ProtoPackMode.YesPacked)]
+            [ProtoMember(2, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
             public ulong[] ObjectEntryIds { get; set; }
             
             [ProtoMember(3, ValueTypes.Fixed64)]
@@ -250,17 +250,17 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             /// <summary>
             /// Packed list; null or empty writes nothing, so a reader cannot tell the two apart.
             /// </summary>
-            [ProtoMember(6, ValueTypes.Fixed64, Kind=LabelKinds.List, PackMode=ProtoPackMode.YesPacked)]
+            [ProtoMember(6, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
             public ulong[] ExceptionSimIds { get; set; }
             
             [ProtoMember(7, ValueTypes.Fixed64)]
             [DefaultValue(0uL)]
             public ulong ParticipantEnum { get; set; }
             
-            [ProtoMember(8, ValueTypes.Fixed64, Kind=LabelKinds.List, PackMode=ProtoPackMode.YesPacked)]
+            [ProtoMember(8, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
             public ulong[] SituationJobs { get; set; }
             
-            [ProtoMember(9, ValueTypes.Fixed64, Kind=LabelKinds.List, PackMode=ProtoPackMode.YesPacked)]
+            [ProtoMember(9, ValueTypes.Fixed64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
             public ulong[] RoleTags { get; set; }
             
             [ProtoMember(10, ValueTypes.Bool)]
@@ -272,7 +272,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             public bool ExceptRetailEmployee { get; set; }
         }
 
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistablePortalLockingComponent.PersistablePortalLockingComponentLockData[] LockData { get; set; }
     }
 
@@ -316,7 +316,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             public ulong CustomId { get; set; }
         }
 
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableStoryProgressionTracker.StoryProgressionAction[] Actions { get; set; }
     }
 
@@ -337,7 +337,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
 
     public class PersistableRankedStatisticTracker : ProtoMessageBaseReduce<DRASANEX.Sims4.Persistence.SimObjectAttributes.PersistableRankedStatisticTracker>
     {
-        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.List)]
+        [ProtoMember(1, ValueTypes.Message, Kind=LabelKinds.Repeated)]
         public RankedStatistic[] RankedStatistics { get; set; }
     }
 
@@ -350,7 +350,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         [DefaultValue(0uL)]
         public ulong NameHash { get; set; }
         
-        [ProtoMember(2, ValueTypes.Float32)]
+        [ProtoMember(2, ValueTypes.Float)]
         [DefaultValue(0f)]
         public float Value { get; set; }
         

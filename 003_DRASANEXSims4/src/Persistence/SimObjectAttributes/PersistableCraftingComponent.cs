@@ -15,11 +15,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// <summary>
         /// Both flags default to false, so only true values need to be written.
         /// </summary>
-        [ProtoMember(2, ValueTypes.Boolean)]
+        [ProtoMember(2, ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool UseBaseRecipe { get; set; }
         
-        [ProtoMember(3, ValueTypes.Boolean)]
+        [ProtoMember(3, ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool IsFinalProduct { get; set; }
         

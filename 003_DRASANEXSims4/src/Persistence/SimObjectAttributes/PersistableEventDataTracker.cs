@@ -12,10 +12,10 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// Packed encoding writes all values in one length-delimited block rather than tagging each
         /// value.
         /// </summary>
-        [ProtoMember(1, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] MilestonesCompleted { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(2, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] ObjectivesCompleted { get; set; }
         
         /// <summary>
@@ -25,7 +25,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         [DefaultValue(null)]
         public EventDataObject Data { get; set; }
         
-        [ProtoMember(4, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(4, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] UnlockedHiddenAspirationTracks { get; set; }
     }
 }

@@ -14,11 +14,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
             this.StackCount = 1U;
         }
         
-        [ProtoMember(1, ValueTypes.UInt32_Variable)]
+        [ProtoMember(1, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint InventoryType { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable)]
+        [ProtoMember(2, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong OwnerId { get; set; }
         
@@ -26,11 +26,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// Because the default is 1, a count of 1 may be left out and a missing field still means
         /// one item.
         /// </summary>
-        [ProtoMember(3, ValueTypes.UInt32_Variable)]
+        [ProtoMember(3, ValueTypes.UInt32)]
         [DefaultValue(1)]
         public uint StackCount { get; set; }
         
-        [ProtoMember(4, ValueTypes.Boolean)]
+        [ProtoMember(4, ValueTypes.Bool)]
         [DefaultValue(false)]
         public bool RequiresClaiming { get; set; }
     }

@@ -21,7 +21,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// Packed encoding writes all ids in one length-delimited block; readers must accept the
         /// packed form.
         /// </summary>
-        [ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+        [ProtoMember(3, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] Bits { get; set; }
 
         [ProtoMember(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]

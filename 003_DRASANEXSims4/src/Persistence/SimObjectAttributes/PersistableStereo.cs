@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class PersistableStereo : ProtoMessageBaseReduce<PersistableStereo>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong Channel { get; set; }
         

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class PersistableStoredSimInfoComponent : ProtoMessageBaseReduce<PersistableStoredSimInfoComponent>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Fixed)]
+        [ProtoMember(1, ValueTypes.Fixed64)]
         [DefaultValue(0)]
         public ulong SimId { get; set; }
         

@@ -7,7 +7,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class PersistableTraitTracker : ProtoMessageBaseReduce<PersistableTraitTracker>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind=LabelKinds.Repeated, PackMode=ProtoPackMode.Packed)]
         public ulong[] TraitIds { get; set; }
     }
 }

@@ -20,11 +20,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// <summary>
         /// Stored as a plain number; its meaning is fixed by the code that reads it.
         /// </summary>
-        [ProtoMember(3, ValueTypes.UInt32_Variable)]
+        [ProtoMember(3, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint Gender { get; set; }
         
-        [ProtoMember(4, ValueTypes.UInt32_Variable)]
+        [ProtoMember(4, ValueTypes.UInt32)]
         [DefaultValue(0)]
         public uint FullNameKey { get; set; }
     }

@@ -9,7 +9,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class SimKnowledge : ProtoMessageBaseReduce<SimKnowledge>
     {
-        [ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+        [ProtoMember(1, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] TraitIds { get; set; }
 
         [ProtoMember(2, ValueTypes.UInt32)]
@@ -23,7 +23,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// <summary>
         /// Packed repeated ids, as with TraitIds.
         /// </summary>
-        [ProtoMember(4, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Yes)]
+        [ProtoMember(4, ValueTypes.UInt64, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
         public ulong[] Stats { get; set; }
     }
 }

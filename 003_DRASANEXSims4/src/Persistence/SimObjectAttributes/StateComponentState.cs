@@ -8,11 +8,11 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class StateComponentState : ProtoMessageBaseReduce<StateComponentState>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong StateNameHash { get; set; }
         
-        [ProtoMember(2, ValueTypes.UInt64_Variable)]
+        [ProtoMember(2, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong ValueNameHash { get; set; }
     }

@@ -8,7 +8,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
     /// </summary>
     public class Statistic : ProtoMessageBaseReduce<Statistic>
     {
-        [ProtoMember(1, ValueTypes.UInt64_Variable)]
+        [ProtoMember(1, ValueTypes.UInt64)]
         [DefaultValue(0)]
         public ulong NameHash { get; set; }
         
@@ -16,7 +16,7 @@ namespace DRASANEX.Sims4.Persistence.SimObjectAttributes
         /// A default of 0 means a stored zero value may be left out of the stream and read back as
         /// 0.
         /// </summary>
-        [ProtoMember(2, ValueTypes.Single_Float)]
+        [ProtoMember(2, ValueTypes.Float)]
         [DefaultValue(0)]
         public float Value { get; set; }
         

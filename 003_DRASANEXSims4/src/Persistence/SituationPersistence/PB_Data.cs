@@ -11,10 +11,10 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// <summary>
     /// Required: a goal without a type id fails to parse.
     /// </summary>
-    [ProtoMember(1, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong GoalTypeId { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64)]
+    [ProtoMember(2, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ActorId { get; set; }
 
@@ -26,7 +26,7 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(false)]
     public bool Completed { get; set; }
 
-    [ProtoMember(5, ValueTypes.FixedUInt64)]
+    [ProtoMember(5, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ChainId { get; set; }
 
@@ -48,11 +48,11 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(0)]
     public ulong CompletedTime { get; set; }
 
-    [ProtoMember(9, ValueTypes.FixedUInt64)]
+    [ProtoMember(9, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong TargetId { get; set; }
 
-    [ProtoMember(10, ValueTypes.FixedUInt64)]
+    [ProtoMember(10, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong SecondaryTargetId { get; set; }
   }
@@ -60,11 +60,11 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
 
   public class CompletedSituationGoalData : ProtoMessageBaseReduce<CompletedSituationGoalData>
   {
-    [ProtoMember(1, ValueTypes.Class)]
+    [ProtoMember(1, ValueTypes.Message)]
     [DefaultValueAttribute(null)]
     public SituationGoalData SituationGoal { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64)]
+    [ProtoMember(2, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ChosenGoalSetTypeId { get; set; }
   }
@@ -78,15 +78,15 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// </summary>
     public SituationGoalChainData() {DisplayPosition = -1;}
 
-    [ProtoMember(1, ValueTypes.FixedUInt64)]
+    [ProtoMember(1, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong StartingGoalSetTypeId { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64)]
+    [ProtoMember(2, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ChosenGoalSetTypeId { get; set; }
 
-    [ProtoMember(3, ValueTypes.FixedUInt64)]
+    [ProtoMember(3, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ChainId { get; set; }
 
@@ -105,24 +105,24 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(false)]
     public bool HasOfferedGoals { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64)]
+    [ProtoMember(2, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong InheritedTargetId { get; set; }
 
-    [ProtoMember(3, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(3, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public SituationGoalChainData[] Chains { get; set; }
 
-    [ProtoMember(4, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(4, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public SituationGoalData[] MinorGoals { get; set; }
 
     /// <summary>
     /// A single nested goal; null means no main goal is written.
     /// </summary>
-    [ProtoMember(5, ValueTypes.Class)]
+    [ProtoMember(5, ValueTypes.Message)]
     [DefaultValueAttribute(null)]
     public SituationGoalData MainGoal { get; set; }
 
-    [ProtoMember(6, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(6, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public CompletedSituationGoalData[] CompletedGoals { get; set; }
   }
 
@@ -132,17 +132,17 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// <summary>
     /// Both the sim and the job are required for an assignment to parse.
     /// </summary>
-    [ProtoMember(1, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong SimId { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(2, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong JobTypeId { get; set; }
 
     [ProtoMember(3, ValueTypes.UInt32)]
     [DefaultValueAttribute(0)]
     public uint Purpose { get; set; }
 
-    [ProtoMember(4, ValueTypes.FixedUInt64)]
+    [ProtoMember(4, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong RoleStateTypeId { get; set; }
 
@@ -203,13 +203,13 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
   /// </summary>
   public class SituationJobAndRoleState : ProtoMessageBaseReduce<SituationJobAndRoleState>
   {
-    [ProtoMember(1, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong JobTypeId { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(2, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong RoleStateTypeId { get; set; }
 
-    [ProtoMember(3, ValueTypes.FixedUInt64)]
+    [ProtoMember(3, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong EmotionalLootActionsTypeId { get; set; }
   }
@@ -227,10 +227,10 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// <summary>
     /// Situation type and id are required; a seed missing either fails to parse.
     /// </summary>
-    [ProtoMember(1, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(1, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong SituationTypeId { get; set; }
 
-    [ProtoMember(2, ValueTypes.FixedUInt64, Kind = LabelKinds.Required)]
+    [ProtoMember(2, ValueTypes.Fixed64, Kind = LabelKinds.Required)]
     public ulong SituationId { get; set; }
 
     [ProtoMember(3, ValueTypes.UInt32)]
@@ -241,11 +241,11 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(false)]
     public bool InviteOnly { get; set; }
 
-    [ProtoMember(5, ValueTypes.FixedUInt64)]
+    [ProtoMember(5, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong HostSimId { get; set; }
 
-    [ProtoMember(6, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(6, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public SituationAssignmentData[] Assignments { get; set; }
 
     [ProtoMember(7, ValueTypes.Bool)]
@@ -259,11 +259,11 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(0)]
     public float Duration { get; set; }
 
-    [ProtoMember(9, ValueTypes.FixedUInt64)]
+    [ProtoMember(9, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ZoneId { get; set; }
 
-    [ProtoMember(10, ValueTypes.Class, Kind = LabelKinds.Repeated)]
+    [ProtoMember(10, ValueTypes.Message, Kind = LabelKinds.Repeated)]
     public SituationJobAndRoleState[] JobsAndRoleStates { get; set; }
 
     [ProtoMember(11, ValueTypes.UInt64)]
@@ -278,15 +278,15 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// Simple and complex data are two separate optional fields; a reader sees null for whichever
     /// is absent.
     /// </summary>
-    [ProtoMember(13, ValueTypes.Class)]
+    [ProtoMember(13, ValueTypes.Message)]
     [DefaultValueAttribute(null)]
     public SituationSimpleSeedlingData SimpleData { get; set; }
 
-    [ProtoMember(14, ValueTypes.Class)]
+    [ProtoMember(14, ValueTypes.Message)]
     [DefaultValueAttribute(null)]
     public SituationComplexSeedlingData ComplexData { get; set; }
 
-    [ProtoMember(15, ValueTypes.FixedUInt64)]
+    [ProtoMember(15, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong FilterRequestingSimId { get; set; }
 
@@ -294,7 +294,7 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     /// The goal tracker is nested whole, with its chains, minor goals, main goal and completed
     /// goals.
     /// </summary>
-    [ProtoMember(16, ValueTypes.Class)]
+    [ProtoMember(16, ValueTypes.Message)]
     [DefaultValueAttribute(null)]
     public SituationGoalTrackerData GoalTrackerData { get; set; }
 
@@ -305,7 +305,7 @@ namespace DRASANEX.Sims4.Persistence.SituationPersistence
     [DefaultValueAttribute(0)]
     public ulong StartTime { get; set; }
 
-    [ProtoMember(18, ValueTypes.FixedUInt64)]
+    [ProtoMember(18, ValueTypes.Fixed64)]
     [DefaultValueAttribute(0)]
     public ulong ActiveHouseholdId { get; set; }
 
