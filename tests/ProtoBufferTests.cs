@@ -65,6 +65,14 @@ namespace Sims4TrayImporter.Tests
         }
 
         [Fact]
+        public void NullRepeatedFieldIsWrittenAsAbsent()
+        {
+            var again = ProtoFactory.CreateMessage<SampleMessage>(new SampleMessage { Title = "t" }.Serialize());
+            Assert.Equal("t", again.Title);
+            Assert.Null(again.Values);
+        }
+
+        [Fact]
         public void ReaderReadsFieldsThatWriterWrote()
         {
             var ms = new MemoryStream();

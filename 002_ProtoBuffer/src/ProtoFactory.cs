@@ -307,10 +307,11 @@ namespace ProtoBuffer
                     IPropertyAccessor property = accessorCollection.GetProperty(field.name);
                     object value = property.GetValue(message);
 
-                    // Repeated or packed fields are written from their list, unless the value is
-                    // not an IList. In that case it falls through to the single-value path below.
+                    // Repeated or packed fields are written from their list; a null one is absent.
+                    // Any other value that is not an IList falls through to the single-value path below.
                     if(field.kind == LabelKinds.Repeated || field.ispacked)
                     {
+                        if (value == null) continue;
                         if (value is IList)
                         {
                             // Empty or null lists are skipped entirely, so no tag for that field
