@@ -25,6 +25,12 @@ namespace Sims4TrayImporter.Tests
 
         [ProtoMember(4, ValueTypes.UInt32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Normal)]
         public List<uint> Values { get; set; }
+
+        [ProtoMember(5, ValueTypes.Int32, Kind = LabelKinds.Repeated, PackMode = ProtoPackMode.Packed)]
+        public int[] Packed { get; set; }
+
+        [ProtoMember(6, ValueTypes.Bytes, Kind = LabelKinds.Repeated)]
+        public byte[][] Blobs { get; set; }
     }
 
     public class ProtoBufferTests
@@ -70,6 +76,35 @@ namespace Sims4TrayImporter.Tests
             var again = ProtoFactory.CreateMessage<SampleMessage>(new SampleMessage { Title = "t" }.Serialize());
             Assert.Equal("t", again.Title);
             Assert.Null(again.Values);
+        }
+
+        [Fact]
+        public void RepeatedFieldsFollowTheWireType()
+        {
+            var ms = new MemoryStream();
+            using (var w = new ProtoWriter(ms))
+            {
+                w.WriteMessage(4, new uint[] { 7, 9 }, false, true); // a packed run into an unpacked field
+                w.WriteMessage(5, 3); // single elements into a packed field
+                w.WriteMessage(5, -4);
+            }
+            var msg = ProtoFactory.CreateMessage<SampleMessage>(ms.ToArray());
+            Assert.Equal(new uint[] { 7, 9 }, msg.Values);
+            Assert.Equal(new[] { 3, -4 }, msg.Packed);
+        }
+
+        [Fact]
+        public void RepeatedBytesFieldReadsBack()
+        {
+            var msg = new SampleMessage { Blobs = new[] { new byte[] { 1, 2 }, new byte[] { 3 } } };
+            Assert.Equal(msg.Blobs, ProtoFactory.CreateMessage<SampleMessage>(msg.Serialize()).Blobs);
+        }
+
+        [Fact]
+        public void NegativePackedInt32ReadsBack()
+        {
+            var msg = new SampleMessage { Packed = new[] { -1, 5 } };
+            Assert.Equal(msg.Packed, ProtoFactory.CreateMessage<SampleMessage>(msg.Serialize()).Packed);
         }
 
         [Fact]

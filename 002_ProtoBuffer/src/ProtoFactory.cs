@@ -232,7 +232,7 @@ namespace ProtoBuffer
                     var message = CreateMessage(propertyType.GetGenericArguments()[0], field.value as byte[]);
                     list.Add(message);
                 }
-                else if (fieldInfo.kind == LabelKinds.Repeated && fieldInfo.ispacked)
+                else if (field.value is Array && fieldInfo.type != ValueTypes.Bytes)
                 {
                     var sourceList = list;
                     foreach (var item in (field.value as Array))
@@ -252,10 +252,11 @@ namespace ProtoBuffer
             if (isArray)
             {
                 var sourceLength = list == null ? 0 : list.Count;
-                // Packed values, or a raw byte[] payload, add their whole element count to the
-                // array; any other value adds exactly one slot. For example, an array of 3 items
-                // plus a packed payload of 4 values becomes a new array of 7.
-                var destLength = !isMessage && ((fieldInfo?.ispacked).Value || field.value is byte[])
+                // A packed run as read (any array but a bytes element) adds its whole element
+                // count to the array; any other value adds exactly one slot. For example, an array
+                // of 3 items plus a packed payload of 4 values becomes a new array of 7.
+                var isRun = !isMessage && field.value is Array && fieldInfo.type != ValueTypes.Bytes;
+                var destLength = isRun
                     ? (field.value as IList).Count + sourceLength
                     : sourceLength + 1;
 
@@ -266,7 +267,7 @@ namespace ProtoBuffer
 
                 list = res;
 
-                if (!isMessage && ((fieldInfo?.ispacked).Value || field.value is byte[]))
+                if (isRun)
                     (field.value as IList).CopyTo(res, sourceLength);
                 else if (isMessage)
                     list[sourceLength] = CreateMessage(propertyType.GetElementType(), field.value as byte[]);

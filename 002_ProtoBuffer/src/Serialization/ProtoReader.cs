@@ -85,7 +85,8 @@ namespace ProtoBuffer.Serialization
 					if (info != null && info.number > 0) {
 						if (r.number != info.number) { throw new Exception(); }
 						r.name = info.name;
-						ReadMessageValue(s, ref r, info.type, info.ispacked);
+						// A length-delimited run of a scalar type is packed, whatever the field says.
+						ReadMessageValue(s, ref r, info.type, r.wire_type == WireType.String && info.type != ValueTypes.String);
 					} else {
 						ReadMessageValue(s, ref r);
 					}
@@ -467,17 +468,17 @@ namespace ProtoBuffer.Serialization
 		}
 
 		/// <summary>
-		/// Returns false on end of stream or after five bytes with the continuation bit still set;
-		/// result then holds the partial value.
+		/// Returns false on end of stream or after ten bytes with the continuation bit still set;
+		/// result then holds the partial value. Bits beyond 32 (a negative int's 10-byte form) are dropped.
 		/// </summary>
 		private bool TryReadVarInt32(Stream s, out int result)
 		{
 			int shift = 0;
 			result = 0;
-			while (shift < 35) {
+			while (shift < 70) {
 				int b = s.ReadByte();
 				if (b == -1) { break; }
-				result |= (b & 0x7F) << shift;
+				if (shift < 32) result |= (b & 0x7F) << shift;
 				if ((b & 0x80) == 0) { return true; }
 				shift += 7;
 			}
