@@ -442,6 +442,8 @@ namespace ProtoBuffer
                             writer.WriteMessage(field.number, (long)value, false, false);
                             break;
                         case ValueTypes.Message:
+                            // An unset message (a required one is not skipped above) has nothing to write.
+                            if (value == null) break;
                             using (var stream = new MemoryStream())
                             {
                                 CreateStream(value as IProtoSupportSerialization, stream);
