@@ -1,5 +1,3 @@
-using Sims4.Package;
-
 namespace Sims4.GameData.PackageHelper
 {
 	/// <summary>

@@ -105,7 +105,8 @@ namespace Sims4.GameData.PackageHelper
 				var match = s.Value.FirstOrDefault(
 					entry =>
 					{
-
+						if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
+							return success = false;
 						if (byType)
 						{
 							success = entry.mType == type.Value;
@@ -161,7 +162,7 @@ namespace Sims4.GameData.PackageHelper
 
 				// "Build?" matches exactly one character, unlike the "Build*" pattern used by
 				// FindAll.
-				foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, @"Data\Client\"), "Client*Build?.package"))
+				foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Data", "Client"), "Client*Build?.package"))
 				{
 					if (!cache.ContainsKey(z) && !cache_broken.ContainsKey(z))
 					{
@@ -175,6 +176,7 @@ namespace Sims4.GameData.PackageHelper
 							// Marking the file broken stops every later search from retrying it.
 							// The failure is appended to a log on the desktop.
 							cache_broken[z] = "failed to load!";
+							Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 							using (var sw = File.AppendText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "ResourceFinderLog.txt")))
 							{
 								sw.WriteLine(string.Format("{0}:  '{1}' {2}", DateTime.Now, z, "failed to load!"));
@@ -208,6 +210,7 @@ namespace Sims4.GameData.PackageHelper
 							catch
 							{
 								cache_broken[z] = "failed to load!";
+								Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 								using (var sw = File.AppendText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "ResourceFinderLog.txt")))
 								{
 									sw.WriteLine(string.Format("{0}:  '{1}' {2}", DateTime.Now, z, "failed to load!"));
@@ -251,6 +254,7 @@ namespace Sims4.GameData.PackageHelper
 						catch
 						{
 							cache_broken[z] = "failed to load!";
+							Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 							using (var sw = File.AppendText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "ResourceFinderLog.txt")))
 							{
 								sw.WriteLine(string.Format("{0}:  '{1}' {2}", DateTime.Now, z, "failed to load!"));
@@ -277,7 +281,7 @@ namespace Sims4.GameData.PackageHelper
 		/// Lazy sequence: files are opened and cached only as enumeration reaches them. The same
 		/// resource can be yielded twice, once from byTypeCache and again from the cached indexes.
 		/// </summary>
-		public IEnumerable<ResourceReference> FindAll(uint? type, uint? group, ulong? id)
+		public IEnumerable<ResourceReference> FindAll(uint? type, uint? group = null, ulong? id = null)
 		{
 			bool outside_success;
 			bool inside_success = false;
@@ -299,6 +303,8 @@ namespace Sims4.GameData.PackageHelper
 				foreach (var ent in s.Value)
 				{
 					bool success = false;
+					if (ent.mnCompressionType == Package.CompressionType.DeletedRecord)
+						continue;
 					if (type.HasValue)
 					{
 						success = ent.mType == type.Value;
@@ -328,9 +334,9 @@ namespace Sims4.GameData.PackageHelper
 				}
 			}
 
-			// Unlike Find, open failures are not caught here, and SearchPath and SearchPriority
-			// are ignored.
-			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, @"Data\Client\"), "Client*Build*.package"))
+			// Unlike Find, open failures in the game's folders are not caught here (a broken file
+			// in the user's Mods is skipped), and SearchPath and SearchPriority are ignored.
+			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Data", "Client"), "Client*Build*.package"))
 			{
 				if (!cache.ContainsKey(z))
 				{
@@ -341,9 +347,8 @@ namespace Sims4.GameData.PackageHelper
 
 					foreach (var entry in pk.Entries)
 					{
-						// Entries with this compression value are skipped in disk scans but not in
-						// the cached-index loop above.
-						if (entry.mnCompressionType == 0xFFE0)
+						// Deleted records are skipped, as in the cached-index loop above.
+						if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
 							continue;
 
 						bool success = false;
@@ -380,7 +385,7 @@ namespace Sims4.GameData.PackageHelper
 			}
 
 			// Recurses through all of Delta, so pack folders of any name are included.
-			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, @"Delta\"), "Client*Build*.package", SearchOption.AllDirectories))
+			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Delta"), "Client*Build*.package", SearchOption.AllDirectories))
 			{
 				if (!cache.ContainsKey(z))
 				{
@@ -392,7 +397,7 @@ namespace Sims4.GameData.PackageHelper
 
 					foreach (var entry in pk.Entries)
 					{
-						if (entry.mnCompressionType == 0xFFE0)
+						if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
 							continue;
 
 						bool success = false;
@@ -442,7 +447,7 @@ namespace Sims4.GameData.PackageHelper
 
 						foreach (var entry in pk.Entries)
 						{
-							if (entry.mnCompressionType == 0xFFE0)
+							if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
 								continue;
 
 							bool success = false;
@@ -483,14 +488,16 @@ namespace Sims4.GameData.PackageHelper
 			{
 				if (!cache.ContainsKey(z))
 				{
-					Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
+					Sims4.GameData.Package pk;
+					try { pk = Sims4.GameData.Package.Open(z); }
+					catch { cache_broken[z] = "failed to load!"; continue; }
 
 					cache[z] = pk.Entries;
 					inside_success = false;
 
 					foreach (var entry in cache[z])
 					{
-						if (entry.mnCompressionType == 0xFFE0)
+						if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
 							continue;
 
 						bool success = false;

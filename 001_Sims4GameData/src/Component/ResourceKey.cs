@@ -1,5 +1,5 @@
 using System;
-using Sims4.Package;
+using static Sims4.GameData.Package;
 using System.ComponentModel;
 
 namespace Sims4.GameData.Component

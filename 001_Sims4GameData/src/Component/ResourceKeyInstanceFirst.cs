@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Sims4.Package;
+using static Sims4.GameData.Package;
 
 namespace Sims4.GameData.Component
 {

@@ -97,7 +97,7 @@ namespace Sims4.GameData.Resources
             return new ProtoFieldInfo[]
                 {
                     new ProtoFieldInfo(1, ValueTypes.UInt32, LabelKinds.Required, false, "version"),
-                    new ProtoFieldInfo(2, ValueTypes.Object, LabelKinds.Repeated, false, "items"),
+                    new ProtoFieldInfo(2, ValueTypes.Message, LabelKinds.Repeated, false, "items"),
                 };
         }
 
@@ -384,9 +384,9 @@ namespace Sims4.GameData.Resources
                     {
                         new ProtoFieldInfo(1, ValueTypes.UInt32, LabelKinds.Required, false, "pCatalogGroup"),
                         new ProtoFieldInfo(2, ValueTypes.String, LabelKinds.Required, false, "pKeyName"),
-                        new ProtoFieldInfo(4, ValueTypes.Object, LabelKinds.Repeated, false, "pArray1"),
+                        new ProtoFieldInfo(4, ValueTypes.Message, LabelKinds.Repeated, false, "pArray1"),
                         new ProtoFieldInfo(5, ValueTypes.String, LabelKinds.Optional, false, "pName"),
-                        new ProtoFieldInfo(6, ValueTypes.Object, LabelKinds.Repeated, false, "pArray2"),
+                        new ProtoFieldInfo(6, ValueTypes.Message, LabelKinds.Repeated, false, "pArray2"),
                         new ProtoFieldInfo(9, ValueTypes.UInt32, LabelKinds.Optional, true, "pSubGroups"),
                         new ProtoFieldInfo(11, ValueTypes.UInt32, LabelKinds.Required, false, "pNameHash"),
                         new ProtoFieldInfo(12, ValueTypes.UInt32, LabelKinds.Required, false, "pDescHash"),
