@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using DRASANEX.Sims4.Network.LotTemplatePB;
 using DRASANEX.Sims4.Network.ResourceKeys;
-using TeameeVo.Common.Extensions;
 using System.Diagnostics;
 using System.ComponentModel;
 

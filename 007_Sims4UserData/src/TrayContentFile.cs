@@ -272,9 +272,9 @@ namespace Sims4.UserData
                 string file_bp = null;
                 string file_ro = null;
 
-                // A Full item expects all three file kinds; any other type expects only one, so
+                // An AllTypes item expects all three file kinds; any other type expects only one, so
                 // the scan stops early once that many are found.
-                var numfiles = trayitem.Metadata.Type == ExchangeItemTypes.Full ? 3 : 1;
+                var numfiles = trayitem.Metadata.Type == ExchangeItemTypes.AllTypes ? 3 : 1;
                 var numused = 0;
 
                 foreach (var file in files)
@@ -284,7 +284,7 @@ namespace Sims4.UserData
                     {
                         case ".householdbinary":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     // Only the first match per kind is kept.
                                     if (file_hh == null)
@@ -297,7 +297,7 @@ namespace Sims4.UserData
                             break;
                         case ".blueprint":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Lot || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Blueprint || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     if (file_bp == null)
                                     {
@@ -309,7 +309,7 @@ namespace Sims4.UserData
                             break;
                         case ".room":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     if (file_ro == null)
                                     {
@@ -431,7 +431,7 @@ namespace Sims4.UserData
                 string file_bp = null;
                 string file_ro = null;
 
-                var numfiles = trayitem.Metadata.Type == ExchangeItemTypes.Full ? 3 : 1;
+                var numfiles = trayitem.Metadata.Type == ExchangeItemTypes.AllTypes ? 3 : 1;
                 var numused = 0;
 
                 foreach (var file in files)
@@ -441,7 +441,7 @@ namespace Sims4.UserData
                     {
                         case ".householdbinary":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Household || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     if (file_hh == null)
                                     {
@@ -453,7 +453,7 @@ namespace Sims4.UserData
                             break;
                         case ".blueprint":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Lot || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Blueprint || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     if (file_bp == null)
                                     {
@@ -465,7 +465,7 @@ namespace Sims4.UserData
                             break;
                         case ".room":
                             {
-                                if (trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.Full)
+                                if (trayitem.Metadata.Type == ExchangeItemTypes.Room || trayitem.Metadata.Type == ExchangeItemTypes.AllTypes)
                                 {
                                     if (file_ro == null)
                                     {

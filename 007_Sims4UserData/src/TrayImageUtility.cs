@@ -3,7 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
-using TeameeVo.Drawing;
+using SeldaZa.Drawing;
 
 namespace Sims4.UserData
 {

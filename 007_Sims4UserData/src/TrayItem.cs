@@ -188,12 +188,12 @@ namespace Sims4.UserData
             string root = Path.GetDirectoryName(this._filename);
 
             // The non-short-circuit OR evaluates both range checks; any type outside
-            // HouseholdBinary to Miscellaneous is rejected before paths are built.
-            if (_metadata.Type < ExchangeItemTypes.HouseholdBinary | _metadata.Type > ExchangeItemTypes.Miscellaneous)
+            // Household to AllTypes is rejected before paths are built.
+            if (_metadata.Type < ExchangeItemTypes.Household | _metadata.Type > ExchangeItemTypes.AllTypes)
                 throw new NotSupportedException("Type '" + this._metadata.Type + "' is not supported!");
 
-            if (_metadata.Type == ExchangeItemTypes.HouseholdBinary ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.HhMetadata != null))
+            if (_metadata.Type == ExchangeItemTypes.Household ||
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.HhMetadata != null))
             {
                 names.Add(Path.Combine(root, string.Format("0x00000000!0x{0:x16}.householdbinary", _metadata.Id)));
 
@@ -262,7 +262,7 @@ namespace Sims4.UserData
                 }
             }
             if (_metadata.Type == ExchangeItemTypes.Blueprint ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.BpMetadata != null))
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.BpMetadata != null))
             {
                 names.Add(Path.Combine(root, string.Format("0x00000000!0x{0:x16}.blueprint", _metadata.Id)));
 
@@ -277,7 +277,7 @@ namespace Sims4.UserData
                 }
             }
             if (_metadata.Type == ExchangeItemTypes.Room ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.RoMetadata != null))
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.RoMetadata != null))
             {
                 names.Add(Path.Combine(root, string.Format("0x00000000!0x{0:x16}.room", _metadata.Id)));
                 names.Add(Path.Combine(root, string.Format("0x{0:x6}02!0x{1:x16}.rmi", 0, _metadata.Id)));
@@ -442,22 +442,22 @@ namespace Sims4.UserData
 
         /// <summary>
         /// Same name set as GetFiles, but with bare file names and the tray item name for each
-        /// kind; Miscellaneous items also list a type 4 tray item. The opened file name is put
+        /// kind; AllTypes items also list a type 4 tray item. The opened file name is put
         /// first when it is not already listed.
         /// </summary>
         public string[] GetFilesWithoutPath()
         {
             List<string> names = new List<string>(5);
 
-            if (_metadata.Type < ExchangeItemTypes.HouseholdBinary | _metadata.Type > ExchangeItemTypes.Miscellaneous)
+            if (_metadata.Type < ExchangeItemTypes.Household | _metadata.Type > ExchangeItemTypes.AllTypes)
                 throw new NotSupportedException("Type '" + this._metadata.Type + "' is not supported!");
 
-            if (_metadata.Type == ExchangeItemTypes.Miscellaneous)
+            if (_metadata.Type == ExchangeItemTypes.AllTypes)
             {
                 names.Add(string.Format("0x00000004!0x{0:x16}.trayitem", _metadata.Id));
             }
-            if (_metadata.Type == ExchangeItemTypes.HouseholdBinary ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.HhMetadata != null))
+            if (_metadata.Type == ExchangeItemTypes.Household ||
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.HhMetadata != null))
             {
                 names.Add(string.Format("0x00000001!0x{0:x16}.trayitem", _metadata.Id));
                 names.Add(string.Format("0x00000000!0x{0:x16}.householdbinary", _metadata.Id));
@@ -473,7 +473,7 @@ namespace Sims4.UserData
                 }
             }
             if (_metadata.Type == ExchangeItemTypes.Blueprint ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.BpMetadata != null))
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.BpMetadata != null))
             {
                 names.Add(string.Format("0x00000002!0x{0:x16}.trayitem", _metadata.Id));
                 names.Add(string.Format("0x00000000!0x{0:x16}.blueprint", _metadata.Id));
@@ -487,7 +487,7 @@ namespace Sims4.UserData
                 }
             }
             if (_metadata.Type == ExchangeItemTypes.Room ||
-                (_metadata.Type == ExchangeItemTypes.Miscellaneous && this._metadata.Metadata.RoMetadata != null))
+                (_metadata.Type == ExchangeItemTypes.AllTypes && this._metadata.Metadata.RoMetadata != null))
             {
                 names.Add(string.Format("0x00000003!0x{0:x16}.trayitem", _metadata.Id));
                 names.Add(string.Format("0x00000000!0x{0:x16}.room", _metadata.Id));

@@ -1,7 +1,6 @@
 namespace Sims4.UserData
 {
 	using System;
-	using ProtoBuf;
 
 	public enum TrayItemSortMode
 	{

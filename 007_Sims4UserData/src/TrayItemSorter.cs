@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using TeameeVo.IO.FilenameComparer;
+using static SeldaZa.IO.FilenameComparer;
 
 namespace Sims4.UserData
 {

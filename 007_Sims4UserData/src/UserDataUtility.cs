@@ -9,7 +9,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using Sims4.UserData.Compression;
-using TeameeVo.Drawing;
+using SeldaZa.Drawing;
 
 namespace Sims4.UserData
 {
@@ -53,7 +53,7 @@ namespace Sims4.UserData
 					if (French)
 						return "Foyer";
 					break;
-				case ExchangeItemTypes.Lot: return French ? "Terrain" : "Lot";
+				case ExchangeItemTypes.Blueprint: return French ? "Terrain" : "Lot";
 				case ExchangeItemTypes.Room:
 					if (French)
 						return "Pièce";
@@ -71,7 +71,7 @@ namespace Sims4.UserData
 					if (ext == ".trayitem" || ext == ".householdbinary" || ext == ".hhi" || ext == ".sgi")
 						return true;
 					break;
-				case ExchangeItemTypes.Lot:
+				case ExchangeItemTypes.Blueprint:
 					if (ext == ".trayitem" || ext == ".blueprint" || ext == ".bpi")
 						return true;
 					break;
@@ -79,7 +79,7 @@ namespace Sims4.UserData
 					if (ext == ".trayitem" || ext == ".room" || ext == ".rmi")
 						return true;
 					break;
-				case ExchangeItemTypes.All:
+				case ExchangeItemTypes.AllTypes:
 					switch (ext)
 					{
 						case ".trayitem":
@@ -904,12 +904,13 @@ namespace Sims4.UserData
 				int outputIndex = 0;
 				uncompressed = new byte[uncompressedLength];
 
-				do {
+				while (inputIndex < end) {
 					// The low byte of the tag is the opcode
 					int removedtag = compressed[inputIndex++];
 					int entry = opCodeLiteralTable[removedtag];
 
-					int trailer = (int)(BitConverter.ToInt32(compressed, inputIndex) & wordmask[entry >> 11]);
+					int trailer = 0;
+					for (int t = (entry >> 11) - 1; t >= 0; t--) trailer = trailer << 8 | compressed[inputIndex + t];
 
 					// Drop the trailing bytes included in the length
 					int c = entry & 0xFF;
@@ -937,12 +938,6 @@ namespace Sims4.UserData
 							return false;
 						}
 					}
-				} while (inputIndex < end - 4);
-				if (inputIndex < end) {
-					int btail = end - 1;
-					do {
-						uncompressed[outputIndex++] = compressed[inputIndex++];
-					} while (inputIndex < btail);
 				}
 				return true;
 			}

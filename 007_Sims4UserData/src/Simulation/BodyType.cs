@@ -2,7 +2,6 @@
 
 namespace Sims4.UserData.Simulation
 {
-	using ProtoBuf;
 
 	public enum BodyType
 	{

@@ -1,6 +1,5 @@
 namespace Sims4.UserData.Simulation
 {
-	using ProtoBuf;
 
 	public enum OutfitCategory
 	{
