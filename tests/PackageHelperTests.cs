@@ -70,6 +70,10 @@ namespace Sims4TrayImporter.Tests
                 Assert.Equal("mod", Read(finder.Find(T, 0, 2)));
                 // The broken file in Mods is passed over.
                 Assert.Null(finder.Find(T, 0, 4));
+                // FindAll does not catch open failures.
+                Assert.ThrowsAny<Exception>(() => finder.FindAll(T).ToList());
+                Directory.Delete(mod + ".d", true);
+                Directory.CreateDirectory(mod + ".d");
                 Assert.Equal(new[] { "base", "delta", "mod" }, finder.FindAll(T).Select(Read).Distinct().OrderBy(s => s));
             }
             finally { RemoveMod(mod); }

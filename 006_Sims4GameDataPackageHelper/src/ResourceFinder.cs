@@ -334,8 +334,8 @@ namespace Sims4.GameData.PackageHelper
 				}
 			}
 
-			// Unlike Find, open failures in the game's folders are not caught here (a broken file
-			// in the user's Mods is skipped), and SearchPath and SearchPriority are ignored.
+			// Unlike Find, open failures are not caught here, and SearchPath and SearchPriority
+			// are ignored.
 			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Data", "Client"), "Client*Build*.package"))
 			{
 				if (!cache.ContainsKey(z))
@@ -488,9 +488,7 @@ namespace Sims4.GameData.PackageHelper
 			{
 				if (!cache.ContainsKey(z))
 				{
-					Sims4.GameData.Package pk;
-					try { pk = Sims4.GameData.Package.Open(z); }
-					catch { cache_broken[z] = "failed to load!"; continue; }
+					Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
 
 					cache[z] = pk.Entries;
 					inside_success = false;
