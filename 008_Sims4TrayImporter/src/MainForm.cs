@@ -691,7 +691,7 @@ namespace Sims4TrayImporter
 								Cells =
 								{
 									new Label { ID = "trayItemCount", Text = "{$count}", TextAlignment = TextAlignment.Right, VerticalAlignment = VerticalAlignment.Center},
-									new Label { Text= Strings.itemsfound, TextAlignment = TextAlignment.Left, VerticalAlignment = VerticalAlignment.Center}
+									new Label { Text= Strings.ItemsFound, TextAlignment = TextAlignment.Left, VerticalAlignment = VerticalAlignment.Center}
 								}
 							}
 						}
