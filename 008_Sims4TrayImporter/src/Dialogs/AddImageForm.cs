@@ -14,7 +14,6 @@ using SeldaZa.Windows.Forms;
 using SeldaZa.Text;
 
 using Sims4TrayImporter.Properties;
-using Sims4.Package;
 using Sims4.UserData;
 using Sims4TrayImporter.Controls;
 using Sims4TrayImporter.Drawing;
@@ -246,7 +245,7 @@ namespace Sims4TrayImporter.Dialogs
                 output.Write(rawHeader, 0, rawHeader.Length);
 
                 // Prepare encoding
-                var stream = Utility.EncodeStream(output) as CryptoStream;
+                var stream = Sims4.UserData.Utility.EncodeStream(output) as CryptoStream;
 
                 // Encode jpeg
                 uncompressed.CopyTo(stream);
@@ -828,7 +827,7 @@ namespace Sims4TrayImporter.Dialogs
                 }
 
                 imStream.Seek(0, SeekOrigin.Begin);
-                this._imageCache[trayImage] = image = Utility.LoadImageWithAlpha(imStream);
+                this._imageCache[trayImage] = image = Sims4.UserData.Utility.LoadImageWithAlpha(imStream);
                 // The stream is rewound because trayImage.Stream may be read again elsewhere.
                 imStream.Seek(0, SeekOrigin.Begin);
             }
@@ -999,13 +998,13 @@ namespace Sims4TrayImporter.Dialogs
                     this._imageCache.TryGetValue(selectedImage, out image);
                     if (image == null)
                     {
-                        image = Utility.LoadImageWithAlpha(collectionFile);
+                        image = Sims4.UserData.Utility.LoadImageWithAlpha(collectionFile);
                     }
                     image.Save(this.saveFileDialog1.FileName, ImageFormat.Png);
                 }
                 else
                 {
-                    Utility.DecodeFile(collectionFile, this.saveFileDialog1.FileName);
+                    Sims4.UserData.Utility.DecodeFile(collectionFile, this.saveFileDialog1.FileName);
                 }
             }
         }
@@ -1023,11 +1022,11 @@ namespace Sims4TrayImporter.Dialogs
                 {
                     using (MemoryStream output = new MemoryStream())
                     {
-                        if (Utility.DecodeStream(file, output))
+                        if (Sims4.UserData.Utility.DecodeStream(file, output))
                         {
                             output.Position = 0;
                             byte[] alphaData;
-                            if (Utility.ReadImageMask(output, out alphaData))
+                            if (Sims4.UserData.Utility.ReadImageMask(output, out alphaData))
                             {
                                 using (var im = new Bitmap(new MemoryStream(alphaData)))
                                 {

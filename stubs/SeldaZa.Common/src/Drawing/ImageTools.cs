@@ -1,6 +1,7 @@
 // A small working replacement for the maker's helper library (SeldaZa.Common), which is not in the
 // project and not served. Only the members that the project calls are here.
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
 namespace SeldaZa.Drawing
@@ -29,6 +30,38 @@ namespace SeldaZa.Drawing
                 }
                 grey.UnlockBits(src);
                 result.UnlockBits(dst);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// True when the image's pixel format carries an alpha channel.
+        /// </summary>
+        public static bool IsAlphaImage(Image image)
+        {
+            return Image.IsAlphaPixelFormat(image.PixelFormat);
+        }
+
+        /// <summary>
+        /// Returns a new 32-bit ARGB bitmap of the given size: ScaleToFill stretches the image over
+        /// all of it; BottomLeft scales it uniformly to fit inside and puts it in the bottom-left
+        /// corner, the rest transparent.
+        /// </summary>
+        public static Bitmap GetScaledImage(this Image image, Size size, ImageScaleMode mode, InterpolationMode interpolation)
+        {
+            var result = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+            var rect = new Rectangle(Point.Empty, size);
+            if (mode == ImageScaleMode.BottomLeft)
+            {
+                float scale = System.Math.Min((float)size.Width / image.Width, (float)size.Height / image.Height);
+                rect.Width = (int)(image.Width * scale);
+                rect.Height = (int)(image.Height * scale);
+                rect.Y = size.Height - rect.Height;
+            }
+            using (var g = Graphics.FromImage(result))
+            {
+                g.InterpolationMode = interpolation;
+                g.DrawImage(image, rect);
             }
             return result;
         }

@@ -1,0 +1,109 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Sims4.UserData;
+using Sims4TrayImporter.Dialogs;
+using Xunit;
+
+namespace Sims4TrayImporter.Tests
+{
+    public class ReplaceImageTests
+    {
+        static Bitmap Solid(int width, int height, Color color)
+        {
+            var bitmap = new Bitmap(width, height);
+            using (var g = Graphics.FromImage(bitmap))
+                g.Clear(color);
+            return bitmap;
+        }
+
+        /// <summary>
+        /// A lot's medium and large thumbnails (blue), grouped as FileView.ReplaceImages groups them.
+        /// </summary>
+        static AddImageDialog MakeDialog(string dir, out string medium, out string large)
+        {
+            var dlg = new AddImageDialog();
+            medium = Path.Combine(dir, "0x00000002!0x0000000000000007.bpi");
+            large = Path.Combine(dir, "0x00000003!0x0000000000000007.bpi");
+            foreach (var (file, w, h) in new[] { (medium, 300, 200), (large, 591, 394) })
+            {
+                var jpeg = new MemoryStream();
+                Solid(w, h, Color.Blue).Save(jpeg, ImageFormat.Jpeg);
+                jpeg.Position = 0;
+                TrayImageUtility.WriteImageFromStream(file, jpeg);
+                var image = new TrayImage(TrayImageCollectionType.Lot, file);
+                var col = dlg.Images.FirstOrDefault(k => k.Index == image.Index);
+                if (col == null)
+                    dlg.Images.Add(col = new TrayImageCollection(image.CollectionType, 7, image.Index));
+                image.Collection = col;
+                col.Images.Add(image);
+            }
+            dlg.SelectedIndex = 0;
+            dlg.SelectedSize = TrayImageSize.Medium;
+            return dlg;
+        }
+
+        /// <summary>
+        /// Clicks the button; the (managed) open-file dialog it shows answers with path.
+        /// </summary>
+        static void ReplaceWith(Form form, string path)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var fd = Application.OpenForms.Cast<Form>().LastOrDefault(k => k.GetType().Name == "DialogForm");
+                if (fd == null)
+                    return;
+                timer.Stop();
+                fd.Controls.OfType<ComboBox>().First(k => k.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                fd.Controls.OfType<Button>().First(k => k.Text == "Open").PerformClick();
+            };
+            timer.Start();
+            try { ((Button)form.Controls.Find("btnReplaceImage", true)[0]).PerformClick(); }
+            finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void ReplacesTheChosenThumbnail()
+        {
+            string dir = TestGame.NewTempDir(), picture = Path.Combine(dir, "new.png");
+            Solid(400, 300, Color.Red).Save(picture, ImageFormat.Png);
+            var dlg = MakeDialog(dir, out string medium, out string large);
+            byte[] largeBefore = File.ReadAllBytes(large);
+            using (var form = new AddImageForm(dlg))
+            {
+                form.Show();
+                ReplaceWith(form, picture);
+                ((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
+            }
+
+            var read = (Bitmap)TrayImageUtility.ReadImage(medium);
+            Assert.Equal(new Size(300, 200), read.Size);
+            var pixel = read.GetPixel(150, 100);
+            Assert.True(pixel.R > 200 && pixel.B < 50 && pixel.A == 255, pixel.ToString());
+            // The large size is bigger than the picture: it is not upscaled, so it stays as it was.
+            Assert.Equal(largeBefore, File.ReadAllBytes(large));
+            Assert.True(File.Exists(medium + ".bak"));
+        }
+
+        [Fact]
+        public void AnUnreadablePictureReplacesNothing()
+        {
+            string dir = TestGame.NewTempDir(), picture = Path.Combine(dir, "bad.png");
+            File.WriteAllText(picture, "not a picture");
+            var dlg = MakeDialog(dir, out string medium, out _);
+            byte[] before = File.ReadAllBytes(medium);
+            using (var form = new AddImageForm(dlg))
+            {
+                form.Show();
+                Assert.Throws<OutOfMemoryException>(() => ReplaceWith(form, picture));
+                Assert.False(((Button)form.Controls.Find("btnApply", true)[0]).Enabled);
+            }
+            Assert.False(dlg.Images[0].IsDirty);
+            Assert.Equal(before, File.ReadAllBytes(medium));
+        }
+    }
+}
