@@ -16,6 +16,8 @@ using Xunit;
 
 namespace Sims4TrayImporter.Tests
 {
+    using Utility = Sims4.UserData.Utility; // 008 has a Utility of its own
+
     public class UserDataTests
     {
         static byte[] Proto(IProtoSupportSerialization m) { return ((MemoryStream)ProtoFactory.CreateStream(m)).ToArray(); }
@@ -31,7 +33,7 @@ namespace Sims4TrayImporter.Tests
         static ulong Stamp(int year) { return (ulong)(new DateTime(year, 1, 1).Ticks / 10000000) + 86400; }
 
         /// <summary>Writes a tray item of the given kind with its companion files; returns the .trayitem path.</summary>
-        static string MakeItem(string dir, ExchangeItemTypes type, ulong id, Action<TrayMetadata> change = null)
+        internal static string MakeItem(string dir, ExchangeItemTypes type, ulong id, Action<TrayMetadata> change = null)
         {
             var data = new TrayMetadata.SpecificData();
             var meta = new TrayMetadata { Id = id, Type = type, Name = "Item " + id, CreatorName = "maker", ItemTimestamp = Stamp(2020), Metadata = data };

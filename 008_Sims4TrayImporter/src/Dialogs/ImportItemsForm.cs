@@ -171,7 +171,7 @@ namespace Sims4TrayImporter.Dialogs
 					case TrayItemSortMode.Name:
 						diff = FilenameComparer.Comparer.Compare(x.Name, y.Name);
 						break;
-					case TrayItemSortMode.User:
+					case TrayItemSortMode.Owner:
 						diff = FilenameComparer.Comparer.Compare(x.CreatorName, y.CreatorName);
 						break;
 					case TrayItemSortMode.Id:
@@ -366,10 +366,10 @@ namespace Sims4TrayImporter.Dialogs
 				itemTypeImageCache = new Image[5];
 				Stream[] elementArr = Utility.GetManifestResources("Images", "icons3_household_gray.png", "icons3_blueprint2_gray.png",
 					"icons3_room4_gray.png", "icons3_all_gray.png");
-				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.LotTypeHousehold] = Image.FromStream(elementArr[0]);
-				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.LotTypeBuilt] = Image.FromStream(elementArr[1]);
-				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.LotTypeRoom] = Image.FromStream(elementArr[2]);
-				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.General] = Image.FromStream(elementArr[3]);
+				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household] = Image.FromStream(elementArr[0]);
+				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint] = Image.FromStream(elementArr[1]);
+				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room] = Image.FromStream(elementArr[2]);
+				itemTypeImageCache[(int)DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes] = Image.FromStream(elementArr[3]);
 			}
 			catch { }
 		}
@@ -392,7 +392,7 @@ namespace Sims4TrayImporter.Dialogs
 				selectedfilename = null;
 			var enc437Encoding = Encoding.GetEncoding(437);
 			var utf8Encoding = Encoding.UTF8;
-			var sharpCompressEncoding = SharpCompress.Common.ArchiveEncoding.Default;
+			var sharpCompressEncoding = new ReaderOptions { ArchiveEncoding = new ArchiveEncoding { Default = utf8Encoding } };
 			try
 			{
 				if (reload)
@@ -434,20 +434,20 @@ namespace Sims4TrayImporter.Dialogs
 								case ".7z":
 								case ".rar":
 									if (ext == ".zip")
-										SharpCompress.Common.ArchiveEncoding.Default = enc437Encoding;
+										sharpCompressEncoding.ArchiveEncoding.Default = enc437Encoding;
 									IArchive archive;
-									using (archive = ArchiveFactory.Open(filename))
+									using (archive = ArchiveFactory.Open(filename, sharpCompressEncoding))
 									{
 										// If names decoded as UTF-8 contain the replacement
 										// character U+FFFD, the archive is disposed and opened
 										// again with code page 437.
-										if (ext == ".zip" && SharpCompress.Common.ArchiveEncoding.Default == Encoding.UTF8)
+										if (ext == ".zip" && sharpCompressEncoding.ArchiveEncoding.Default == Encoding.UTF8)
 										{
 											if (archive.Entries.FirstOrDefault(k => !k.IsDirectory && k.Key.Contains('\uFFFD')) != null)
 											{
 												archive.Dispose();
-												SharpCompress.Common.ArchiveEncoding.Default = enc437Encoding;
-												archive = ArchiveFactory.Open(filename);
+												sharpCompressEncoding.ArchiveEncoding.Default = enc437Encoding;
+												archive = ArchiveFactory.Open(filename, sharpCompressEncoding);
 											}
 										}
 										List<ImportItem> loadItemCache = new List<ImportItem>();
@@ -647,12 +647,11 @@ namespace Sims4TrayImporter.Dialogs
 						}
 						finally
 						{
-							// ArchiveEncoding.Default is a process-wide static. It is put back to
-							// UTF-8 after every file, whether the file loaded or failed, so that
-							// an encoding chosen for one zip never carries over to the next
-							// archive.
-							if(utf8Encoding != SharpCompress.Common.ArchiveEncoding.Default)
-								SharpCompress.Common.ArchiveEncoding.Default = utf8Encoding;
+							// The archive encoding is put back to UTF-8 after every file, whether
+							// the file loaded or failed, so that an encoding chosen for one zip
+							// never carries over to the next archive.
+							if(utf8Encoding != sharpCompressEncoding.ArchiveEncoding.Default)
+								sharpCompressEncoding.ArchiveEncoding.Default = utf8Encoding;
 						}
 					}
 					// This check only applies when the Skip Mods box started out disabled. In that
@@ -812,7 +811,7 @@ namespace Sims4TrayImporter.Dialogs
 								while (true)
 								{
 									var result = reader.ReadNextMessage();
-									if (result.error == ProtoBuffer.Serialization.ProtoResultError.EndOfObject)
+									if (result.error == ProtoBuffer.Serialization.ProtoResultError.EndOfStream)
 										break;
 
 									if (result.number != 1)
@@ -1127,9 +1126,9 @@ namespace Sims4TrayImporter.Dialogs
 
 		private Image GetImage(ImportItem trayItem, Rectangle bounds)
 		{
-			// Only types from Unknown through LotTypeRoom, inclusive, get a thumbnail. Any other
+			// Only types from InvalidType through Room, inclusive, get a thumbnail. Any other
 			// type returns null, and the row draws without a picture.
-			if ((int)trayItem.Type >= (int)ExchangeItemTypes.Unknown && (int)trayItem.Type <= (int)ExchangeItemTypes.LotTypeRoom)
+			if ((int)trayItem.Type >= (int)ExchangeItemTypes.InvalidType && (int)trayItem.Type <= (int)ExchangeItemTypes.Room)
 			{
 				Image image;
 				FileLink filelink = trayItem.FileSource;
@@ -1146,8 +1145,8 @@ namespace Sims4TrayImporter.Dialogs
 				}
 				else
 				{
-					string ext = trayItem.Type == ExchangeItemTypes.LotTypeHousehold ? ".hhi" :
-						trayItem.Type == ExchangeItemTypes.LotTypeBuilt ? ".bpi" : ".rmi";
+					string ext = trayItem.Type == ExchangeItemTypes.Household ? ".hhi" :
+						trayItem.Type == ExchangeItemTypes.Blueprint ? ".bpi" : ".rmi";
 					if (filelink.IsFromArchive)
 					{
 						string extarchive = Path.GetExtension(filelink.source).ToLower();
@@ -1280,7 +1279,7 @@ namespace Sims4TrayImporter.Dialogs
 			#region install from files
 			foreach (var importItem in listNotInArchive)
 			{
-				this.InstallFromFiles(importItem, trayTargetPath, log, ref totalcount);
+				this.InstallFromFiles(importItem, gameDir, log, ref totalcount);
 			}
 			#endregion
 			#region install from archives
@@ -1374,7 +1373,7 @@ namespace Sims4TrayImporter.Dialogs
 
 			foreach (var sourcePath in importItem.TrayItem.GetFiles())
 			{
-				string dest = Path.Combine(destpath, Path.GetFileName(sourcePath));
+				string dest = Path.Combine(pathDest, Path.GetFileName(sourcePath));
 				try
 				{
 					log.LogWrite(string.Format(StringsLocale.InstLog_From, sourcePath));
@@ -1793,8 +1792,8 @@ namespace Sims4TrayImporter.Dialogs
 			var fileFullPaths = importItem.TrayItem.GetFilesWithoutPath();
 			int fileFullPathsLength = fileFullPaths.Length;
 
-			if (importItem.TrayItem.Metadata.Type == ExchangeItemTypes.LotTypeHousehold ||
-				(importItem.TrayItem.Metadata.Type == ExchangeItemTypes.General && importItem.TrayItem.Metadata.Metadata.HhMetadata != null))
+			if (importItem.TrayItem.Metadata.Type == ExchangeItemTypes.Household ||
+				(importItem.TrayItem.Metadata.Type == ExchangeItemTypes.AllTypes && importItem.TrayItem.Metadata.Metadata.HhMetadata != null))
 			{
 				string regexPattern = @"0x[0-9a-fA-F]{6}0[2-3]!0x" + importItem.TrayItem.Metadata.Id.ToString("x16") + @"\.hhi";
 				List<string> files = new List<string>(this.FindFileInArchive(archive, path, regexPattern, true));

@@ -1,6 +1,8 @@
 // A small working replacement for the maker's helper library (SeldaZa.Common), which is not in the
 // project and not served. Only the members that the project calls are here.
+using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
 namespace SeldaZa.Drawing
@@ -29,6 +31,23 @@ namespace SeldaZa.Drawing
                 }
                 grey.UnlockBits(src);
                 result.UnlockBits(dst);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Returns a new image of the given size. BottomLeft scales the image evenly until it
+        /// covers the size and keeps its bottom-left corner, cutting off what lies beyond.
+        /// </summary>
+        public static Image GetScaledImage(this Image image, Size size, ImageScaleMode mode, InterpolationMode interpolation)
+        {
+            var result = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+            float scale = Math.Max((float)size.Width / image.Width, (float)size.Height / image.Height);
+            float height = image.Height * scale;
+            using (var g = Graphics.FromImage(result))
+            {
+                g.InterpolationMode = interpolation;
+                g.DrawImage(image, 0, size.Height - height, image.Width * scale, height);
             }
             return result;
         }
