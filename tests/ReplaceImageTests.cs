@@ -25,6 +25,8 @@ namespace Sims4TrayImporter.Tests
         /// </summary>
         static AddImageDialog MakeDialog(string dir, out string medium, out string large)
         {
+            // The welcome message the form shows first is answered OK.
+            SeldaZa.Windows.Forms.CustomMessageBox.Answer = text => DialogResult.OK;
             var dlg = new AddImageDialog();
             medium = Path.Combine(dir, "0x00000002!0x0000000000000007.bpi");
             large = Path.Combine(dir, "0x00000003!0x0000000000000007.bpi");

@@ -1,5 +1,6 @@
 // A small working replacement for the maker's helper library (SeldaZa.Common), which is not in the
 // project and not served. Only the members that the project calls are here.
+using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
