@@ -16,6 +16,8 @@ using Xunit;
 
 namespace Sims4TrayImporter.Tests
 {
+    using Utility = Sims4.UserData.Utility;   // not 008's Sims4TrayImporter.Utility
+
     public class UserDataTests
     {
         static byte[] Proto(IProtoSupportSerialization m) { return ((MemoryStream)ProtoFactory.CreateStream(m)).ToArray(); }

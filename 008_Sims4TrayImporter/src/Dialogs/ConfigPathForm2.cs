@@ -194,8 +194,13 @@ namespace Sims4TrayImporter.Dialogs
             {
                 if (textWidths[i] < columnWidth)
                 {
-                    while (TextRenderer.MeasureText(texts[i] + " ", this.choicesLocale.Font).Width < columnWidth)
+                    // Stops too when a space adds no width (Mono measures no trailing spaces).
+                    int width;
+                    while ((width = TextRenderer.MeasureText(texts[i] + " ", this.choicesLocale.Font).Width) < columnWidth && width > textWidths[i])
+                    {
                         texts[i] += " ";
+                        textWidths[i] = width;
+                    }
                 }
                 texts[i] += "(" + _dlg.Locales[i].EnglishName + ")";
                 // Any failure, such as no profile install dir yet, only drops the "**" marker. It
@@ -210,7 +215,7 @@ namespace Sims4TrayImporter.Dialogs
                 catch
                 {
                 }
-                if (_dlg.Locales[i].IsPreferred.Value || _dlg.Locales[i].IsSystemLocale)
+                if (_dlg.Locales[i].IsPreferred == true || _dlg.Locales[i].IsSystemLocale)
                 {
                     texts[i] += "  -  " + StringsLocale.DlgPaths_Recommended;
                 }
@@ -1069,7 +1074,7 @@ namespace Sims4TrayImporter.Dialogs
             {
                 // Picks the first preferred locale. If there is none, the selection is cleared and
                 // ValidateValues returns early.
-                choicesLocale.SelectedItem = _dlg.Locales.FirstOrDefault(k => k.IsPreferred.Value);
+                choicesLocale.SelectedItem = _dlg.Locales.FirstOrDefault(k => k.IsPreferred == true);
             }
             else if (sender == btnResetInstallDir) // Reset action also applied to ExePath
             {
@@ -1100,7 +1105,7 @@ namespace Sims4TrayImporter.Dialogs
         private void buttonAuto_Click(object sender, EventArgs e)
         {
             // settings manual & auto
-            var prefered = _dlg.Locales.FirstOrDefault(k => k.IsPreferred.Value);
+            var prefered = _dlg.Locales.FirstOrDefault(k => k.IsPreferred == true);
             // Changing the selection runs the locale handler first. The assignment to
             // currentProfile.Locale below then sets the final value.
             choicesLocale.SelectedItem = prefered;
