@@ -33,10 +33,13 @@ namespace Sims4TrayImporter.Tests
             return dlg.ShowDialog(null);
         }
 
+        /// <summary>The dialog also wants the first delta build beside the full one.</summary>
+        static string MakeInstall() => TestGame.MakeInstall(d => File.WriteAllBytes(Path.Combine(d, "Data", "Client", "ClientDeltaBuild0.package"), new byte[0]));
+
         [Fact]
         public void ListsTheGameAndSavesTheSettingsXml()
         {
-            string install = TestGame.MakeInstall(d => File.WriteAllBytes(Path.Combine(d, "Data", "Client", "ClientDeltaBuild0.package"), new byte[0]));
+            string install = MakeInstall();
             TestGame.Use(install);
             string xmlFile = Path.Combine(ApplicationHelper.CommonAppDataPath, GameInstallation.XmlSettings.FileName);
             File.Delete(xmlFile);
@@ -69,6 +72,53 @@ namespace Sims4TrayImporter.Tests
                 GameInstallation.XmlSettings.SearchLocations.Add(ApplicationHelper.CommonAppDataPath);
                 GameInstallation.Update();
                 Assert.Equal(install, GameInstallation.InstallDir);
+            }
+            finally
+            {
+                File.Delete(xmlFile);
+            }
+        }
+    
+        [Fact]
+        public void OkWaitsForAFolderThatHoldsTheGame()
+        {
+            TestGame.Use(TestGame.MakeInstall());   // 004's minimal install has no delta build
+            string install = MakeInstall();
+            bool okBefore = true, okAfter = false;
+            var dlg = new ConfigPathDialog2();
+            var result = ShowAndClickOk(dlg, form =>
+            {
+                var box = Find<TextBox>(form, "textGameInstallDir");
+                okBefore = Find<Button>(form, "buttonOk").Enabled;
+                box.Focus();
+                box.Text = install;
+                Find<ComboBox>(form, "choicesLocale").Focus();   // leaving the box takes the folder
+                okAfter = Find<Button>(form, "buttonOk").Enabled;
+            });
+
+            Assert.False(okBefore);
+            Assert.True(okAfter);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(install, dlg.SelectedProfile.InstallDir);
+        }
+
+        [Fact]
+        public void SavingUpdatesTheGamesEntryInPlace()
+        {
+            string xmlFile = Path.Combine(ApplicationHelper.CommonAppDataPath, GameInstallation.XmlSettings.FileName);
+            new XElement("Sims4.GameInfos.Settings",
+                new XElement("GameInstallation", new XElement("Name", "The Sims 4 Create A Sim Demo")),
+                new XElement("GameInstallation", new XElement("Name", "The Sims 4"), new XElement("Locale", "en_US"), new XElement("InstallDir", "old"),
+                    new XElement("Version", "1.0"), new XElement("ExePath", "old.exe"))).Save(xmlFile);
+            var dlg = new ConfigPathDialog2 { AutoDetect = true };
+            dlg.SelectedProfile = new ConfigPathDialog2.GameProfile("de_DE") { InstallDir = "new" };
+            try
+            {
+                Assert.True(dlg.SaveChanges());
+                var entries = XElement.Load(xmlFile).Elements("GameInstallation").ToList();
+                Assert.Equal(2, entries.Count);
+                Assert.Equal("<GameInstallation><Name>The Sims 4</Name><InstallDir>new</InstallDir><DisplayName>Die Sims™ 4</DisplayName></GameInstallation>",
+                    entries[1].ToString(SaveOptions.DisableFormatting));
             }
             finally
             {
