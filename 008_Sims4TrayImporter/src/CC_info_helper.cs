@@ -4,7 +4,7 @@ using Sims4.GameData.PackageHelper;
 using Sims4.GameData.Resources;
 using Sims4.GameInfos;
 using Sims4.UserData;
-using Sims4.UserData.Network.ResourceKeys;
+using DRASANEX.Sims4.Network.ResourceKeys;
 using SharpCompress.Common;
 using SharpCompress.Readers;
 using SharpCompress.Writers;

@@ -1,8 +1,6 @@
 using Eto;
 using Eto.Drawing;
 using Eto.Forms;
-using Sims4.Package;
-using Sims4.Resources;
 using Sims4TrayImporter.Forms;
 using Sims4.UserData;
 using System;

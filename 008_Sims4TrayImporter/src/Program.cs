@@ -6,7 +6,6 @@ using SharpCompress.Readers;
 using SharpCompress.Writers;
 using SharpCompress.Archives;
 using Sims4TrayImporter.Forms;
-using Sims4.Tray;
 using Sims4.UserData;
 
 namespace Sims4TrayImporter

@@ -1,4 +1,4 @@
-using Sims4.UserData.Network.ResourceKeys;
+using DRASANEX.Sims4.Network.ResourceKeys;
 using System;
 using System.Collections.Generic;
 

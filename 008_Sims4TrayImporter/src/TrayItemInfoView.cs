@@ -1,6 +1,5 @@
 using Sims4;
 using Sims4.GameData;
-using Sims4.Plugin;
 using Sims4.UserData;
 using System;
 using System.ComponentModel;

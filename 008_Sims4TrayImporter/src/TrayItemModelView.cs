@@ -1,9 +1,7 @@
 using Eto.Forms;
 using Sims4.GameData.PackageHelper;
 using Sims4.GameInfos;
-using Sims4.Package;
 using Sims4.UserData;
-using Sims4TrayImporter.Xmlns;
 using SharpCompress.Archives;
 using SharpCompress.Archives.Zip;
 using SharpCompress.Common;
@@ -19,14 +17,14 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using TeameeVo.IO;
+using SeldaZa.IO;
 
 namespace Sims4TrayImporter
 {
     /// <summary>
     /// For MVVM view over TrayItem instances
     /// </summary>
-    class TrayItemModelView : TeameeVo.ComponentModel.ObservableModel, IListItem
+    class TrayItemModelView : SeldaZa.ComponentModel.ObservableModel, IListItem
     {
         /// <summary>
         /// List of thumbnail image of the trayitem
@@ -197,7 +195,7 @@ namespace Sims4TrayImporter
         /// <summary>
         /// Has only one reference to it ownder TrayItemModelView.
         /// </summary>
-        public class ThumbnailView : TeameeVo.ComponentModel.ObservableModel
+        public class ThumbnailView : SeldaZa.ComponentModel.ObservableModel
         {
             /// <summary>
             /// Offer indexing mechanism to ThumbnailView
@@ -588,7 +586,7 @@ namespace Sims4TrayImporter
             public bool IsSelected { get; set; }
         }
 
-        public class FilesView : TeameeVo.ComponentModel.ObservableModel
+        public class FilesView : SeldaZa.ComponentModel.ObservableModel
         {
             private System.Collections.ObjectModel.ObservableCollection<FileItem> _fileList;
             public FilesView(TrayItemModelView parent)
@@ -809,7 +807,7 @@ namespace Sims4TrayImporter
             public ResourceKeyRef Reference { get; internal set; }
         }
 
-        public class CCFilesView : TeameeVo.ComponentModel.ObservableModel
+        public class CCFilesView : SeldaZa.ComponentModel.ObservableModel
         {
             private System.Collections.ObjectModel.ObservableCollection<CCFileItem> _fileList;
 

@@ -5,7 +5,7 @@ using System.Text;
 using Eto;
 using Eto.Drawing;
 using Eto.Forms;
-using TeameeVo;
+using SeldaZa;
 using Sims4.GameInfos;
 
 namespace Sims4TrayImporter.Forms
