@@ -63,7 +63,7 @@ namespace Sims4TrayImporter
             {
                 // The bitmap is local to the clip area, so offsets below are relative to its
                 // top-left corner.
-                Bitmap backBuffer = new Bitmap(e.ClipRectangle.Size, PixelFormat.Format32bppRgba);
+                Bitmap backBuffer = new Bitmap(Size.Round(e.ClipRectangle.Size), PixelFormat.Format32bppRgba);
 
                 using (Graphics gBackBuffer = new Graphics(backBuffer))
                 {

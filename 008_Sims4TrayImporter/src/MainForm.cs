@@ -640,7 +640,7 @@ namespace Sims4TrayImporter
 					new TableRow { Cells = { tabControl }, ScaleHeight = true }
 				}
 			};
-			trayItemView.Add(tabLayout, 0, 1, true, true);
+			trayItemView.Rows[1].Cells.Add(new TableCell(tabLayout, true));
 			tabControl.SelectedIndexChanged += new EventHandler<EventArgs>(tabControl_SelectedIndexChanged);
 			#endregion
 
@@ -1128,13 +1128,13 @@ namespace Sims4TrayImporter
 			ccItemPreviewDesc.Text = null;
 		}
 
-		void DataFileList_CellDoubleClick(object sender, GridViewCellEventArgs e)
+		void DataFileList_CellDoubleClick(object sender, GridCellMouseEventArgs e)
 		{
 			TrayItemModelView.FilesView tray = (sender as Control).DataContext as TrayItemModelView.FilesView;
 			tray.BrowseFiles(tray.FileList.Where(f => f.IsSelected));
 		}
 
-		void DataCCFileList_CellDoubleClick(object sender, GridViewCellEventArgs e)
+		void DataCCFileList_CellDoubleClick(object sender, GridCellMouseEventArgs e)
 		{
 			GridView gridView = sender as GridView;
 			TrayItemModelView.CCFilesView tray = gridView.DataContext as TrayItemModelView.CCFilesView;
@@ -1562,7 +1562,7 @@ namespace Sims4TrayImporter
 				MessageBox.Show(this, Strings.NoItemSelected_Message, Strings.NoItemSelected_Title, MessageBoxType.Warning);
 				return;
 			}
-			new ImageChangerForm { DataContext = trayView.SelectedItem }.ShowModal(this);
+			new Dialogs.AddImageDialog().ShowDialog(null);
 			try
 			{
 				GridView lvContent2 = FindChild<GridView>("lvContent2");
@@ -1600,19 +1600,21 @@ namespace Sims4TrayImporter
 		private void SelectGameFolderExecute()
 		{
 			_isFileMonitorEnabled = false;
-			new GameConfigForm().ShowModal(this);
+			new Dialogs.ConfigPathDialog2().ShowDialog(null);
 			_isFileMonitorEnabled = true;
 		}
 		private void DebugGameFolderExecute()
 		{
 			_isFileMonitorEnabled = false;
-			new GameDebugForm().ShowModal(this);
+			new Forms.GameDebugForm().ShowModal(this);
 			_isFileMonitorEnabled = true;
 		}
 
 		private void OpenFiles(params string[] files)
 		{
-			new ImportForm { Filenames = files }.ShowModal(this);
+			Dialogs.ImportItemsDialog importDialog = new Dialogs.ImportItemsDialog();
+			importDialog.AddFileNames(files);
+			importDialog.ShowDialog(null);
 		}
 		#endregion
 

@@ -3,6 +3,7 @@ using Sims4.GameData;
 using Sims4.UserData;
 using System;
 using System.ComponentModel;
+using PackageHelper = Sims4.GameData.PackageHelper;
 
 namespace Sims4TrayImporter
 {
@@ -205,21 +206,21 @@ namespace Sims4TrayImporter
                 uint stringkey = this.Owner.TrayItem.Metadata.Metadata.BpMetadata.VenueTypeStringkey;
                 // A zero key with a known venue type is mapped to a fixed string key; a zero key
                 // with type None is passed on as zero.
-                if (stringkey == 0 && this.Owner.TrayItem.Metadata.Metadata.BpMetadata.VenueType != Sims4.UserData.Network.Exchange.VenueType.None)
+                if (stringkey == 0 && (DRASANEX.Sims4.Network.Exchange.VenueType)this.Owner.TrayItem.Metadata.Metadata.BpMetadata.VenueType != DRASANEX.Sims4.Network.Exchange.VenueType.None)
                 {
-                    switch (this.Owner.TrayItem.Metadata.Metadata.BpMetadata.VenueType)
+                    switch ((DRASANEX.Sims4.Network.Exchange.VenueType)this.Owner.TrayItem.Metadata.Metadata.BpMetadata.VenueType)
                     {
-                        case Sims4.UserData.Network.Exchange.VenueType.Restaurant: stringkey = 0xFCB5316B; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.NightClub: stringkey = 0xA1871D2A; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.Residential: stringkey = 0x20D8CC06; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.Community: stringkey = 0xB29479C9; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.Sports: stringkey = 0x8629BD99; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Restaurant: stringkey = 0xFCB5316B; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.NightClub: stringkey = 0xA1871D2A; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Residential: stringkey = 0x20D8CC06; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Community: stringkey = 0xB29479C9; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Sports: stringkey = 0x8629BD99; break;
                         // Not reached, since the condition above already excludes None.
-                        case Sims4.UserData.Network.Exchange.VenueType.None: stringkey = 0x6B7DB9D6; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.Bar: stringkey = 0x12299616; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.None: stringkey = 0x6B7DB9D6; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Bar: stringkey = 0x12299616; break;
 
-                        case Sims4.UserData.Network.Exchange.VenueType.Hospital: stringkey = 0xE17B874E; break;
-                        case Sims4.UserData.Network.Exchange.VenueType.Museum: stringkey = 0x183FF878; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Hospital: stringkey = 0xE17B874E; break;
+                        case DRASANEX.Sims4.Network.Exchange.VenueType.Museum: stringkey = 0x183FF878; break;
                         // Unlisted venue types keep the zero key, so the lookup below usually ends
                         // in the hex fallback.
                         default: break;
@@ -329,23 +330,23 @@ namespace Sims4TrayImporter
                 // Same mapping as for lots, keyed by room type; Backyard and Plex keep the zero
                 // key.
                 uint stringkey = this.Owner.TrayItem.Metadata.Metadata.RoMetadata.RoomTypeStringkey;
-                if (stringkey == 0 && this.Owner.TrayItem.Metadata.Metadata.RoMetadata.RoomType != Sims4.UserData.Network.Exchange.RoomType.None)
+                if (stringkey == 0 && (DRASANEX.Sims4.Network.Exchange.RoomType)this.Owner.TrayItem.Metadata.Metadata.RoMetadata.RoomType != DRASANEX.Sims4.Network.Exchange.RoomType.None)
                 {
-                    switch (this.Owner.TrayItem.Metadata.Metadata.RoMetadata.RoomType)
+                    switch ((DRASANEX.Sims4.Network.Exchange.RoomType)this.Owner.TrayItem.Metadata.Metadata.RoMetadata.RoomType)
                     {
-                        case Sims4.UserData.Network.Exchange.RoomType.Backyard: break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Plex: break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Entertainment: stringkey = 0xF2585A6D; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Utility: stringkey = 0x3AB9D8F8; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Bedroom: stringkey = 0xAFCC589C; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Kids: stringkey = 0x95BEEFF0; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Bathroom: stringkey = 0x34C76E00; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Kitchen: stringkey = 0x7DAC7822; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Cooking: stringkey = 0x36E7AD35; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Outdoor: stringkey = 0x7955AA5C; break;
-                        case Sims4.UserData.Network.Exchange.RoomType.Garden: stringkey = 0xF973C6F4; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Backyard: break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Plex: break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Entertainment: stringkey = 0xF2585A6D; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Utility: stringkey = 0x3AB9D8F8; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Bedroom: stringkey = 0xAFCC589C; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Kids: stringkey = 0x95BEEFF0; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Bathroom: stringkey = 0x34C76E00; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Kitchen: stringkey = 0x7DAC7822; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Cooking: stringkey = 0x36E7AD35; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Outdoor: stringkey = 0x7955AA5C; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.Garden: stringkey = 0xF973C6F4; break;
                         
-                        case Sims4.UserData.Network.Exchange.RoomType.None: stringkey = 0x6B7DB9D6; break;
+                        case DRASANEX.Sims4.Network.Exchange.RoomType.None: stringkey = 0x6B7DB9D6; break;
                         default: break;
                     }
                 }

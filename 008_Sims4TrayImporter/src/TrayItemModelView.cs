@@ -661,7 +661,7 @@ namespace Sims4TrayImporter
                         (files).Select(k => k.FullName).ToArray());
                 else
 
-                    TeameeVo.IOShell.Browse.OpenFolderAndSelectFiles(GameInstallation.UserDataTrayDir,
+                    SeldaZa.IOShell.Browse.OpenFolderAndSelectFiles(GameInstallation.UserDataTrayDir,
                         (files).Select(k => k.FullName).ToArray());
             }
         }
@@ -877,7 +877,7 @@ namespace Sims4TrayImporter
 
             public void BrowsePath()
             {
-                TeameeVo.IOShell.Browse.OpenFolder(GameInstallation.UserDataModsDir);
+                SeldaZa.IOShell.Browse.OpenFolder(GameInstallation.UserDataModsDir);
             }
 
             public void BrowseFiles(IEnumerable<CCFileItem> files)
@@ -902,7 +902,7 @@ namespace Sims4TrayImporter
                             item.Value.Select(k => k.FullName).ToArray());
                     else
 
-                        TeameeVo.IOShell.Browse.OpenFolderAndSelectFiles(item.Key,
+                        SeldaZa.IOShell.Browse.OpenFolderAndSelectFiles(item.Key,
                             item.Value.Select(k => k.FullName).ToArray());
                 }
             }
@@ -1020,11 +1020,11 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh
+                return TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household
                         ? Strings.Household
-                        : TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp
+                        : TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint
                         ? Strings.BluePrint
-                        : TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro
+                        : TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room
                         ? Strings.Room
                         : TrayItem.Metadata.Type.ToString();
             }
@@ -1082,7 +1082,7 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.ItemDatestamp.ToString();
+                return Sims4.UserData.Utility.TimestampToDateTime(TrayItem.Metadata.ItemTimestamp).ToString();
             }
             set
             {
@@ -1094,7 +1094,7 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.ItemDatestamp;
+                return Sims4.UserData.Utility.TimestampToDateTime(TrayItem.Metadata.ItemTimestamp);
             }
             set
             {
@@ -1277,9 +1277,9 @@ namespace Sims4TrayImporter
             {
                 switch (TrayItem.Metadata.Type)
                 {
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh: return TrayItem.Metadata.Metadata.HhMetadata.FamilySize.ToString();
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp: return TrayItem.Metadata.Metadata.BpMetadata.VenueType.ToString();
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro: return TrayItem.Metadata.Metadata.RoMetadata.RoomType.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household: return TrayItem.Metadata.Metadata.HhMetadata.FamilySize.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint: return TrayItem.Metadata.Metadata.BpMetadata.VenueType.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room: return TrayItem.Metadata.Metadata.RoMetadata.RoomType.ToString();
                     default: return null; // Just none.
                 }
             }
@@ -1294,13 +1294,13 @@ namespace Sims4TrayImporter
                 if (_infoView == null)
                 {
                     // Other item types leave the view null, and each read tries again.
-                    if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Saved)
+                    if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes)
                         _infoView = new TrayItemAllInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household)
                         _infoView = new TrayItemHHInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint)
                         _infoView = new TrayItemBPInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room)
                         _infoView = new TrayItemROInfoView(this);
                 }
                 return _infoView;

@@ -8,24 +8,13 @@ using System.IO;
 
 using Eto.Forms;
 using ProtoBuffer;
-using Sims4.Collections;
-using Sims4.CSharp.UserData;
-using Sims4.Resources;
-using Sims4.ReflectionExtension;
-using Sims4.Package;
-using Sims4.ResourceKeyData;
-using Sims4.XmlUtil;
-using TrayItem;
 
 using Sims4.GameInfos;
-using ProtoBuf;
-using ProtoBuffer.Animation;
 using Image = Eto.Drawing.Image;
 using Color = Eto.Drawing.Color;
 using Colors = Eto.Drawing.Colors;
 using Font = Eto.Drawing.Font;
 using MouseButtons = Eto.Forms.MouseButtons;
-using SharpCompress.Archive;
 using SharpCompress.Writers;
 using SharpCompress.Common;
 

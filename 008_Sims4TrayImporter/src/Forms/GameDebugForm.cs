@@ -67,7 +67,7 @@ namespace Sims4TrayImporter.Forms
                 text.AppendLine("----------------------");
                 try
                 {
-                    text.AppendLine($"OSName    :  {TeameeVoEnvironment.OSVersion.GetOSName()}");
+                    text.AppendLine($"OSName    :  {SeldaZaEnvironment.OSVersion.GetOSName()}");
                     text.AppendLine($"OSVersion :  {Environment.OSVersion.Version}");
                     text.AppendLine($"OSType    :  {(Environment.Is64BitOperatingSystem ? "64bit" : "32bit")}");
                     text.AppendLine($"Process   :  {(Environment.Is64BitProcess ? "64bit" : "32bit")}");
