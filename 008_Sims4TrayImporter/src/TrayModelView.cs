@@ -79,9 +79,9 @@ namespace Sims4TrayImporter
 		public string ItemCount => DisplayedItems.Count.ToString();
 
 		/// <summary>
-		/// Reads every tray item of GameInstallation.UserDataTrayDir (unreadable ones are left out). A
-		/// first load (reload false) starts with nothing selected; a reload keeps the selected item
-		/// while it is still shown.
+		/// Reads every tray item of GameInstallation.UserDataTrayDir (unreadable ones and ones of no known
+		/// kind are left out). A first load (reload false) starts with nothing selected; a reload keeps
+		/// the selected item while it is still shown.
 		/// </summary>
 		public void LoadContent(bool reload)
 		{
@@ -95,7 +95,11 @@ namespace Sims4TrayImporter
 				{
 					try
 					{
-						items.Add(new TrayItemModelView(TrayItem.Open(file)));
+						var item = TrayItem.Open(file);
+						// A file that reads as no known kind (a household, lot, room or all three) is no tray item.
+						if (Array.IndexOf(filterTypes, item.Metadata.Type) < 0)
+							throw new InvalidDataException("unknown kind " + item.Metadata.Type);
+						items.Add(new TrayItemModelView(item));
 					}
 					catch (Exception ex)
 					{

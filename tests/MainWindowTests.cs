@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using DRASANEX.Sims4.Network.Consts;
+using DRASANEX.Sims4.Network.Exchange;
+using DRASANEX.Sims4.Network.Sims;
+using Eto.Forms;
+using Sims4.GameData;
+using Sims4.GameData.PackageHelper;
+using Sims4.GameInfos;
+using Xunit;
+using Platform = Eto.GtkSharp.Platform;
+
+namespace Sims4TrayImporter.Tests
+{
+    /// <summary>The main window on the headless Eto stand-in, over a Tray folder the tests make.</summary>
+    public class MainWindowTests
+    {
+        const ulong Hh = 0x11, Lot = 0x22, Room = 0x33;
+
+        /// <summary>A JPEG thumbnail of the given size.</summary>
+        static void Thumb(string path, int width, int height)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(width, height))
+                bitmap.Save(path, ImageFormat.Jpeg);
+        }
+
+        /// <summary>
+        /// A household (2023), a lot (2022) and a room (2024) with their files, a tray item that can't
+        /// be read, a game whose strings name the lot's and room's kinds; then the main window, shown.
+        /// </summary>
+        static MainForm Start()
+        {
+            TestGame.Use(TestGame.MakeInstall(dir =>
+            {
+                var writer = new PackageWriter(1);
+                writer.AddEntry(0x220557DA, 0, 1, ResourcesTests.Stbl((1, "Residential"), (2, "Kitchen")));
+                writer.Save(Path.Combine(dir, "Data", "Client", "Strings_ENG_US.package"));
+            }));
+            ResourceFinder.Default.ResetCache(true, true);
+            string tray = GameInstallation.UserDataTrayDir;
+            foreach (string file in Directory.GetFiles(tray))
+                File.Delete(file);
+
+            UserDataTests.MakeItem(tray, ExchangeItemTypes.Household, Hh, m =>
+            {
+                m.Name = "Brightwater"; m.Description = "Two who love the sea."; m.CreatorName = "ann"; m.ItemTimestamp = UserDataTests.Stamp(2023);
+            });
+            UserDataTests.Write(Path.Combine(tray, "0x00000000!0x0000000000000011.householdbinary"), 0,
+                UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500 } }));
+            Thumb(Path.Combine(tray, "0x00000003!0x0000000000000011.hhi"), 64, 48);
+            UserDataTests.MakeItem(tray, ExchangeItemTypes.Blueprint, Lot, m =>
+            {
+                m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022);
+                m.Metadata.BpMetadata = new TrayBlueprintMetadata { NumThumbnails = 2, SizeX = 30, SizeZ = 20, NumBedrooms = 3, NumBathrooms = 2, PriceValue = 85000, VenueTypeStringkey = 1 };
+            });
+            UserDataTests.MakeItem(tray, ExchangeItemTypes.Room, Room, m =>
+            {
+                m.Name = "Sunny Kitchen"; m.CreatorName = "ann"; m.ItemTimestamp = UserDataTests.Stamp(2024);
+                m.Metadata.RoMetadata = new TrayRoomBlueprintMetadata { SizeX = 8, SizeZ = 6, RoomTypeStringkey = 2 };
+            });
+            File.WriteAllText(Path.Combine(tray, "0x00000001!0x0000000000000044.trayitem"), "not a tray item");
+
+            if (Application.Instance == null)
+                new Application(Eto.Platform.Detect);
+            var form = new MainForm();
+            form.Show();
+            return form;
+        }
+
+        static List<string> Rows(MainForm form)
+        {
+            return form.FindChild<GridView>("lvContent2").DataStore.Cast<TrayItemModelView>().Select(i => i.Name).ToList();
+        }
+
+        static string Select(MainForm form, string name)
+        {
+            form.FindChild<GridView>("lvContent2").SelectRow(Rows(form).IndexOf(name));
+            return Platform.Screen(form);
+        }
+
+        [Fact]
+        public void StartShowsTheTrayItemsNewestFirst()
+        {
+            var form = Start();
+            string screen = Platform.Screen(form);
+            Assert.Equal(new[] { "Sunny Kitchen", "Brightwater", "Seaside Villa" }, Rows(form));
+            Assert.Contains("Label trayItemCount: 3\nLabel: Items found", screen.Replace("\r", ""));
+            Assert.Contains("[image 133x100] | Brightwater / ann / " + new DateTime(2023, 1, 1), screen);
+            Assert.Contains("  > All", screen);
+            form.Close();
+        }
+
+        [Fact]
+        public void FiltersByKindAndText()
+        {
+            var form = Start();
+            var kinds = form.FindChild<ListBox>("filterChoices");
+            var text = form.FindChild<SearchBox>("filterText");
+            Select(form, "Sunny Kitchen");
+
+            kinds.SelectedIndex = 1;
+            Assert.Equal(new[] { "Brightwater" }, Rows(form));
+            // The selected room is no longer shown: nothing is selected and the details are hidden.
+            Assert.False(form.FindChild<TableLayout>("trayItemView").Visible);
+
+            kinds.SelectedIndex = 0;
+            text.Text = "ANN";
+            Assert.Equal(new[] { "Sunny Kitchen", "Brightwater" }, Rows(form));
+            text.Text = "villa";
+            Assert.Equal(new[] { "Seaside Villa" }, Rows(form));
+            kinds.SelectedIndex = 3;
+            Assert.Empty(Rows(form));
+            Assert.Contains("Label trayItemCount: 0", Platform.Screen(form));
+            form.Close();
+        }
+
+        [Fact]
+        public void SelectingAnItemShowsItsDetails()
+        {
+            var form = Start();
+            string screen = Select(form, "Brightwater");
+            foreach (string line in new[] { "Label dataTitle: Brightwater", "Label dataType: Household", "Label dataCreator: ann",
+                "Label dataDate: " + new DateTime(2023, 1, 1), "TextArea dataDesc: Two who love the sea.", "PictureBox dataImage: image 64x48",
+                "Label dataTypeValueDesc: Family size", "Label dataTypeValue: 1", "Label dataValue: 20,500" })
+                Assert.Contains(line, screen);
+            Assert.DoesNotContain("dataBeds", screen);
+
+            screen = Select(form, "Seaside Villa");
+            foreach (string line in new[] { "Label dataType: Blue print", "Label dataTypeValue: Residential", "Label dataSize: 30 x 20",
+                "Label dataBeds: 3", "Label dataBathes: 2", "Label dataValue: 85,000", "GridView dataImageList" })
+                Assert.Contains(line, screen);
+
+            screen = Select(form, "Sunny Kitchen");
+            Assert.Contains("Label dataTypeValue: Kitchen", screen);
+            Assert.Contains("Label dataSize: 8 x 6", screen);
+            Assert.DoesNotContain("dataBeds", screen);
+            form.Close();
+        }
+
+        [Fact]
+        public void FilesTabListsTheFilesAndMarksAMissingOne()
+        {
+            var form = Start();
+            File.Delete(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000000!0x0000000000000022.blueprint"));
+            File.WriteAllBytes(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000002!0x0000000000000022.bpi"), new byte[2048]);
+            Select(form, "Seaside Villa");
+            form.FindChild<TabControl>("tabControl").SelectedIndex = 1;
+            var rows = Platform.Screen(form).Split('\n').SkipWhile(l => !l.StartsWith("GridView dataFileList")).Skip(1).Take(5).ToList();
+            Assert.Equal(5, rows.Count(l => l.Contains("!0x0000000000000022")));
+            Assert.Contains(rows, l => l.StartsWith("    0x00000000!0x0000000000000022 (red) | -- | File type: BLUEPRINT | --"));
+            Assert.Contains(rows, l => l.StartsWith("    0x00000002!0x0000000000000022 | ") && l.Contains("| File type: BPI | 2 KB"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ReloadKeepsTheSelectedItem()
+        {
+            var form = Start();
+            Select(form, "Brightwater");
+            UserDataTests.MakeItem(GameInstallation.UserDataTrayDir, ExchangeItemTypes.Room, 0x55, m => m.ItemTimestamp = UserDataTests.Stamp(2025));
+            ((TrayModelView)form.DataContext).LoadContent(true);
+            Assert.Equal(new[] { "Item 85", "Sunny Kitchen", "Brightwater", "Seaside Villa" }, Rows(form));
+            Assert.Contains("  > [image 133x100] | Brightwater", Platform.Screen(form));
+            Assert.Contains("Label dataTitle: Brightwater", Platform.Screen(form));
+            form.Close();
+        }
+    }
+}
