@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ResourceKey = DRASANEX.Sims4.Network.ResourceKeys.ResourceKey;
 
 namespace Sims4TrayImporter
 {
@@ -69,7 +70,7 @@ namespace Sims4TrayImporter
         /// result is empty when there are no CAS parts, no lot objects and no keys. Skin tones
         /// alone never start a scan.
         /// </summary>
-        private List<ResourceKeyRef> BuildPackageList(string[] customFolders, ulong[] casParts, ulong[] skintones, List<LotObject> lot_objects, List<ResourceKey> resourceKeys)
+        private List<ResourceKeyRef> BuildPackageList(string[] customFolders, ulong[] casParts, ulong[] skintones, IList<LotObject> lot_objects, List<ResourceKey> resourceKeys)
         {
             List<ResourceKeyRef> resourceKeyRefs = new List<ResourceKeyRef>(100);
             // Every argument may be null. This check only decides whether scanning is worth doing.
@@ -90,6 +91,7 @@ namespace Sims4TrayImporter
                 List<string> strs1 = new List<string>(strs.Count);
                 foreach (string str in strs)
                 {
+                    FolderOrigin origin = str == GameInstallation.UserDataModsDir ? FolderOrigin.UserMods : FolderOrigin.Custom;
                     // A missing or unreadable search root throws from EnumerateFiles. This catch
                     // skips that whole root and keeps the others.
                     try
@@ -121,7 +123,7 @@ namespace Sims4TrayImporter
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1);
+                                                            ResourceKeyRef resourceKeyRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
                                                             // Equality is key plus location, ignoring case. The
                                                             // same resource in two different package files
                                                             // therefore gives two refs, which records both
@@ -142,7 +144,7 @@ namespace Sims4TrayImporter
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRefClass1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1);
+                                                            ResourceKeyRef resourceKeyRefClass1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
                                                             if (!resourceKeyRefs.Contains(resourceKeyRefClass1))
                                                             {
                                                                 resourceKeyRefs.Add(resourceKeyRefClass1);
@@ -165,7 +167,7 @@ namespace Sims4TrayImporter
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRefClass = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1);
+                                                            ResourceKeyRef resourceKeyRefClass = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
                                                             if (!resourceKeyRefs.Contains(resourceKeyRefClass))
                                                             {
                                                                 resourceKeyRefs.Add(resourceKeyRefClass);
@@ -187,7 +189,7 @@ namespace Sims4TrayImporter
                                                 {
                                                     continue;
                                                 }
-                                                ResourceKeyRef resourceKeyRef1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1);
+                                                ResourceKeyRef resourceKeyRef1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
                                                 if (!resourceKeyRefs.Contains(resourceKeyRef1))
                                                 {
                                                     resourceKeyRefs.Add(resourceKeyRef1);
@@ -279,7 +281,7 @@ namespace Sims4TrayImporter
                             {
                                 BPArchitecture bPArchitecture = new BPArchitecture();
                                 bPArchitecture.Parse(bpMetadata.Unknown, bpMetadata.Architecture);
-                                resourceKeys = new List<ResourceKey>((int)bPArchitecture.ObjectIDList.Count + bPArchitecture.ResourceKeys2.ResourceKeys.Count);
+                                resourceKeys = new List<ResourceKey>((int)bPArchitecture.ObjectIDList.Count + bPArchitecture.ResourceKeys2.ResourceKeys.Length);
                                 foreach (BPObjectCatalogID index in bPArchitecture.ObjectIDList.Indices)
                                 {
                                     // Catalog object ids are turned into full keys with group 0
@@ -519,7 +521,7 @@ namespace Sims4TrayImporter
                 else
                 {
                     ObjectDef objectDef = new ObjectDef(resource);
-                    foreach (ResourceKeyInstanceFirst resourceKeyInstanceFirst in objectDef.Properties.OfType<ResourceKeyInstanceFirst>())
+                    foreach (ResourceKeyInstanceFirst resourceKeyInstanceFirst in objectDef.Properties.ResourceKeys.Select(k => k.Value))
                     {
                         resourceKeyRefs1.Add(new ResourceKeyRef(resourceKeyInstanceFirst.Type, resourceKeyInstanceFirst.Group, resourceKeyInstanceFirst.Instance, resourceKeyRef.Location, resourceKeyRef));
                     }

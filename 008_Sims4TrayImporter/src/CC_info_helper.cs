@@ -465,7 +465,7 @@ namespace Sims4TrayImporter
                 // The stream is not rewound here, so Bitmap is built from ms exactly as the helper
                 // left it.
                 MemoryStream ms = new MemoryStream();
-                if (Utility.LoadImageWithAlphaAsPngStream(input, ms))
+                if (Sims4.UserData.Utility.LoadImageWithAlphaAsPngStream(input, ms))
                 {
                     return new Bitmap(ms);
                 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using Sims4.UserData.Network.ResourceKeys;
+using DRASANEX.Sims4.Network.ResourceKeys;
 
 namespace Sims4TrayImporter.Helpers
 {

@@ -1,4 +1,4 @@
-using Sims4.UserData.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.FileSerialization;
 using Sims4.UserData.Simulation;
 using System;
 using System.Collections.Generic;
@@ -131,8 +131,8 @@ namespace Sims4TrayImporter.Helpers {
 			public string Name => _simData == null ? "<none>" : _simData.HouseholdName;
 			public string LastName => _simData == null ? "<none>" : _simData.FirstName;
 			public string FirstName => _simData == null ? "<none>" : _simData.LastName;
-			public SimGender Gender => _simData?.Gender ?? SimGender.Male;
-			public SimAge Age => _simData?.Age ?? SimAge.YoungAdult;
+			public SimGender Gender => (SimGender)(_simData?.Gender ?? (uint)SimGender.Male);
+			public SimAge Age => (SimAge)(_simData?.Age ?? (uint)SimAge.YoungAdult);
 		}
 
 		public class ObjInfo {
