@@ -47,7 +47,7 @@ namespace Sims4TrayImporter.Tests
             return ms;
         }
 
-        static byte[] Proto(Action<ProtoWriter> write)
+        internal static byte[] Proto(Action<ProtoWriter> write)
         {
             var ms = new MemoryStream();
             write(new ProtoWriter(ms));

@@ -18,20 +18,20 @@ namespace Sims4TrayImporter.Tests
 {
     public class UserDataTests
     {
-        static byte[] Proto(IProtoSupportSerialization m) { return ((MemoryStream)ProtoFactory.CreateStream(m)).ToArray(); }
+        internal static byte[] Proto(IProtoSupportSerialization m) { return ((MemoryStream)ProtoFactory.CreateStream(m)).ToArray(); }
 
-        static byte[] Cat(params byte[][] parts) { return parts.SelectMany(p => p).ToArray(); }
+        internal static byte[] Cat(params byte[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
-        static byte[] U32(long v) { return BitConverter.GetBytes((uint)v); }
+        internal static byte[] U32(long v) { return BitConverter.GetBytes((uint)v); }
 
         /// <summary>Header (u32 type, u32 size) and body, as tray items and content files have it.</summary>
-        static void Write(string path, uint type, byte[] body) { File.WriteAllBytes(path, Cat(U32(type), U32(body.Length), body)); }
+        internal static void Write(string path, uint type, byte[] body) { File.WriteAllBytes(path, Cat(U32(type), U32(body.Length), body)); }
 
         /// <summary>Seconds counted from year 1, less one day (Utility.TimestampToDateTime).</summary>
         static ulong Stamp(int year) { return (ulong)(new DateTime(year, 1, 1).Ticks / 10000000) + 86400; }
 
         /// <summary>Writes a tray item of the given kind with its companion files; returns the .trayitem path.</summary>
-        static string MakeItem(string dir, ExchangeItemTypes type, ulong id, Action<TrayMetadata> change = null)
+        internal static string MakeItem(string dir, ExchangeItemTypes type, ulong id, Action<TrayMetadata> change = null)
         {
             var data = new TrayMetadata.SpecificData();
             var meta = new TrayMetadata { Id = id, Type = type, Name = "Item " + id, CreatorName = "maker", ItemTimestamp = Stamp(2020), Metadata = data };

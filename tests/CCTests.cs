@@ -1,0 +1,176 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text;
+using DRASANEX.Sims4.Network.Consts;
+using DRASANEX.Sims4.Network.LotTemplatePB;
+using DRASANEX.Sims4.Network.Sims;
+using DRASANEX.Sims4.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.Outfits;
+using DRASANEX.Sims4.S4Common;
+using Sims4.GameData;
+using Sims4.GameData.PackageHelper;
+using Sims4.GameInfos;
+using Sims4.UserData;
+using Sims4TrayImporter.Helpers;
+using Xunit;
+using static Sims4TrayImporter.Tests.UserDataTests;
+
+namespace Sims4TrayImporter.Tests
+{
+    /// <summary>The jobs of the main window's CC files tab and pack icons.</summary>
+    public class CCTests
+    {
+        const uint Casp = 0x034AEECB, Tone = 0x0354796A, Cobj = 0x319E4F1D;
+
+        /// <summary>A CAS part (version 46, one tag) whose variant thumbnail is key 1 of its table.</summary>
+        static MemoryStream CasPart(string name, uint title, uint desc, ulong thumb)
+        {
+            var ms = new MemoryStream();
+            var w = new BinaryWriter(ms);
+            byte[] text = Encoding.BigEndianUnicode.GetBytes(name);
+            w.Write(46u); w.Write(0u); w.Write(0u); w.Write((byte)text.Length); w.Write(text);
+            w.Write(0f); w.Write((ushort)0); w.Write(7u); w.Write(0u); w.Write((ushort)0);
+            w.Write(0UL); w.Write(0UL); w.Write(0UL); w.Write(1u); w.Write((ushort)1); w.Write(2u);
+            w.Write(0u); w.Write(title); w.Write(desc); w.Write(0u); w.Write((byte)0); w.Write(0); w.Write(0); w.Write(0u); w.Write(1u);
+            w.Write((short)GamePackID.GP01); w.Write((byte)0); w.Write(new byte[9]);
+            w.Write((byte)0); w.Write((byte)0); w.Write((byte)1);
+            long table = ms.Position;
+            ms.Position = 4; w.Write((uint)(table - 8)); ms.Position = table;
+            w.Write((byte)2); w.Write(0UL); w.Write(0u); w.Write(0u); w.Write(thumb); w.Write(0u); w.Write(0x3C1AF1F2u);
+            ms.Position = 0;
+            return ms;
+        }
+
+        static MemoryStream Jpeg()
+        {
+            var ms = new MemoryStream();
+            using (var image = new Bitmap(3, 2))
+                image.Save(ms, ImageFormat.Jpeg);
+            ms.Position = 0;
+            return ms;
+        }
+
+        /// <summary>Empties Mods and writes one CC package in a folder under it; returns its path.</summary>
+        static string ModsPackage(Action<PackageWriter> add)
+        {
+            Directory.Delete(GameInstallation.UserDataModsDir, true);
+            string dir = Path.Combine(GameInstallation.UserDataModsDir, "CC");
+            Directory.CreateDirectory(dir);
+            var writer = new PackageWriter(4);
+            add(writer);
+            writer.Save(Path.Combine(dir, "cc.package"));
+            return Path.Combine(dir, "cc.package");
+        }
+
+        /// <summary>A household whose sim wears part id + 1 and skin tone id + 2.</summary>
+        static TrayItem Household(ulong id)
+        {
+            string dir = TestGame.NewTempDir();
+            var item = TrayItem.Open(MakeItem(dir, ExchangeItemTypes.Household, id));
+            var outfit = new OutfitData { Parts = new IdList { Ids = new ulong[] { id + 1 } } };
+            var sim = new SimData { SkinTone = id + 2, Outfits = new OutfitList { Outfits = new[] { outfit } } };
+            Write(Path.Combine(dir, "0x00000000!0x" + id.ToString("x16") + ".householdbinary"), 0,
+                Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Sim = new[] { sim } } }));
+            return item;
+        }
+
+        [Fact]
+        public void FindsTheCCPackagesAHouseholdUses()
+        {
+            TestGame.Use(TestGame.MakeInstall());
+            string cc = ModsPackage(w =>
+            {
+                w.AddEntry(Casp, 0, 0xCC01, CasPart("yfTop", 0, 0, 0));
+                w.AddEntry(Tone, 0, 0xCC02, new MemoryStream(new byte[4]));
+                w.AddEntry(Casp, 0, 0xCC03, CasPart("yfOther", 0, 0, 0));
+            });
+
+            var refs = new CCTracker().FindCC(Household(0xCC00));
+            Assert.Equal(new[] { Casp + "/" + 0xCC01, Tone + "/" + 0xCC02 }, refs.Select(r => r.Key.Type + "/" + r.Key.Instance).OrderBy(s => s));
+            Assert.All(refs, r => { Assert.Equal(cc, r.Location); Assert.Equal(FolderOrigin.UserMods, r.Origin); });
+        }
+
+        [Fact]
+        public void FindsTheCCPackagesALotUses()
+        {
+            TestGame.Use(TestGame.MakeInstall());
+            string cc = ModsPackage(w =>
+            {
+                foreach (ulong id in new ulong[] { 0xCD01, 0xCD02, 0xCD03, 0xCD04 })
+                    w.AddEntry(Cobj, 0, id, new MemoryStream(new byte[4]));
+            });
+            // A lot object (0xCD01), then architecture with a catalog id (0xCD02) and a key (0xCD03).
+            byte[] list = Proto(new LotObjectList { LotObjects = new[] { new LotObject { Id = 1, ObjectDefGuid64 = 0xCD01 } } });
+            byte[] key = Cat(U32(Cobj), U32(0), BitConverter.GetBytes(0xCD03UL));
+            byte[] arch = Cat(U32(1), U32(1), BitConverter.GetBytes(0xCD02UL), BitConverter.GetBytes(0UL),
+                U32(0), Encoding.ASCII.GetBytes("LDNB"), new byte[36], U32(1), key, U32(6), new byte[] { 1 }, new byte[92]);
+            string dir = TestGame.NewTempDir();
+            var lot = TrayItem.Open(MakeItem(dir, ExchangeItemTypes.Blueprint, 0xCD00));
+            Write(Path.Combine(dir, "0x00000000!0x000000000000cd00.blueprint"), 1,
+                IronSnappy.Snappy.Encode(Cat(U32(0xFEA1BAAD), U32(2), U32(list.Length), list, arch)));
+
+            var refs = new CCTracker().FindCC(lot);
+            Assert.Equal(new ulong[] { 0xCD01, 0xCD02, 0xCD03 }, refs.Select(r => r.Key.Instance).OrderBy(i => i));
+            Assert.All(refs, r => Assert.Equal(cc, r.Location));
+        }
+
+        [Fact]
+        public void ReadsTheNameAndPreviewOfCCFiles()
+        {
+            if (Eto.Platform.Instance == null)
+                Eto.Platform.Initialize(new Eto.GtkSharp.Platform());
+            TestGame.Use(TestGame.MakeInstall());
+            ModsPackage(w =>
+            {
+                w.AddEntry(Casp, 0, 0xCE01, CasPart("yfTop_Nice", 0xCE11, 0xCE12, 0xCE03));
+                w.AddEntry(0x3C1AF1F2, 0, 0xCE03, Jpeg());
+                w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A\\ntop")));
+                w.AddEntry(Tone, 0, 0xCE02, ResourcesTests.Bin(6u, 0UL, 0u, (ushort)0, (ushort)0, 0u, 0u, 0u, (byte)1, 0xFF336699u));
+            });
+
+            var infos = new CCTracker().FindCC(Household(0xCE00)).OrderBy(r => r.Key.Type)
+                .Select(r => new CCInfoHelper().LoadItemInfo(new TrayItemModelView.CCFileItem(null, r.Location) { Reference = r })).ToArray();
+            Assert.Equal("Nice Top", infos[0].Name);
+            Assert.Equal("A\ntop", infos[0].Description);
+            Assert.Equal(3, infos[0].Image.Width);
+            Assert.Null(infos[1].Name);
+            Assert.Equal(96, infos[1].Image.Width);
+        }
+
+        [Fact]
+        public void FindsTheGamePacksAnItemNeeds()
+        {
+            if (Eto.Platform.Instance == null)
+                Eto.Platform.Initialize(new Eto.GtkSharp.Platform());
+            const ulong icon = 3846646131428645667UL; // the 32 px icon of GP01
+            byte[] item = ResourcesTests.Proto(w => { w.WriteMessage(1, 1000u); w.WriteMessage(9, new uint[] { 0xCF01 }, false, true); w.WriteMessage(25, (int)GamePackID.GP01); });
+            byte[] catalog = ResourcesTests.Proto(w => { w.WriteMessage(1, 1u); w.WriteMessage(2, item); });
+            // A 2x2 uncompressed 32-bit DDS.
+            var dds = ResourcesTests.Bin("DDS ", 124u, 0x100Fu, 2u, 2u, 8u, 0u, 0u, new string('\0', 44),
+                32u, 0x41u, 0u, 32u, 0xFF0000u, 0xFF00u, 0xFFu, 0xFF000000u, 0x1000u, 0u, 0u, 0u, 0u, new string('\x7f', 16));
+            TestGame.Use(TestGame.MakeInstall(dir =>
+            {
+                var delta = new PackageWriter(2);
+                delta.AddEntry(0x6DFF1A66, 0, 0xB28998B2432C8CB0, new MemoryStream(catalog));
+                delta.AddEntry(0x00B2D882, 0, icon, dds);
+                delta.Save(Path.Combine(dir, "Data", "Client", "ClientDeltaBuild0.package"));
+                var strings = new PackageWriter(1);
+                strings.AddEntry(0x220557DA, 0, 1, ResourcesTests.Stbl((1303312102, "Outdoor Retreat")));
+                strings.Save(Path.Combine(dir, "Data", "Client", "Strings_ENG_US.package"));
+            }));
+            MtxCatalogHelper.Reset();
+            ResourceFinder.Default.ResetCache(true, true);
+
+            var tray = TrayItem.Open(MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Household, 0xCF00, m => m.MtxIds = new ulong[] { 0xCF02, 0xCF01 }));
+            var packs = GamePacks.GetGamePackInfos(tray);
+            Assert.Equal("GP01", packs[0].packid);
+            Assert.Equal("Outdoor Retreat", packs[0].title);
+            Assert.Equal(2, packs[0].icon.Width);
+            // An id no catalog item has is gathered into one entry after the known packs.
+            Assert.Equal(new uint[] { 0xCF02 }, packs[1].mtx);
+        }
+    }
+}
