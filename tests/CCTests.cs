@@ -44,10 +44,10 @@ namespace Sims4TrayImporter.Tests
             return ms;
         }
 
-        static MemoryStream Jpeg()
+        static MemoryStream Jpeg(int width)
         {
             var ms = new MemoryStream();
-            using (var image = new Bitmap(3, 2))
+            using (var image = new Bitmap(width, 2))
                 image.Save(ms, ImageFormat.Jpeg);
             ms.Position = 0;
             return ms;
@@ -126,7 +126,9 @@ namespace Sims4TrayImporter.Tests
             ModsPackage(w =>
             {
                 w.AddEntry(Casp, 0, 0xCE01, CasPart("yfTop_Nice", 0xCE11, 0xCE12, 0xCE03));
-                w.AddEntry(0x3C1AF1F2, 0, 0xCE03, Jpeg());
+                // The full-body render and the female one: a "yf" part shows the female one.
+                w.AddEntry(0x3C1AF1F2, 0xFFFFFFFF, 0xCE03, Jpeg(3));
+                w.AddEntry(0x3C1AF1F2, 0xFFFFFF00, 0xCE03, Jpeg(4));
                 w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A\\ntop")));
                 w.AddEntry(Tone, 0, 0xCE02, ResourcesTests.Bin(6u, 0UL, 0u, (ushort)0, (ushort)0, 0u, 0u, 0u, (byte)1, 0xFF336699u));
             });
@@ -135,7 +137,7 @@ namespace Sims4TrayImporter.Tests
                 .Select(r => new CCInfoHelper().LoadItemInfo(new TrayItemModelView.CCFileItem(null, r.Location) { Reference = r })).ToArray();
             Assert.Equal("Nice Top", infos[0].Name);
             Assert.Equal("A\ntop", infos[0].Description);
-            Assert.Equal(3, infos[0].Image.Width);
+            Assert.Equal(4, infos[0].Image.Width);
             Assert.Null(infos[1].Name);
             Assert.Equal(96, infos[1].Image.Width);
         }

@@ -326,11 +326,9 @@ namespace Sims4TrayImporter
                             Package.IndexEntry thumbnailKey;
                             if (isCasItem && gender == ThumbnailGender.Male)
                             {
-                                // (int)gender - 1 gives 0 for Female and 1 for Male, but the left
-                                // side keeps the high bits of the group. The comparison therefore
-                                // only holds for groups below 0x100, not for the 0xFFFFFF00 and
-                                // 0xFFFFFF01 ids listed below.
-                                thumbnailKey = search.Where(k => (k.mGroup & 0xFFFFFF00) == ((int)gender - 1)).FirstOrDefault();
+                                // (int)gender - 1 gives 0 for Female and 1 for Male, which picks
+                                // the 0xFFFFFF00 and 0xFFFFFF01 groups listed below.
+                                thumbnailKey = search.Where(k => k.mGroup == (0xFFFFFF00 | (uint)((int)gender - 1))).FirstOrDefault();
                                 // IndexEntry is a struct, so "not found" shows up as a default
                                 // entry with mType 0 rather than as null.
                                 if (thumbnailKey.mType == 0)
@@ -338,7 +336,7 @@ namespace Sims4TrayImporter
                             }
                             else if (isCasItem && gender == ThumbnailGender.Female)
                             {
-                                thumbnailKey = search.Where(k => (k.mGroup & 0xFFFFFF00) == ((int)gender - 1)).FirstOrDefault();
+                                thumbnailKey = search.Where(k => k.mGroup == (0xFFFFFF00 | (uint)((int)gender - 1))).FirstOrDefault();
                                 if (thumbnailKey.mType == 0)
                                     thumbnailKey = search.FirstOrDefault();
                             }
