@@ -8,7 +8,7 @@ using Sims4.GameData;
 using Sims4.GameData.Component;
 using Sims4.GameData.Resources;
 using Sims4.GameInfos;
-using SeldaZa.Utils;
+using SeldaZa.IO;
 
 namespace Sims4TrayImporter.Helpers
 {

@@ -3,17 +3,12 @@
 using System.IO;
 using SharpCompress.Archives;
 
-namespace SeldaZa.Utils
+namespace SeldaZa.IO
 {
-    /// <summary>
-    /// Helpers for SharpCompress archive entries.
-    /// </summary>
     public static class SharpCompressHelper
     {
-        /// <summary>
-        /// Opens the entry's data stream.
-        /// </summary>
-        public static Stream Open(IArchiveEntry entry)
+        /// <summary>Opens the entry's data for reading.</summary>
+        public static Stream Open(this IArchiveEntry entry)
         {
             return entry.OpenEntryStream();
         }
