@@ -20,9 +20,9 @@ namespace Sims4TrayImporter.Tests
     {
         internal static byte[] Proto(IProtoSupportSerialization m) { return ((MemoryStream)ProtoFactory.CreateStream(m)).ToArray(); }
 
-        static byte[] Cat(params byte[][] parts) { return parts.SelectMany(p => p).ToArray(); }
+        internal static byte[] Cat(params byte[][] parts) { return parts.SelectMany(p => p).ToArray(); }
 
-        static byte[] U32(long v) { return BitConverter.GetBytes((uint)v); }
+        internal static byte[] U32(long v) { return BitConverter.GetBytes((uint)v); }
 
         /// <summary>Header (u32 type, u32 size) and body, as tray items and content files have it.</summary>
         internal static void Write(string path, uint type, byte[] body) { File.WriteAllBytes(path, Cat(U32(type), U32(body.Length), body)); }
