@@ -26,7 +26,7 @@ namespace Sims4TrayImporter.Tests
         const uint Casp = 0x034AEECB, Tone = 0x0354796A, Cobj = 0x319E4F1D;
 
         /// <summary>A CAS part (version 46, one tag) whose variant thumbnail is key 1 of its table.</summary>
-        static MemoryStream CasPart(string name, uint title, uint desc, ulong thumb)
+        internal static MemoryStream CasPart(string name, uint title, uint desc, ulong thumb)
         {
             var ms = new MemoryStream();
             var w = new BinaryWriter(ms);
@@ -44,7 +44,7 @@ namespace Sims4TrayImporter.Tests
             return ms;
         }
 
-        static MemoryStream Jpeg(int width)
+        internal static MemoryStream Jpeg(int width)
         {
             var ms = new MemoryStream();
             using (var image = new Bitmap(width, 2))
@@ -54,7 +54,7 @@ namespace Sims4TrayImporter.Tests
         }
 
         /// <summary>Empties Mods and writes one CC package in a folder under it; returns its path.</summary>
-        static string ModsPackage(Action<PackageWriter> add)
+        internal static string ModsPackage(Action<PackageWriter> add)
         {
             Directory.Delete(GameInstallation.UserDataModsDir, true);
             string dir = Path.Combine(GameInstallation.UserDataModsDir, "CC");

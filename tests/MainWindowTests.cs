@@ -6,10 +6,14 @@ using System.Linq;
 using DRASANEX.Sims4.Network.Consts;
 using DRASANEX.Sims4.Network.Exchange;
 using DRASANEX.Sims4.Network.Sims;
+using DRASANEX.Sims4.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.Outfits;
+using DRASANEX.Sims4.S4Common;
 using Eto.Forms;
 using Sims4.GameData;
 using Sims4.GameData.PackageHelper;
 using Sims4.GameInfos;
+using Sims4TrayImporter.Helpers;
 using Xunit;
 using Platform = Eto.GtkSharp.Platform;
 
@@ -33,13 +37,29 @@ namespace Sims4TrayImporter.Tests
         /// </summary>
         static MainForm Start()
         {
+            // The game: strings, and a catalog whose item 0xCF01 belongs to pack GP01 (with its 2x2 icon).
+            byte[] mtx = ResourcesTests.Proto(w => { w.WriteMessage(1, 1000u); w.WriteMessage(9, new uint[] { 0xCF01 }, false, true); w.WriteMessage(25, (int)GamePackID.GP01); });
+            var dds = ResourcesTests.Bin("DDS ", 124u, 0x100Fu, 2u, 2u, 8u, 0u, 0u, new string('\0', 44),
+                32u, 0x41u, 0u, 32u, 0xFF0000u, 0xFF00u, 0xFFu, 0xFF000000u, 0x1000u, 0u, 0u, 0u, 0u, new string('\x7f', 16));
             TestGame.Use(TestGame.MakeInstall(dir =>
             {
                 var writer = new PackageWriter(1);
-                writer.AddEntry(0x220557DA, 0, 1, ResourcesTests.Stbl((1, "Residential"), (2, "Kitchen")));
+                writer.AddEntry(0x220557DA, 0, 1, ResourcesTests.Stbl((1, "Residential"), (2, "Kitchen"), (1303312102, "Outdoor Retreat")));
                 writer.Save(Path.Combine(dir, "Data", "Client", "Strings_ENG_US.package"));
+                writer = new PackageWriter(2);
+                writer.AddEntry(0x6DFF1A66, 0, 0xB28998B2432C8CB0, new MemoryStream(ResourcesTests.Proto(w => { w.WriteMessage(1, 1u); w.WriteMessage(2, mtx); })));
+                writer.AddEntry(0x00B2D882, 0, 3846646131428645667UL, dds);
+                writer.Save(Path.Combine(dir, "Data", "Client", "ClientDeltaBuild0.package"));
             }));
+            MtxCatalogHelper.Reset();
             ResourceFinder.Default.ResetCache(true, true);
+            // The CC: a CAS part the household's sim wears, with its name, description and thumbnail.
+            CCTests.ModsPackage(w =>
+            {
+                w.AddEntry(0x034AEECB, 0, 0xCE01, CCTests.CasPart("yfTop_Nice", 0xCE11, 0xCE12, 0xCE03));
+                w.AddEntry(0x3C1AF1F2, 0xFFFFFFFF, 0xCE03, CCTests.Jpeg(3));
+                w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A top")));
+            });
             string tray = GameInstallation.UserDataTrayDir;
             foreach (string file in Directory.GetFiles(tray))
                 File.Delete(file);
@@ -49,11 +69,12 @@ namespace Sims4TrayImporter.Tests
                 m.Name = "Brightwater"; m.Description = "Two who love the sea."; m.CreatorName = "ann"; m.ItemTimestamp = UserDataTests.Stamp(2023);
             });
             UserDataTests.Write(Path.Combine(tray, "0x00000000!0x0000000000000011.householdbinary"), 0,
-                UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500 } }));
+                UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500, Sim = new[] { new SimData {
+                    Outfits = new OutfitList { Outfits = new[] { new OutfitData { Parts = new IdList { Ids = new ulong[] { 0xCE01 } } } } } } } } }));
             Thumb(Path.Combine(tray, "0x00000003!0x0000000000000011.hhi"), 64, 48);
             UserDataTests.MakeItem(tray, ExchangeItemTypes.Blueprint, Lot, m =>
             {
-                m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022);
+                m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022); m.MtxIds = new ulong[] { 0xCF01 };
                 m.Metadata.BpMetadata = new TrayBlueprintMetadata { NumThumbnails = 2, SizeX = 30, SizeZ = 20, NumBedrooms = 3, NumBathrooms = 2, PriceValue = 85000, VenueTypeStringkey = 1 };
             });
             UserDataTests.MakeItem(tray, ExchangeItemTypes.Room, Room, m =>
@@ -130,7 +151,7 @@ namespace Sims4TrayImporter.Tests
 
             screen = Select(form, "Seaside Villa");
             foreach (string line in new[] { "Label dataType: Blue print", "Label dataTypeValue: Residential", "Label dataSize: 30 x 20",
-                "Label dataBeds: 3", "Label dataBathes: 2", "Label dataValue: 85,000", "GridView dataImageList" })
+                "Label dataBeds: 3", "Label dataBathes: 2", "Label dataValue: 85,000", "GridView dataImageList", "ImageView: image 2x2" })
                 Assert.Contains(line, screen);
 
             screen = Select(form, "Sunny Kitchen");
@@ -152,6 +173,22 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(5, rows.Count(l => l.Contains("!0x0000000000000022")));
             Assert.Contains(rows, l => l.StartsWith("    0x00000000!0x0000000000000022 (red) | -- | File type: BLUEPRINT | --"));
             Assert.Contains(rows, l => l.StartsWith("    0x00000002!0x0000000000000022 | ") && l.Contains("| File type: BPI | 2 KB"));
+            form.Close();
+        }
+
+        [Fact]
+        public void CCFilesTabListsTheCCAndPreviewsTheSelectedOne()
+        {
+            var form = Start();
+            Select(form, "Brightwater");
+            form.FindChild<TabControl>("tabControl").SelectedIndex = 2;
+            var grid = form.FindChild<GridView>("dataCCFileList");
+            Assert.Equal(new[] { "cc" }, grid.DataStore.Cast<TrayItemModelView.CCFileItem>().Select(f => f.Name));
+            grid.SelectRow(0);
+            string screen = Platform.Screen(form);
+            Assert.Contains("  > cc | ", screen);
+            Assert.Contains(" | 0x000000000000ce01", screen);
+            Assert.Contains("PictureBox ccItemPreviewImage: image 3x2\nLabel ccItemPreviewName: Nice Top\nLabel ccItemPreviewDesc: A top", screen.Replace("\r", ""));
             form.Close();
         }
 
