@@ -158,6 +158,8 @@ namespace Sims4TrayImporter.Tests
             Assert.Contains("Label dataTypeValue: Kitchen", screen);
             Assert.Contains("Label dataSize: 8 x 6", screen);
             Assert.DoesNotContain("dataBeds", screen);
+            // The lot's pack icon goes: the room needs no pack.
+            Assert.DoesNotContain("ImageView", screen);
             form.Close();
         }
 
