@@ -1,9 +1,7 @@
 using Eto.Forms;
 using Sims4.GameData.PackageHelper;
 using Sims4.GameInfos;
-using Sims4.Package;
 using Sims4.UserData;
-using Sims4TrayImporter.Xmlns;
 using SharpCompress.Archives;
 using SharpCompress.Archives.Zip;
 using SharpCompress.Common;
@@ -19,14 +17,14 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using TeameeVo.IO;
+using SeldaZa.IO;
 
 namespace Sims4TrayImporter
 {
     /// <summary>
     /// For MVVM view over TrayItem instances
     /// </summary>
-    class TrayItemModelView : TeameeVo.ComponentModel.ObservableModel, IListItem
+    class TrayItemModelView : SeldaZa.ComponentModel.ObservableModel, IListItem
     {
         /// <summary>
         /// List of thumbnail image of the trayitem
@@ -197,7 +195,7 @@ namespace Sims4TrayImporter
         /// <summary>
         /// Has only one reference to it ownder TrayItemModelView.
         /// </summary>
-        public class ThumbnailView : TeameeVo.ComponentModel.ObservableModel
+        public class ThumbnailView : SeldaZa.ComponentModel.ObservableModel
         {
             /// <summary>
             /// Offer indexing mechanism to ThumbnailView
@@ -588,7 +586,7 @@ namespace Sims4TrayImporter
             public bool IsSelected { get; set; }
         }
 
-        public class FilesView : TeameeVo.ComponentModel.ObservableModel
+        public class FilesView : SeldaZa.ComponentModel.ObservableModel
         {
             private System.Collections.ObjectModel.ObservableCollection<FileItem> _fileList;
             public FilesView(TrayItemModelView parent)
@@ -663,7 +661,7 @@ namespace Sims4TrayImporter
                         (files).Select(k => k.FullName).ToArray());
                 else
 
-                    TeameeVo.IOShell.Browse.OpenFolderAndSelectFiles(GameInstallation.UserDataTrayDir,
+                    SeldaZa.IOShell.Browse.OpenFolderAndSelectFiles(GameInstallation.UserDataTrayDir,
                         (files).Select(k => k.FullName).ToArray());
             }
         }
@@ -809,7 +807,7 @@ namespace Sims4TrayImporter
             public ResourceKeyRef Reference { get; internal set; }
         }
 
-        public class CCFilesView : TeameeVo.ComponentModel.ObservableModel
+        public class CCFilesView : SeldaZa.ComponentModel.ObservableModel
         {
             private System.Collections.ObjectModel.ObservableCollection<CCFileItem> _fileList;
 
@@ -879,7 +877,7 @@ namespace Sims4TrayImporter
 
             public void BrowsePath()
             {
-                TeameeVo.IOShell.Browse.OpenFolder(GameInstallation.UserDataModsDir);
+                SeldaZa.IOShell.Browse.OpenFolder(GameInstallation.UserDataModsDir);
             }
 
             public void BrowseFiles(IEnumerable<CCFileItem> files)
@@ -904,7 +902,7 @@ namespace Sims4TrayImporter
                             item.Value.Select(k => k.FullName).ToArray());
                     else
 
-                        TeameeVo.IOShell.Browse.OpenFolderAndSelectFiles(item.Key,
+                        SeldaZa.IOShell.Browse.OpenFolderAndSelectFiles(item.Key,
                             item.Value.Select(k => k.FullName).ToArray());
                 }
             }
@@ -1022,11 +1020,11 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh
+                return TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household
                         ? Strings.Household
-                        : TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp
+                        : TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint
                         ? Strings.BluePrint
-                        : TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro
+                        : TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room
                         ? Strings.Room
                         : TrayItem.Metadata.Type.ToString();
             }
@@ -1084,7 +1082,7 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.ItemDatestamp.ToString();
+                return Sims4.UserData.Utility.TimestampToDateTime(TrayItem.Metadata.ItemTimestamp).ToString();
             }
             set
             {
@@ -1096,7 +1094,7 @@ namespace Sims4TrayImporter
         {
             get
             {
-                return TrayItem.Metadata.ItemDatestamp;
+                return Sims4.UserData.Utility.TimestampToDateTime(TrayItem.Metadata.ItemTimestamp);
             }
             set
             {
@@ -1279,9 +1277,9 @@ namespace Sims4TrayImporter
             {
                 switch (TrayItem.Metadata.Type)
                 {
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh: return TrayItem.Metadata.Metadata.HhMetadata.FamilySize.ToString();
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp: return TrayItem.Metadata.Metadata.BpMetadata.VenueType.ToString();
-                    case Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro: return TrayItem.Metadata.Metadata.RoMetadata.RoomType.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household: return TrayItem.Metadata.Metadata.HhMetadata.FamilySize.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint: return TrayItem.Metadata.Metadata.BpMetadata.VenueType.ToString();
+                    case DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room: return TrayItem.Metadata.Metadata.RoMetadata.RoomType.ToString();
                     default: return null; // Just none.
                 }
             }
@@ -1296,13 +1294,13 @@ namespace Sims4TrayImporter
                 if (_infoView == null)
                 {
                     // Other item types leave the view null, and each read tries again.
-                    if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Saved)
+                    if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.AllTypes)
                         _infoView = new TrayItemAllInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Hh)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household)
                         _infoView = new TrayItemHHInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Bp)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Blueprint)
                         _infoView = new TrayItemBPInfoView(this);
-                    else if (TrayItem.Metadata.Type == Sims4.UserData.Network.Consts.ExchangeItemTypes.Ro)
+                    else if (TrayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Room)
                         _infoView = new TrayItemROInfoView(this);
                 }
                 return _infoView;

@@ -13,7 +13,7 @@ namespace SeldaZa.IO
         /// Returns the entry's data as a seekable stream at position 0 (entry streams are not
         /// seekable, and readers such as ArchiveFactory.Open need to seek).
         /// </summary>
-        public static Stream Open(IArchiveEntry entry)
+        public static Stream Open(this IArchiveEntry entry)
         {
             var ms = new MemoryStream();
             using (var stream = entry.OpenEntryStream())
@@ -23,14 +23,14 @@ namespace SeldaZa.IO
         }
 
         /// <summary>The first file entry whose key is the given key, or null.</summary>
-        public static IArchiveEntry GetEntry(IArchive archive, string key, bool ignoreCase)
+        public static IArchiveEntry GetEntry(this IArchive archive, string key, bool ignoreCase)
         {
             var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
             return archive.Entries.FirstOrDefault(k => !k.IsDirectory && string.Equals(k.Key, key, comparison));
         }
 
         /// <summary>The entry's name without its folders ('/' or '\' separate them).</summary>
-        public static string GetName(IArchiveEntry entry)
+        public static string GetName(this IArchiveEntry entry)
         {
             return entry.Key.Substring(entry.Key.LastIndexOfAny(new[] { '/', '\\' }) + 1);
         }
