@@ -47,5 +47,15 @@ namespace Sims4.GameData.Resources
             }
             output.Position = 0;
         }
+
+        /// <summary>
+        /// The image as a bitmap.
+        /// </summary>
+        public Image GetImage()
+        {
+            var stream = new MemoryStream();
+            GetImageStream(stream);
+            return new Bitmap(stream);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ namespace Sims4TrayImporter.Controls
     /// <summary>
     /// Draws its Image sized by Stretch and StretchDirection, centred, with the given drawing qualities.
     /// </summary>
-    internal class ImageBox : Control
+    internal class ImageBox : Control, ISupportInitialize
     {
         private Image _image;
         private ImageBoxStretchMode _stretch = ImageBoxStretchMode.Uniform;
@@ -44,6 +45,11 @@ namespace Sims4TrayImporter.Controls
         public PixelOffsetMode PixelOffsetMode { get; set; } = PixelOffsetMode.Default;
 
         public SmoothingMode SmoothingMode { get; set; } = SmoothingMode.Default;
+
+        // Designer code brackets the setup with these; nothing here waits for it.
+        public void BeginInit() { }
+
+        public void EndInit() { }
 
         protected override void OnPaint(PaintEventArgs e)
         {

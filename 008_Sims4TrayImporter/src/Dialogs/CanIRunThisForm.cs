@@ -8,24 +8,18 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
-using TeameeVo.Drawing;
-using TeameeVo.IO;
-using TeameeVo.Text;
-using TeameeVo.Windows.Forms;
-using Sims4.GameData.DataBase;
+using SeldaZa.Drawing;
+using SeldaZa.IO;
+using SeldaZa.Text;
+using SeldaZa.Windows.Forms;
 using Sims4.GameData.Resources;
-using Sims4.GameData.Localization;
-using Sims4.GameData.Manager;
 using Sims4.GameInfos;
 using Sims4.GameData.PackageHelper;
 using Sims4.GameData.Component;
-using Sims4TrayImporter.Class;
 using Sims4.GameData;
-using Sims4.GameData.UserData;
 using Sims4TrayImporter.Controls;
 using Sims4TrayImporter.Helpers;
 using Sims4TrayImporter.Themes;
-using Sims4TrayImporter.Resources;
 
 namespace Sims4TrayImporter.Dialogs
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SeldaZa.Utils;
 using SeldaZa.Windows.Forms;
 
 using Sims4TrayImporter.Themes;
@@ -496,7 +495,7 @@ namespace Sims4TrayImporter.Dialogs
                     // still shown.
                     try
                     {
-                        var res = ManifestResourceHelper.GetManifestResources("Images",
+                        var res = Utility.GetManifestResources("Images",
                             "icons2_oreiller_gray.png", "icons2_toilet_gray.png");
 
                         imageBeds.Image = Image.FromStream(res[0]);

@@ -1,5 +1,4 @@
 using Sims4TrayImporter.Helpers;
-using Sims4TrayImporter.Resources.Enums;
 using System;
 
 namespace Sims4TrayImporter.Dialogs

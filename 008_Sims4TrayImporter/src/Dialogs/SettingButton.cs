@@ -193,7 +193,7 @@ namespace Sims4TrayImporter.Dialogs
                 var checkbgRect = new Rectangle(Width - Padding.Right - width, (Height - height)/2, width, height);
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                 e.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                TeameeVo.Drawing.GraphicsPathUtils.FillRoundedRectangle(e.Graphics
+                SeldaZa.Drawing.GraphicsPathUtils.FillRoundedRectangle(e.Graphics
                     , Enabled ? Brushes.Gray : Brushes.Silver, 
                     checkbgRect, 3, true);
                 // The thumb is a 13px square, so it sits 1px inside the track top and bottom.
@@ -213,7 +213,7 @@ namespace Sims4TrayImporter.Dialogs
                 }
                 e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
                 e.Graphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                TeameeVo.Drawing.GraphicsPathUtils.FillRoundedRectangle(e.Graphics
+                SeldaZa.Drawing.GraphicsPathUtils.FillRoundedRectangle(e.Graphics
                     , Brushes.WhiteSmoke, 
                     checkthumbRect, 2, true);
             }

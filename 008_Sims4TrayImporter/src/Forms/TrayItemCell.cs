@@ -1,4 +1,3 @@
-using Sims4TrayImporter.Views;
 using System;
 using Eto.Drawing;
 using Eto.Forms;

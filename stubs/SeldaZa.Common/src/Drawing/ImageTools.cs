@@ -66,5 +66,28 @@ namespace SeldaZa.Drawing
             }
             return result;
         }
+
+        /// <summary>
+        /// Returns a copy of the image turned grey by amount (0 leaves the colours, 1 is fully grey).
+        /// </summary>
+        public static Bitmap CreateGrayedImage(this Image image, float amount)
+        {
+            float[] w = { 0.299f, 0.587f, 0.114f };
+            var m = new float[5][];
+            for (int i = 0; i < 5; i++)
+            {
+                m[i] = new float[5];
+                for (int j = 0; j < 5; j++)
+                    m[i][j] = (i == j ? (i < 3 ? 1 - amount : 1) : 0) + (i < 3 && j < 3 ? amount * w[i] : 0);
+            }
+            var result = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
+            using (var g = Graphics.FromImage(result))
+            using (var attributes = new ImageAttributes())
+            {
+                attributes.SetColorMatrix(new ColorMatrix(m));
+                g.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+            }
+            return result;
+        }
     }
 }
