@@ -13,13 +13,27 @@ namespace SeldaZa.Windows.Forms
     }
 
     /// <summary>
-    /// A list view that the owner draws (OwnerDrawMode.All) and whose check boxes, with AutoCheck,
-    /// show whether a row is selected. HideHorizontalScrollBar is kept but does nothing here:
-    /// Windows Forms has no managed way to hide only that scroll bar.
+    /// A list view drawn by its owner (OwnerDrawMode.All, the default; None draws it plainly) and
+    /// whose check boxes, with AutoCheck, show whether a row is selected. Rows that no DrawItem
+    /// handler draws, their cells and the column headers are drawn the default way.
+    /// HideHorizontalScrollBar is kept but does nothing here: Windows Forms has no managed way to
+    /// hide only that scroll bar.
     /// </summary>
     public class ListViewAeroNew : ListView
     {
-        private ListViewAeroOwnerDrawMode ownerDrawMode;
+        private ListViewAeroOwnerDrawMode ownerDrawMode = ListViewAeroOwnerDrawMode.All;
+        private DrawListViewItemEventHandler drawItem;
+
+        public ListViewAeroNew()
+        {
+            OwnerDraw = true;
+        }
+
+        public new event DrawListViewItemEventHandler DrawItem
+        {
+            add { drawItem += value; }
+            remove { drawItem -= value; }
+        }
 
         public bool AutoCheck { get; set; }
 
@@ -46,7 +60,22 @@ namespace SeldaZa.Windows.Forms
                 Size glyph = CheckBoxRenderer.GetGlyphSize(e.Graphics, state);
                 CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.Bounds.X + 4, e.Bounds.Y + (e.Bounds.Height - glyph.Height) / 2), state);
             }
-            base.OnDrawItem(e);
+            if (drawItem == null)
+                e.DrawDefault = true;
+            else
+                drawItem(this, e);
+        }
+
+        protected override void OnDrawSubItem(DrawListViewSubItemEventArgs e)
+        {
+            e.DrawDefault = drawItem == null;
+            base.OnDrawSubItem(e);
+        }
+
+        protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+        {
+            e.DrawDefault = true;
+            base.OnDrawColumnHeader(e);
         }
     }
 }
