@@ -168,7 +168,7 @@ namespace Sims4TrayImporter.Controls
         /// <summary>
         /// method to set a group as collapsible
         /// </summary>
-        public static void ListViewGroup_SetGroupCollapsible(ListView listView)
+        public static void ListViewGroup_SetGroupCollapsible(this ListView listView)
         {
             // Windows vista or higher
             if (Environment.OSVersion.Version.Major >= 6)
