@@ -12,7 +12,7 @@ namespace Sims4TrayImporter.Tests
 {
     public class GameFolderTests
     {
-        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+        internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
         /// <summary>Shows the holder's dialog, lets <paramref name="act"/> work on the open form, then clicks OK.</summary>
         static DialogResult ShowAndClickOk(ConfigPathDialog2 dlg, Action<Form> act)
@@ -34,7 +34,7 @@ namespace Sims4TrayImporter.Tests
         }
 
         /// <summary>The dialog also wants the first delta build beside the full one.</summary>
-        static string MakeInstall() => TestGame.MakeInstall(d => File.WriteAllBytes(Path.Combine(d, "Data", "Client", "ClientDeltaBuild0.package"), new byte[0]));
+        internal static string MakeInstall() => TestGame.MakeInstall(d => File.WriteAllBytes(Path.Combine(d, "Data", "Client", "ClientDeltaBuild0.package"), new byte[0]));
 
         [Fact]
         public void ListsTheGameAndSavesTheSettingsXml()

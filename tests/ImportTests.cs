@@ -31,7 +31,7 @@ namespace Sims4TrayImporter.Tests
         }
 
         /// <summary>A zip of a household item's files under Tray/, plus the given CC entries.</summary>
-        static string ZipHousehold(string dir, ulong id, params string[] ccKeys)
+        internal static string ZipHousehold(string dir, ulong id, params string[] ccKeys)
         {
             UserDataTests.MakeItem(dir, ExchangeItemTypes.Household, id);
             return Zip(Directory.GetFiles(dir).Select(f => ("Tray/" + Path.GetFileName(f), f)).Concat(ccKeys.Select(k => (k, (string)null))).ToArray());
@@ -50,7 +50,7 @@ namespace Sims4TrayImporter.Tests
         static T Find<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
 
         /// <summary>Clicks Install; the "done" message box that follows is closed by a timer.</summary>
-        static void Install(ImportItemsForm form)
+        internal static void Install(ImportItemsForm form)
         {
             using (var timer = new Timer { Interval = 200 })
             {

@@ -35,7 +35,7 @@ namespace Sims4TrayImporter.Tests
         /// A household (2023), a lot (2022) and a room (2024) with their files, a tray item that can't
         /// be read, a game whose strings name the lot's and room's kinds; then the main window, shown.
         /// </summary>
-        static MainForm Start()
+        internal static MainForm Start()
         {
             // The game: strings, and a catalog whose item 0xCF01 belongs to pack GP01 (with its 2x2 icon).
             byte[] mtx = ResourcesTests.Proto(w => { w.WriteMessage(1, 1000u); w.WriteMessage(9, new uint[] { 0xCF01 }, false, true); w.WriteMessage(25, (int)GamePackID.GP01); });
@@ -91,12 +91,12 @@ namespace Sims4TrayImporter.Tests
             return form;
         }
 
-        static List<string> Rows(MainForm form)
+        internal static List<string> Rows(MainForm form)
         {
             return form.FindChild<GridView>("lvContent2").DataStore.Cast<TrayItemModelView>().Select(i => i.Name).ToList();
         }
 
-        static string Select(MainForm form, string name)
+        internal static string Select(MainForm form, string name)
         {
             form.FindChild<GridView>("lvContent2").SelectRow(Rows(form).IndexOf(name));
             return Platform.Screen(form);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Sims4.UserData;
+using Sims4TrayImporter.Controls;
 using Sims4TrayImporter.Dialogs;
 using Xunit;
 
@@ -12,7 +13,7 @@ namespace Sims4TrayImporter.Tests
 {
     public class ReplaceImageTests
     {
-        static Bitmap Solid(int width, int height, Color color)
+        internal static Bitmap Solid(int width, int height, Color color)
         {
             var bitmap = new Bitmap(width, height);
             using (var g = Graphics.FromImage(bitmap))
@@ -21,7 +22,7 @@ namespace Sims4TrayImporter.Tests
         }
 
         /// <summary>
-        /// A lot's medium and large thumbnails (blue), grouped as FileView.ReplaceImages groups them.
+        /// A lot's medium and large thumbnails (blue), grouped by FileView.AddImages with the medium one selected.
         /// </summary>
         static AddImageDialog MakeDialog(string dir, out string medium, out string large)
         {
@@ -36,22 +37,15 @@ namespace Sims4TrayImporter.Tests
                 Solid(w, h, Color.Blue).Save(jpeg, ImageFormat.Jpeg);
                 jpeg.Position = 0;
                 TrayImageUtility.WriteImageFromStream(file, jpeg);
-                var image = new TrayImage(TrayImageCollectionType.Lot, file);
-                var col = dlg.Images.FirstOrDefault(k => k.Index == image.Index);
-                if (col == null)
-                    dlg.Images.Add(col = new TrayImageCollection(image.CollectionType, 7, image.Index));
-                image.Collection = col;
-                col.Images.Add(image);
             }
-            dlg.SelectedIndex = 0;
-            dlg.SelectedSize = TrayImageSize.Medium;
+            FileView.AddImages(dlg, 7, new[] { medium, large }, medium);
             return dlg;
         }
 
         /// <summary>
         /// Clicks the button; the (managed) open-file dialog it shows answers with path.
         /// </summary>
-        static void ReplaceWith(Form form, string path)
+        internal static void ReplaceWith(Form form, string path)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>

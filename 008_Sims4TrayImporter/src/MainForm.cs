@@ -33,6 +33,8 @@ namespace Sims4TrayImporter
 		{
 			// This is set before any GameInstallation value is read here.
 			Sims4.GameInfos.GameInstallation.SetUseXmlSetting(true);
+			// The game-folder dialog saves its settings there, so that folder is read first.
+			GameInstallation.XmlSettings.SearchLocations.Insert(0, SeldaZa.Windows.Forms.ApplicationHelper.CommonAppDataPath);
 			trayView = new TrayModelView();
 
 			// MainForm
@@ -783,10 +785,10 @@ namespace Sims4TrayImporter
 			{
 				ApplicationItems =
 				{
-					new ButtonMenuItem { Command = importCommand },
-					new ButtonMenuItem { Command = exportCommand },
+					new ButtonMenuItem(importCommand),
+					new ButtonMenuItem(exportCommand),
 					new SeparatorMenuItem(),
-					new ButtonMenuItem { Command = replaceImageCommand },
+					new ButtonMenuItem(replaceImageCommand),
 					new SeparatorMenuItem(),
 					selectGameMenu,
 					debugMenu,
@@ -825,10 +827,10 @@ namespace Sims4TrayImporter
 			{ 
 				Items =
 				{
-					new ButtonToolItem { Command = importCommand , Image=BitmapFromResource.Get("icon_download_mac.png", this.GetType())},
-					new ButtonToolItem { Command = exportCommand, Image=BitmapFromResource.Get("icon_upload_mac.png", this.GetType()) },
+					new ButtonToolItem(importCommand) { Image=BitmapFromResource.Get("icon_download_mac.png", this.GetType())},
+					new ButtonToolItem(exportCommand) { Image=BitmapFromResource.Get("icon_upload_mac.png", this.GetType()) },
 					new SeparatorToolItem { Type=SeparatorToolItemType.Divider },
-					new ButtonToolItem { Command = replaceImageCommand },
+					new ButtonToolItem(replaceImageCommand),
 					new SeparatorToolItem { Type=SeparatorToolItemType.Divider },
 					new SeparatorToolItem { Type=SeparatorToolItemType.FlexibleSpace },
 					aboutToolBarItem
@@ -1562,7 +1564,11 @@ namespace Sims4TrayImporter
 				MessageBox.Show(this, Strings.NoItemSelected_Message, Strings.NoItemSelected_Title, MessageBoxType.Warning);
 				return;
 			}
-			new Dialogs.AddImageDialog().ShowDialog(null);
+			// The item's thumbnails, with the one shown preselected.
+			Dialogs.AddImageDialog imageDialog = new Dialogs.AddImageDialog();
+			TrayItemModelView.ThumbnailItem shown = FindChild<GridView>("dataImageList").SelectedItem as TrayItemModelView.ThumbnailItem;
+			Sims4TrayImporter.Controls.FileView.AddImages(imageDialog, trayView.SelectedItem.TrayItem.Metadata.Id, trayView.SelectedItem.TrayItem.GetFiles(), shown?.FileName);
+			imageDialog.ShowDialog(null);
 			try
 			{
 				GridView lvContent2 = FindChild<GridView>("lvContent2");
@@ -1600,7 +1606,12 @@ namespace Sims4TrayImporter
 		private void SelectGameFolderExecute()
 		{
 			_isFileMonitorEnabled = false;
-			new Dialogs.ConfigPathDialog2().ShowDialog(null);
+			Dialogs.ConfigPathDialog2 configDialog = new Dialogs.ConfigPathDialog2();
+			if (configDialog.ShowDialog(null) == System.Windows.Forms.DialogResult.OK && configDialog.SaveChanges())
+			{
+				GameInstallation.Update();
+				trayView.LoadContent(true);
+			}
 			_isFileMonitorEnabled = true;
 		}
 		private void DebugGameFolderExecute()
@@ -1615,6 +1626,10 @@ namespace Sims4TrayImporter
 			Dialogs.ImportItemsDialog importDialog = new Dialogs.ImportItemsDialog();
 			importDialog.AddFileNames(files);
 			importDialog.ShowDialog(null);
+			if (importDialog.InstalledItems.Count > 0)
+			{
+				trayView.LoadContent(true);
+			}
 		}
 		#endregion
 

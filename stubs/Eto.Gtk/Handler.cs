@@ -1,6 +1,6 @@
 // Headless stand-in for the Eto GTK platform: one state-keeping handler that implements every Eto handler
 // interface through DispatchProxy. A property that is set is kept and read back; only the members that must act
-// (show, close, selection, text and index changes, menus, bitmaps, fonts, drawing records) have code of their own.
+// (show, close, selection, text and index changes, menus, bitmaps and their pixels, fonts, drawing records) have code of their own.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -168,6 +168,9 @@ namespace Eto.GtkSharp
 				case "Create" when method.ReturnType == typeof(object):
 					// brushes keep their colour, pens their brush, texture brushes their image
 					return args[0];
+				case "GetPixel":
+					var pixel = bitmap.GetPixel((int)args[0], (int)args[1]);
+					return Color.FromArgb(pixel.R, pixel.G, pixel.B, pixel.A);
 				case "GetColor":
 					return ((SolidBrush)args[0]).ControlObject;
 				case "GetBrush":

@@ -18,7 +18,7 @@ namespace Sims4TrayImporter.Controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.lvFileList = new TeameeVo.Windows.Forms.ListViewAeroNew();
+            this.lvFileList = new SeldaZa.Windows.Forms.ListViewAeroNew();
             this.colFileName = new System.Windows.Forms.ColumnHeader();
             this.colFileDate = new System.Windows.Forms.ColumnHeader();
             this.colFileType = new System.Windows.Forms.ColumnHeader();
@@ -31,7 +31,7 @@ namespace Sims4TrayImporter.Controls
             this.lbFileType = new System.Windows.Forms.Label();
             this.lbImageSizeTitle = new System.Windows.Forms.Label();
             this.lbImageSize = new System.Windows.Forms.Label();
-            this.pictureBoxHQ1 = new TeameeVo.Windows.Forms.PictureBoxHQ();
+            this.pictureBoxHQ1 = new SeldaZa.Windows.Forms.PictureBoxHQ();
             this.contextMenu1 = new System.Windows.Forms.ContextMenu();
             this.miBrowseFiles = new System.Windows.Forms.MenuItem();
             this.miDecodeFilesSep = new System.Windows.Forms.MenuItem();
@@ -41,7 +41,7 @@ namespace Sims4TrayImporter.Controls
             this.miAddImages = new System.Windows.Forms.MenuItem();
             this.miReplaceImage = new System.Windows.Forms.MenuItem();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
-            this.selectFolderDialog1 = new TeameeVo.Windows.Forms.SelectFolderDialog();
+            this.selectFolderDialog1 = new SeldaZa.Windows.Forms.SelectFolderDialog();
             this.tlPreviewLayout.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxHQ1)).BeginInit();
             this.SuspendLayout();
@@ -293,7 +293,7 @@ namespace Sims4TrayImporter.Controls
 
         #endregion
 
-        private TeameeVo.Windows.Forms.ListViewAeroNew lvFileList;
+        private SeldaZa.Windows.Forms.ListViewAeroNew lvFileList;
         private System.Windows.Forms.ColumnHeader colFileName;
         private System.Windows.Forms.ColumnHeader colFileDate;
         private System.Windows.Forms.ColumnHeader colFileType;
@@ -305,7 +305,7 @@ namespace Sims4TrayImporter.Controls
         private System.Windows.Forms.Label lbFileType;
         private System.Windows.Forms.Label lbImageSizeTitle;
         private System.Windows.Forms.Label lbImageSize;
-        private TeameeVo.Windows.Forms.PictureBoxHQ pictureBoxHQ1;
+        private SeldaZa.Windows.Forms.PictureBoxHQ pictureBoxHQ1;
         private System.Windows.Forms.ImageList filelistSizeFixer;
         private System.Windows.Forms.ContextMenu contextMenu1;
         private System.Windows.Forms.MenuItem miBrowseFiles;
@@ -313,7 +313,7 @@ namespace Sims4TrayImporter.Controls
         private System.Windows.Forms.MenuItem miDecodeFiles;
         private System.Windows.Forms.MenuItem miSaveImageAs;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private TeameeVo.Windows.Forms.SelectFolderDialog selectFolderDialog1;
+        private SeldaZa.Windows.Forms.SelectFolderDialog selectFolderDialog1;
         private System.Windows.Forms.MenuItem miImageSep;
         private System.Windows.Forms.MenuItem miAddImages;
         private System.Windows.Forms.MenuItem miReplaceImage;

@@ -1,6 +1,4 @@
 using Sims4.GameInfos;
-using Sims4.Package;
-using Sims4.PackageHelper;
 using Sims4.UserData;
 using Sims4TrayImporter.Dialogs;
 using System;
@@ -12,10 +10,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using TeameeVo;
-using TeameeVo.IO;
-using TeameeVo.IOShell;
-using TeameeVo.Windows.Forms;
+using SeldaZa;
+using SeldaZa.IO;
+using SeldaZa.IOShell;
+using SeldaZa.Windows.Forms;
 
 namespace Sims4TrayImporter.Controls
 {
@@ -330,7 +328,7 @@ namespace Sims4TrayImporter.Controls
             else
                 trayname = string.Empty;
 
-            TeameeVo.Windows.Forms.Utility.FormatLink(this.linkHereIsFiles, StringsLocale.FileView_Message2, trayname, dolayout);
+            Utility.FormatLink(this.linkHereIsFiles, StringsLocale.FileView_Message2, trayname, dolayout);
         }
 
         protected override void OnLoad(EventArgs e)
@@ -533,9 +531,31 @@ namespace Sims4TrayImporter.Controls
             }
 
             AddImageDialog dlg = new AddImageDialog();
+            AddImages(dlg, _trayitem.Metadata.Id, _filenames, selectedImageName);
 
+            // Captured before the dialog because LoadFiles clears the list and the selection with
+            // it.
+            int col_selindex = this.lvFileList.SelectedIndex;
+            dlg.ShowDialog(this);
+
+            // The dialog result is ignored and the list is always reloaded, so any file the dialog
+            // rewrote shows its new date and size.
+            this.LoadFiles();
+            this.LoadPreview();
+            // Re-adding the index raises SelectedIndexChanged, which loads the preview again.
+            // LoadPreview above returns early while nothing is selected.
+            if (col_selindex != -1 && this.lvFileList.SelectedIndex == -1)
+                this.lvFileList.SelectedIndices.Add(col_selindex);
+        }
+
+        /// <summary>
+        /// Groups the item's .hhi/.sgi/.bpi/.rmi files into the dialog's image collections, one per
+        /// image index, and preselects the one named selectedImageName. MainForm shares it.
+        /// </summary>
+        internal static void AddImages(AddImageDialog dlg, ulong id, IEnumerable<string> filenames, string selectedImageName = null)
+        {
             // The extension test ignores case, so ".BPI" counts as an image here.
-            var images = _filenames.Where(k => Path.GetExtension(k).Equals(".bpi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".rmi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".hhi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".sgi", StringComparison.OrdinalIgnoreCase));
+            var images = filenames.Where(k => Path.GetExtension(k).Equals(".bpi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".rmi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".hhi", StringComparison.OrdinalIgnoreCase) || Path.GetExtension(k).Equals(".sgi", StringComparison.OrdinalIgnoreCase));
             if (images != null)
             {
                 var groups = new List<TrayImageCollection>();
@@ -572,7 +592,7 @@ namespace Sims4TrayImporter.Controls
                     var col = groups.FirstOrDefault(k => k.Index == image.Index);
                     if (col == null)
                     {
-                        col = new TrayImageCollection(image.CollectionType, _trayitem.Metadata.Id, image.Index);
+                        col = new TrayImageCollection(image.CollectionType, id, image.Index);
                         groups.Add(col);
                     }
                     image.Collection = col;
@@ -595,20 +615,6 @@ namespace Sims4TrayImporter.Controls
                     dlg.SelectedSize = select_image.Size;
                 }
             }
-
-            // Captured before the dialog because LoadFiles clears the list and the selection with
-            // it.
-            int col_selindex = this.lvFileList.SelectedIndex;
-            dlg.ShowDialog(this);
-
-            // The dialog result is ignored and the list is always reloaded, so any file the dialog
-            // rewrote shows its new date and size.
-            this.LoadFiles();
-            this.LoadPreview();
-            // Re-adding the index raises SelectedIndexChanged, which loads the preview again.
-            // LoadPreview above returns early while nothing is selected.
-            if (col_selindex != -1 && this.lvFileList.SelectedIndex == -1)
-                this.lvFileList.SelectedIndices.Add(col_selindex);
         }
     }
 }
