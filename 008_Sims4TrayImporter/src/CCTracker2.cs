@@ -7,10 +7,10 @@ using Sims4.GameData;
 using Sims4.GameData.PackageHelper;
 using Sims4.GameData.Component;
 using Sims4.GameData.Resources;
-using Sims4.UserData.Persistence.FileSerialization;
-using Sims4.UserData.Persistence.Outfits;
-using Sims4.UserData.Network;
-using Sims4.UserData.Network.LotTemplatePB;
+using DRASANEX.Sims4.Persistence.FileSerialization;
+using DRASANEX.Sims4.Persistence.Outfits;
+using DRASANEX.Sims4.Network;
+using DRASANEX.Sims4.Network.LotTemplatePB;
 
 using IndexEntry = Sims4.GameData.Package.IndexEntry;
 
@@ -107,8 +107,8 @@ namespace Sims4TrayImporter
         IEnumerable<FolderSource> GetSearchFoldersEx(string[] customFolders)
         {
             var a = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Common).Select(k => new FolderSource(k, FolderOrigin.Common));
-            var b = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Delta).Select(k => new FolderSource(k, FolderOrigin.Deltas));
-            var c = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Packs).Select(k => new FolderSource(k, FolderOrigin.Packs));
+            var b = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Deltas).Select(k => new FolderSource(k, FolderOrigin.Deltas));
+            var c = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.GamePacks).Select(k => new FolderSource(k, FolderOrigin.Packs));
             var d = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.UserMods).Select(k => new FolderSource(k, FolderOrigin.UserMods));
             var ea = a.Concat(c).Concat(b).Concat(d);
 
@@ -176,7 +176,7 @@ namespace Sims4TrayImporter
         #region GetSearchFolders
         IEnumerable<string> GetSearchFolders(string[] customFolders)
         {
-            var ea = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Common | ResourceFinder2.GameDirectories.Packs |
+            var ea = ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Common | ResourceFinder2.GameDirectories.GamePacks |
                                                         ResourceFinder2.GameDirectories.UserMods);
             
             var fa = new List<string>();
@@ -699,7 +699,7 @@ namespace Sims4TrayImporter
         /// orphans when IncludeOrphans is set. Null or empty arrays simply skip that category. Game
         /// origins are searched only when IncludeOriginals is set.
         /// </summary>
-        List<ResourceKeyRef> BuildPackageListNEW4(string[] customFolders, ulong[] casParts, ulong[] skintones, ulong[] lot_objects, List<Sims4.UserData.Network.ResourceKeys.ResourceKey> resourceKeys)
+        List<ResourceKeyRef> BuildPackageListNEW4(string[] customFolders, ulong[] casParts, ulong[] skintones, ulong[] lot_objects, List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey> resourceKeys)
         {
             if (_cache4 == null) BuildCache4(customFolders, FolderOriginFlags.All);
             else
@@ -732,7 +732,7 @@ namespace Sims4TrayImporter
 
                 var lotObjectsFound = new HashSet<ulong>();
 
-                var resourceKeysFound = new HashSet<Sims4.UserData.Network.ResourceKeys.ResourceKey>();
+                var resourceKeysFound = new HashSet<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>();
 
                 foreach (var k0 in _cache4)
                 {
@@ -745,7 +745,7 @@ namespace Sims4TrayImporter
                             // A fresh copy per package lets each key be matched at most once in a
                             // given package, since matches are removed from it. The next package
                             // starts again from the full list.
-                            var resourceKeys2 = hasResourceKeys ? new List<Sims4.UserData.Network.ResourceKeys.ResourceKey>(resourceKeys) : null;
+                            var resourceKeys2 = hasResourceKeys ? new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(resourceKeys) : null;
                             var resourceKeys2Count = hasResourceKeys ? resourceKeys2.Count : 0;
 
                             foreach (var k3 in k1.Value)
@@ -931,7 +931,7 @@ namespace Sims4TrayImporter
             return files;
         }
 
-        List<ResourceKeyRef> BuildPackageList(string[] customFolders, ulong[] casParts, ulong[] skintones, ulong[] lot_objects, List<Sims4.UserData.Network.ResourceKeys.ResourceKey> resourceKeys)
+        List<ResourceKeyRef> BuildPackageList(string[] customFolders, ulong[] casParts, ulong[] skintones, ulong[] lot_objects, List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey> resourceKeys)
         {
             return BuildPackageListNEW4(customFolders, casParts, skintones, lot_objects, resourceKeys);
         }
@@ -1012,7 +1012,7 @@ namespace Sims4TrayImporter
                     // lot objects
                     lot_objects.UnionWith(metadata.LotObjectList.LotObjects.Select(k => k.ObjectDefGuid64));
 
-                    List<Sims4.UserData.Network.ResourceKeys.ResourceKey> sortedKeys;
+                    List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey> sortedKeys;
 
                     // archi object and resource keys
                     try
@@ -1023,7 +1023,7 @@ namespace Sims4TrayImporter
 
                         // Keys of these two types are dropped from the architecture list before
                         // the search.
-                        sortedKeys = new List<Sims4.UserData.Network.ResourceKeys.ResourceKey>(bpArch.ResourceKeys2.ResourceKeys.Where(k => k.Type != 0x9F5CFF10 && k.Type != 0x9151E6BC));
+                        sortedKeys = new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(bpArch.ResourceKeys2.ResourceKeys.Where(k => k.Type != 0x9F5CFF10 && k.Type != 0x9151E6BC));
                     }
                     catch
                     {
@@ -1033,9 +1033,9 @@ namespace Sims4TrayImporter
                     var mannequinSkin = GetMannequinsCASPartIds(trayItem, metadata.LotObjectList, out var mannequinSkinData);
 
                     // filter what is got from dependencies
-                    var rkh = new HashSet<Sims4.UserData.Network.ResourceKeys.ResourceKey>(sortedKeys ?? new List<Sims4.UserData.Network.ResourceKeys.ResourceKey>());
+                    var rkh = new HashSet<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(sortedKeys ?? new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>());
                     // An all-zero key carries no resource and is removed before the search.
-                    rkh.Remove(new Sims4.UserData.Network.ResourceKeys.ResourceKey(0, 0, 0));
+                    rkh.Remove(new DRASANEX.Sims4.Network.ResourceKeys.ResourceKey(0, 0, 0));
 
                     // Objects already present by instance among the resource keys are dropped, so
                     // the same item is not reported twice under two kinds of lookup.
@@ -1051,7 +1051,7 @@ namespace Sims4TrayImporter
             {
                 try
                 {
-                    var resourceKeys = new List<Sims4.UserData.Network.ResourceKeys.ResourceKey>(20);
+                    var resourceKeys = new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(20);
                     
                     var metadata = fileAll.RoContent.RoMetadata;
 
@@ -1078,7 +1078,7 @@ namespace Sims4TrayImporter
                                 {
                                     if (k.instance == 0 && k.type == 0 && k.group == 0) continue;
 
-                                    var resKey = new Sims4.UserData.Network.ResourceKeys.ResourceKey()
+                                    var resKey = new DRASANEX.Sims4.Network.ResourceKeys.ResourceKey()
                                     {
                                         Instance = k.instance,
                                         Type = k.type,
@@ -1097,7 +1097,7 @@ namespace Sims4TrayImporter
                                 {
                                     if (k.instance == 0 && k.type == 0 && k.group == 0) continue;
 
-                                    var resKey = new Sims4.UserData.Network.ResourceKeys.ResourceKey()
+                                    var resKey = new DRASANEX.Sims4.Network.ResourceKeys.ResourceKey()
                                     {
                                         Instance = k.instance,
                                         Type = k.type,
@@ -1117,7 +1117,7 @@ namespace Sims4TrayImporter
                                 {
                                     // Room object ids are added as full keys under the lot-object
                                     // type, so they are matched by the resource-key path.
-                                    resourceKeys.Add(new Sims4.UserData.Network.ResourceKeys.ResourceKey(0x319E4F1D, 0, k.Id));
+                                    resourceKeys.Add(new DRASANEX.Sims4.Network.ResourceKeys.ResourceKey(0x319E4F1D, 0, k.Id));
                                 }
                             }
                         }
@@ -1131,8 +1131,8 @@ namespace Sims4TrayImporter
                     var lot_objects = metadata.LotObjectList == null ? null : new SortedSet<ulong>(metadata.LotObjectList.LotObjects.Select(k => k.ObjectDefGuid64));
 
                     // filter what is got from dependencies
-                    var rkh = new HashSet<Sims4.UserData.Network.ResourceKeys.ResourceKey>(resourceKeys);
-                    rkh.Remove(new Sims4.UserData.Network.ResourceKeys.ResourceKey(0, 0, 0));
+                    var rkh = new HashSet<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(resourceKeys);
+                    rkh.Remove(new DRASANEX.Sims4.Network.ResourceKeys.ResourceKey(0, 0, 0));
 
                     if (lot_objects != null) lot_objects.RemoveWhere(k => null != rkh.FirstOrDefault(k1 => k1.Instance == k));
 

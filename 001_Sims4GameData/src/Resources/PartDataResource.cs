@@ -28,6 +28,10 @@ namespace Sims4.GameData.Resources
         /// </summary>
         public ResourceKeyInverted VariantThumbnailKey { get; private set; }
 
+        public PartDataResource(string filename) : this(new MemoryStream(File.ReadAllBytes(filename)))
+        {
+        }
+
         public PartDataResource(Stream stream)
         {
             BinaryReader reader = new BinaryReader(stream);

@@ -9,7 +9,6 @@ using Sims4.UserData.Simulation;
 
 using Sims4TrayImporter.Dialogs;
 using Sims4TrayImporter.Helpers;
-using Sims4TrayImporter.Registry;
 using Sims4TrayImporter.Standard;
 using Sims4TrayImporter.Themes;
 
@@ -31,13 +30,13 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-using TeameeVo.ComponentModel;
-using TeameeVo.IO;
-using TeameeVo.IOShell;
-using TeameeVo.Utils;
-using TeameeVo.Windows.Forms;
+using SeldaZa.ComponentModel;
+using SeldaZa.IO;
+using SeldaZa.IOShell;
+using SeldaZa.Utils;
+using SeldaZa.Windows.Forms;
 
-using RTBMenu = TeameeVo.Utils.RTBContextMenuGenerator;
+using RTBMenu = SeldaZa.Utils.RTBContextMenuGenerator;
 
 namespace Sims4TrayImporter.Controls
 {
@@ -92,7 +91,7 @@ namespace Sims4TrayImporter.Controls
         private DateTime ccinfo_store_timestamp;
 
         private System.ComponentModel.IContainer components;
-        private TeameeVo.Windows.Forms.ListViewAeroNew lvFileList;
+        private SeldaZa.Windows.Forms.ListViewAeroNew lvFileList;
         private System.Windows.Forms.ColumnHeader colFileName;
         private System.Windows.Forms.ColumnHeader colFileLocation;
         private System.Windows.Forms.ColumnHeader colFileType;
@@ -105,7 +104,7 @@ namespace Sims4TrayImporter.Controls
         private System.Windows.Forms.MenuItem miDecodeFiles;
         private System.Windows.Forms.MenuItem miSaveImageAs;
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-        private TeameeVo.Windows.Forms.SelectFolderDialog selectFolderDialog1;
+        private SeldaZa.Windows.Forms.SelectFolderDialog selectFolderDialog1;
         private System.Windows.Forms.ColumnHeader colFileInstance;
         private System.Windows.Forms.MenuItem menuItem1;
         private System.Windows.Forms.MenuItem miGoogleThis;
@@ -118,7 +117,7 @@ namespace Sims4TrayImporter.Controls
         private System.Windows.Forms.MenuItem menuItem7;
         private System.Windows.Forms.MenuItem miEditCCInfo;
         private System.Windows.Forms.Panel listHost;
-        private TeameeVo.Windows.Forms.ListViewAeroNew lvCCInfoList;
+        private SeldaZa.Windows.Forms.ListViewAeroNew lvCCInfoList;
         private System.Windows.Forms.ColumnHeader columnHeader1;
         private System.Windows.Forms.ColumnHeader columnHeader2;
         private System.Windows.Forms.ColumnHeader columnHeader3;
@@ -173,7 +172,7 @@ namespace Sims4TrayImporter.Controls
             miEnableCCFolders.Checked = Sims4TrayImporter.Properties.Settings.Default.CustomSearchEnabled;
 
             // The context menu labels come from one locale string split on '|'.
-            RTBMenu.GenerateSystem(tbDesc, TeameeVo.Utils.RTBContextMenuCommands.Cut | TeameeVo.Utils.RTBContextMenuCommands.Copy | TeameeVo.Utils.RTBContextMenuCommands.Paste, TeameeVo.Utils.RTBContextMenuOptions.None, Sims4TrayImporter.StringsLocale.RTB_menu.Split('|'));
+            RTBMenu.GenerateSystem(tbDesc, SeldaZa.Utils.RTBContextMenuCommands.Cut | SeldaZa.Utils.RTBContextMenuCommands.Copy | SeldaZa.Utils.RTBContextMenuCommands.Paste, SeldaZa.Utils.RTBContextMenuOptions.None, Sims4TrayImporter.StringsLocale.RTB_menu.Split('|'));
         }
 
         //--------
@@ -3328,13 +3327,13 @@ namespace Sims4TrayImporter.Controls
             this.imDots = new System.Windows.Forms.ImageList(this.components);
             this.lbPreview = new System.Windows.Forms.Label();
             this.listHost = new System.Windows.Forms.Panel();
-            this.lvFileList = new TeameeVo.Windows.Forms.ListViewAeroNew();
+            this.lvFileList = new SeldaZa.Windows.Forms.ListViewAeroNew();
             this.colFileName = new System.Windows.Forms.ColumnHeader();
             this.colFileLocation = new System.Windows.Forms.ColumnHeader();
             this.colFileType = new System.Windows.Forms.ColumnHeader();
             this.colFileInstance = new System.Windows.Forms.ColumnHeader();
             this.colFileSize = new System.Windows.Forms.ColumnHeader();
-            this.lvCCInfoList = new TeameeVo.Windows.Forms.ListViewAeroNew();
+            this.lvCCInfoList = new SeldaZa.Windows.Forms.ListViewAeroNew();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
@@ -3378,7 +3377,7 @@ namespace Sims4TrayImporter.Controls
             this.menuItem5 = new System.Windows.Forms.MenuItem();
             this.miResetCCFolders = new System.Windows.Forms.MenuItem();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-            this.selectFolderDialog1 = new TeameeVo.Windows.Forms.SelectFolderDialog();
+            this.selectFolderDialog1 = new SeldaZa.Windows.Forms.SelectFolderDialog();
             this.layoutFooter = new System.Windows.Forms.TableLayoutPanel();
             this.layoutSwatches = new System.Windows.Forms.TableLayoutPanel();
             this.imageBox2 = new ImageBox();

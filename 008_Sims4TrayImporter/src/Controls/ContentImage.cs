@@ -1,6 +1,5 @@
 using Sims4TrayImporter.Properties;
 using System.Windows.Forms;
-using static Sims4TrayImporter.Enums.Common;
 
 namespace Sims4TrayImporter.Controls
 {

@@ -1,4 +1,3 @@
-using Sims4TrayImporter.Resources.Enums;
 
 namespace Sims4TrayImporter.Controls
 {

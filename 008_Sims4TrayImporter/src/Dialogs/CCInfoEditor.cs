@@ -4,9 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using XmlLinqDataStore;
-using S4TI.Defs.CCInfo;
-using S4TI.Locale;
 using Sims4TrayImporter.Themes;
 
 namespace Sims4TrayImporter.Dialogs

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using S4TI.Defs.CCInfo;
 using DRASANEX.Sims4.Network.ResourceKeys;
 using System.IO;
 using SeldaZa.Windows.Forms;

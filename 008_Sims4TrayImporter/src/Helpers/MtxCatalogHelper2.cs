@@ -804,7 +804,7 @@ namespace Sims4TrayImporter.Helpers
         private static void BuildCatalog2(string filename, bool cas, bool buy, bool build)
         {
             // Only client build packages in the top level of the client data folders are scanned.
-            var packages = ResourceFinder2.GetPackageFiles(ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.ClientData),
+            var packages = ResourceFinder2.GetPackageFiles(ResourceFinder2.GetGameDirectories(ResourceFinder2.GameDirectories.Common | ResourceFinder2.GameDirectories.Deltas | ResourceFinder2.GameDirectories.GamePacks),
                 SearchOption.TopDirectoryOnly, @"Client*Build?.package");
 
             var resourceGroups = new List<uint>
@@ -826,7 +826,7 @@ namespace Sims4TrayImporter.Helpers
 
                     foreach (var idx in subject.Entries)
                     {
-                        if (idx.mnCompressionType == 0xffe0 || !resourceGroups.Contains(idx.mType)) continue;
+                        if (idx.mnCompressionType == Package.CompressionType.DeletedRecord || !resourceGroups.Contains(idx.mType)) continue;
 
                         // Skip the inner types because they were just listed as wanted. Entries
                         // whose compression type is 0xffe0 are dropped before any resource is
