@@ -6,6 +6,8 @@ namespace Sims4TrayImporter
 	[System.Diagnostics.DebuggerDisplay("Name = {Name}, Items.Count = {Items?.Count ?? 0}")]
 	class CCGroup
 	{
+		public const string InternalsName = "Internals";
+
 		public CCGroup(CCGroupCategory category)
 		{
 			// Name is a fixed English key used for hashing and lookup; the category string passed

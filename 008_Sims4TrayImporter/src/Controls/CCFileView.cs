@@ -95,7 +95,7 @@ namespace Sims4TrayImporter.Controls
         private System.Windows.Forms.ColumnHeader colFileName;
         private System.Windows.Forms.ColumnHeader colFileLocation;
         private System.Windows.Forms.ColumnHeader colFileType;
-        private System.Windows.Forms.LinkLabelv3 linkHereIsFiles;
+        private LinkLabelv3 linkHereIsFiles;
         private System.Windows.Forms.Label lbPreview;
         private System.Windows.Forms.ImageList filelistSizeFixer;
         private System.Windows.Forms.ContextMenu contextMenu1;
@@ -135,7 +135,7 @@ namespace Sims4TrayImporter.Controls
         private ImageBox imageBox2;
         private ImageBox imageBox1;
         private System.Windows.Forms.TableLayoutPanel layoutPreview;
-        private System.Windows.Forms.LinkLabelv3 linkSettings;
+        private LinkLabelv3 linkSettings;
         private System.Windows.Forms.TableLayoutPanel layoutHeader;
         private System.Windows.Forms.ContextMenu contextMenuSettings;
         private System.Windows.Forms.MenuItem menuItem5;
@@ -279,19 +279,19 @@ namespace Sims4TrayImporter.Controls
             foreach (var cc_item in cc_items)
             {
                 // A repeated key marks both copies as duplicates. When the first copy's origin is
-                // FolderOrigin.Mods or later, the new copy gets it as Parent. When the new copy is
-                // at Mods or later and its origin differs, the first copy gets the new one as
+                // FolderOrigin.Common or later, the new copy gets it as Parent. When the new copy is
+                // at Common or later and its origin differs, the first copy gets the new one as
                 // Parent instead.
                 if (dul.TryGetValue(cc_item.Key, out var kr))
                 {
                     cc_item.IsDuplicate = true;
                     kr.IsDuplicate = true;
-                    if (kr.Origin >= FolderOrigin.Mods)
+                    if (kr.Origin >= FolderOrigin.Common)
                     {
                         cc_item.Parent = kr;
                     }
 
-                    if (cc_item.Origin >= FolderOrigin.Mods && kr.Origin != cc_item.Origin)
+                    if (cc_item.Origin >= FolderOrigin.Common && kr.Origin != cc_item.Origin)
                     {
                         kr.Parent = cc_item; //<-- wpf版とは違い、matched 側にparent(overide)を持たせてみる。
                     }
@@ -318,18 +318,18 @@ namespace Sims4TrayImporter.Controls
                 }
                 else if (origin == FolderOrigin.Custom)
                 {
-                    // Custom and UserData are tested before the override branch, so a duplicate
+                    // Custom and None are tested before the override branch, so a duplicate
                     // from these folders is listed under custom paths, never as an override.
                     group = group_mods["Custom Paths"];
                 }
-                else if (origin == FolderOrigin.UserData)
+                else if (origin == FolderOrigin.None)
                 {
                     group = group_mods["Custom Paths"];
                 }
-                else if (cc_item.Parent != null && cc_item.Origin < FolderOrigin.Mods)
+                else if (cc_item.Parent != null && cc_item.Origin < FolderOrigin.Common)
                 {//<-- wpf版とは違い、matched 側にparent(overide)を持たせてみる。
-                    // Reached only by a later copy whose origin is before Mods and whose first
-                    // copy is at Mods or later. A Parent given to a first copy afterwards does not
+                    // Reached only by a later copy whose origin is before Common and whose first
+                    // copy is at Common or later. A Parent given to a first copy afterwards does not
                     // move that copy, because its group was already chosen on its own pass.
                     group = group_mods["Mods - Overrides"];
                 }
@@ -507,7 +507,7 @@ namespace Sims4TrayImporter.Controls
                     item.SubItems[3].ForeColor = SystemColors.GrayText;
                     item.SubItems[4].ForeColor = SystemColors.GrayText;
 
-                    if (keyRefs[0].IsDuplicate && (keyRefs[0].Parent == null || keyRefs[0].Parent.Origin < FolderOrigin.Mods))
+                    if (keyRefs[0].IsDuplicate && (keyRefs[0].Parent == null || keyRefs[0].Parent.Origin < FolderOrigin.Common))
                     { //<<-- wpf版とは違い、matched 側にparentを持たせてみる。
                         item.StateImageIndex = 3;
                     }
@@ -561,7 +561,7 @@ namespace Sims4TrayImporter.Controls
                         UseItemStyleForSubItems = false,
                     };
                     SetItemColors(item, kr, null, false);
-                    if (keyRefs[0].IsDuplicate && (keyRefs[0].Parent == null || keyRefs[0].Parent.Origin < FolderOrigin.Mods))
+                    if (keyRefs[0].IsDuplicate && (keyRefs[0].Parent == null || keyRefs[0].Parent.Origin < FolderOrigin.Common))
                     { //<<-- wpf版とは違い、matched 側にparentを持たせてみる。
                         item.StateImageIndex = 3;
                     }
@@ -650,9 +650,9 @@ namespace Sims4TrayImporter.Controls
                 lvi.BackColor = Color.MistyRose;
                 lvi.SubItems[0].ForeColor = Color.Red;
             }
-            else if (origin >= FolderOrigin.Mods)
+            else if (origin >= FolderOrigin.Common)
             {
-                // Among origins at Mods or later, only Deltas is shown red; the rest get dot 8 and
+                // Among origins at Common or later, only Deltas is shown red; the rest get dot 8 and
                 // a green name.
                 if (origin == FolderOrigin.Deltas)
                 {
@@ -692,11 +692,11 @@ namespace Sims4TrayImporter.Controls
             }
 
 
-            // Runs last so it overrides the lvFileCheck reset: a duplicate at Mods or later shows
+            // Runs last so it overrides the lvFileCheck reset: a duplicate at Common or later shows
             // dot 4, and any other duplicate shows dot 3.
             if (lvi.StateImageIndex != 3 && keyRef.IsDuplicate)
             {
-                if (keyRef.Origin >= FolderOrigin.Mods)
+                if (keyRef.Origin >= FolderOrigin.Common)
                 {
                     lvi.StateImageIndex = 4;
                 }
@@ -1003,8 +1003,8 @@ namespace Sims4TrayImporter.Controls
             // Sorted by instance then type so GroupItems sees copies of the same key together.
             var grou = (from k in crfs orderby k.Key.Instance, k.Key.Type select k).ToList();
 
-            // Body types are read only for Bin items or items with mannequins.
-            if (trayItem.Metadata.Type == Sims4.UserData.ExchangeItemTypes.Bin || this._trayitem.Metadata.MannequinCount > 0)
+            // Body types are read only for households or items with mannequins.
+            if (trayItem.Metadata.Type == DRASANEX.Sims4.Network.Consts.ExchangeItemTypes.Household || this._trayitem.Metadata.MannequinCount > 0)
             {
                 ReadBodyTypes(trayItem);
             }
@@ -1561,7 +1561,7 @@ namespace Sims4TrayImporter.Controls
         /// <summary>
         /// Builds the row for a node. File nodes show folder and size, and content nodes also show
         /// type and instance. The dot follows the group category, except that a duplicate whose
-        /// Parent is null or before Mods gets 3. This replaces the dot SetItemColors picked.
+        /// Parent is null or before Common gets 3. This replaces the dot SetItemColors picked.
         /// </summary>
         private void CreateNodeView(CCItem node)
         {
@@ -1630,7 +1630,7 @@ namespace Sims4TrayImporter.Controls
                 };
                 SetItemColors(item, node.Reference, null, false);
             }
-            if (node.Reference != null && node.Reference.IsDuplicate && (node.Reference.Parent == null || node.Reference.Parent.Origin < FolderOrigin.Mods))
+            if (node.Reference != null && node.Reference.IsDuplicate && (node.Reference.Parent == null || node.Reference.Parent.Origin < FolderOrigin.Common))
             { //<<-- wpf版とは違い、matched 側にparentを持たせてみる。
                 item.StateImageIndex = 3;
             }
@@ -2993,8 +2993,8 @@ namespace Sims4TrayImporter.Controls
                 {
                     var cc_item = lvCCInfoList.SelectedItems[0].Tag as CCItem;
                     var key_ref = cc_item?.Reference ?? cc_item?.Parent?.Reference;
-                    // Editing is offered only for origins before FolderOrigin.Mods.
-                    miDetailsEdit.Enabled = key_ref != null && key_ref.Origin < FolderOrigin.Mods;
+                    // Editing is offered only for origins before FolderOrigin.Common.
+                    miDetailsEdit.Enabled = key_ref != null && key_ref.Origin < FolderOrigin.Common;
                     var info = key_ref != null ? store_itemsNEW[key_ref] as CCItemInfo : null;
                     miDetailsHomepage.Enabled = info != null && info.Homepages.Count > 0;
                     return;
@@ -3348,8 +3348,8 @@ namespace Sims4TrayImporter.Controls
             this.lbFileType = new System.Windows.Forms.Label();
             this.lbFileTypeTitle = new System.Windows.Forms.Label();
             this.layoutHeader = new System.Windows.Forms.TableLayoutPanel();
-            this.linkSettings = new System.Windows.Forms.LinkLabelv3();
-            this.linkHereIsFiles = new System.Windows.Forms.LinkLabelv3();
+            this.linkSettings = new LinkLabelv3();
+            this.linkHereIsFiles = new LinkLabelv3();
             this.contextMenu1 = new System.Windows.Forms.ContextMenu();
             this.miBrowseFiles = new System.Windows.Forms.MenuItem();
             this.miDecodeFilesSep = new System.Windows.Forms.MenuItem();

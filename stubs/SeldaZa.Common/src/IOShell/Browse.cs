@@ -28,6 +28,24 @@ namespace SeldaZa.IOShell
             Open(url);
         }
 
+        /// <summary>What OpenUrl does when the address cannot be opened.</summary>
+        public enum HandleError
+        {
+            ShowMessage,
+        }
+
+        public static void OpenUrl(string url, HandleError handleError)
+        {
+            try
+            {
+                Open(url);
+            }
+            catch (Exception e)
+            {
+                new Windows.Forms.CustomMessageBox { ContentMessage = e.Message }.ShowMessage(null);
+            }
+        }
+
         static void Open(string target)
         {
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)
