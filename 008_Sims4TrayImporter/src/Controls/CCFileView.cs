@@ -2888,8 +2888,8 @@ namespace Sims4TrayImporter.Controls
         {
             var file_info = new SCROLLINFO { fMask = SIF.POS | SIF.TRACKPOS };
             var cc_info = new SCROLLINFO { fMask = SIF.POS | SIF.TRACKPOS };
-            var file_ok = NativeMethods.User32.GetScrollInfo(new HandleRef(lvFileList, lvFileList.Handle), SB.VERT, file_info);
-            var cc_ok = NativeMethods.User32.GetScrollInfo(new HandleRef(lvCCInfoList, lvCCInfoList.Handle), SB.VERT, cc_info);
+            var file_ok = Standard.NativeMethods.User32.GetScrollInfo(new HandleRef(lvFileList, lvFileList.Handle), SB.VERT, file_info);
+            var cc_ok = Standard.NativeMethods.User32.GetScrollInfo(new HandleRef(lvCCInfoList, lvCCInfoList.Handle), SB.VERT, cc_info);
             scrollinfos = new[] { file_info, cc_info };
             // & rather than && so both lists are queried even if the first call fails.
             return file_ok & cc_ok;
@@ -2911,7 +2911,7 @@ namespace Sims4TrayImporter.Controls
             }
             if (delta != 0)
             {
-                NativeMethods.User32.SendMessage(new HandleRef(listView, listView.Handle), LVM_SCROLL, 0, delta);
+                Standard.NativeMethods.User32.SendMessage(new HandleRef(listView, listView.Handle), LVM_SCROLL, 0, delta);
                 return true;
             }
             return false;
@@ -2944,7 +2944,7 @@ namespace Sims4TrayImporter.Controls
         {
             // Window updates stay locked while one list is hidden, the other shown and scrolled;
             // the lock is released at the end.
-            NativeMethods.User32.LockWindowUpdate(this);
+            Standard.NativeMethods.User32.LockWindowUpdate(this);
             // The info list mirrors lvFileList rows, so it is rebuilt only when stale.
             if (lvFileList.Visible && !STATE_isInfoListLoaded)
             {
@@ -2959,7 +2959,7 @@ namespace Sims4TrayImporter.Controls
             {
                 SetScrollInfos(lvFileList.Visible ? lvFileList : lvCCInfoList, scrollinfos);
             }
-            NativeMethods.User32.LockWindowUpdate(null);
+            Standard.NativeMethods.User32.LockWindowUpdate(null);
         }
 
         private void lvCCInfoListDelaySelection_SelectionChanged(object sender, EventArgs e)
@@ -3176,6 +3176,9 @@ namespace Sims4TrayImporter.Controls
 
         private void lvFileList_ColumnWidthChanged(object sender, ColumnWidthChangedEventArgs e)
         {
+            // Windows raises this only once the list has a handle; Mono also while InitializeComponent
+            // sets the widths, before the other list has its columns.
+            if (!((ListView)sender).IsHandleCreated) return;
             if (sender == lvFileList)
             {
                 if (e.ColumnIndex == 0)
