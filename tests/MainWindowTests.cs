@@ -24,13 +24,6 @@ namespace Sims4TrayImporter.Tests
     {
         const ulong Hh = 0x11, Lot = 0x22, Room = 0x33;
 
-        /// <summary>A JPEG thumbnail of the given size.</summary>
-        static void Thumb(string path, int width, int height)
-        {
-            using (var bitmap = new System.Drawing.Bitmap(width, height))
-                bitmap.Save(path, ImageFormat.Jpeg);
-        }
-
         /// <summary>
         /// A household (2023), a lot (2022) and a room (2024) with their files, a tray item that can't
         /// be read, a game whose strings name the lot's and room's kinds; then the main window, shown.
@@ -71,7 +64,8 @@ namespace Sims4TrayImporter.Tests
             UserDataTests.Write(Path.Combine(tray, "0x00000000!0x0000000000000011.householdbinary"), 0,
                 UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500, Sim = new[] { new SimData {
                     Outfits = new OutfitList { Outfits = new[] { new OutfitData { Parts = new IdList { Ids = new ulong[] { 0xCE01 } } } } } } } } }));
-            Thumb(Path.Combine(tray, "0x00000003!0x0000000000000011.hhi"), 64, 48);
+            using (var thumb = ReplaceImageTests.Solid(64, 48, System.Drawing.Color.Black))
+                thumb.Save(Path.Combine(tray, "0x00000003!0x0000000000000011.hhi"), ImageFormat.Jpeg);
             UserDataTests.MakeItem(tray, ExchangeItemTypes.Blueprint, Lot, m =>
             {
                 m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022); m.MtxIds = new ulong[] { 0xCF01 };
