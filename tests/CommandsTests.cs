@@ -59,6 +59,27 @@ namespace Sims4TrayImporter.Tests
             Assert.True(File.Exists(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000001!0x0000000000000077.trayitem")));
             Assert.Equal(new[] { "Item 102", "Item 119" }, MainWindowTests.Rows(form).Where(n => n.StartsWith("Item")).OrderBy(n => n));
             Assert.Equal(5, MainWindowTests.Rows(form).Count);
+
+            // Chosen again, the room already in Tray is hidden.
+            int listed = -1;
+            Platform.Answer = o => { (o as OpenFileDialog).FileName = room; return DialogResult.Ok; };
+            OnForm<ImportItemsForm>(() => Tool(form, "importCommand"), f => listed = GameFolderTests.Find<WF.ListView>(f, "lvContentList").VirtualListSize);
+            Assert.Equal(0, listed);
+        }
+
+        [Fact]
+        public void DroppedFilesAreImported()
+        {
+            var form = MainWindowTests.Start();
+            string room = UserDataTests.MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Room, 0x66);
+            var drop = new DragEventArgs(form, new DataObject { Uris = new[] { new Uri(room) } }, DragEffects.All, Eto.Drawing.PointF.Empty, Keys.None, MouseButtons.Primary);
+            var window = (Control.ICallback)((Eto.ICallbackSource)form).Callback;
+            window.OnDragOver(form, drop);
+            Assert.Equal(DragEffects.Copy, drop.Effects);
+            OnForm<ImportItemsForm>(() => window.OnDragDrop(form, drop), ImportTests.Install);
+            Assert.True(File.Exists(Path.Combine(GameInstallation.UserDataTrayDir, Path.GetFileName(room))));
+            Assert.Contains("Item 102", MainWindowTests.Rows(form));
+            Assert.Equal(4, MainWindowTests.Rows(form).Count);
         }
 
         [Fact]
@@ -173,6 +194,7 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(2, screens.Count);
             Assert.Contains("OSName    :  ", screens[0]);
             Assert.Contains("InstallDir        :  " + GameInstallation.InstallDir + " / ", screens[0]);
+            Assert.Contains("FileCount         :  4", screens[0]);
             Assert.Contains("Label: " + string.Format(Strings.About_VersionFmt, AppInfo.Version), screens[1]);
             Assert.Contains("LinkButtonEx: trayimporter.example", screens[1]);
             Assert.Contains("PictureBox: image ", screens[1]);

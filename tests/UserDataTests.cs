@@ -58,7 +58,7 @@ namespace Sims4TrayImporter.Tests
             foreach (string name in names)
                 File.WriteAllBytes(Path.Combine(dir, string.Format(name, id, id + 1)), new byte[0]);
             string path = Path.Combine(dir, string.Format("0x{0:x8}!0x{1:x16}.trayitem", (int)type, id));
-            Write(path, (uint)type, Proto(meta));
+            Write(path, 0, Proto(meta));
             return path;
         }
 
@@ -69,7 +69,7 @@ namespace Sims4TrayImporter.Tests
             {
                 string dir = TestGame.NewTempDir();
                 var item = TrayItem.Open(MakeItem(dir, type, 0x1234));
-                Assert.Equal((uint)type, item.Type);
+                Assert.Equal(0u, item.Type);
                 Assert.Equal("Item 4660", item.Metadata.Name);
                 Assert.Equal(new DateTime(2020, 1, 1), Utility.TimestampToDateTime(item.Metadata.ItemTimestamp));
 
@@ -101,9 +101,21 @@ namespace Sims4TrayImporter.Tests
 
             var again = TrayItem.Open(path);
             Assert.Equal("Renamed", again.Metadata.Name);
-            Assert.Equal(1u, again.Type);
+            Assert.Equal(0u, again.Type);
             Assert.Equal((uint)new FileInfo(path).Length - 8, again.DataSize);
             Assert.Equal(8UL, again.Metadata.Metadata.HhMetadata.SimData[0].Id);
+
+            // A lot's fields whose declared default isn't zero keep a zero.
+            path = MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Blueprint, 9, m => m.Metadata.BpMetadata.SizeX = 30);
+            item = TrayItem.Open(path);
+            item.Metadata.Metadata.BpMetadata.GroundFloorIndex = 0;
+            item.Metadata.Metadata.BpMetadata.NumThumbnails = 0;
+            item.Save(path);
+            again = TrayItem.Open(path);
+            Assert.Equal(0u, again.Metadata.Metadata.BpMetadata.GroundFloorIndex);
+            Assert.Equal(0u, again.Metadata.Metadata.BpMetadata.NumThumbnails);
+            Assert.Equal(30u, again.Metadata.Metadata.BpMetadata.SizeX);
+            Assert.Equal("Item 9", again.Metadata.Name);
         }
 
         [Fact]
@@ -195,7 +207,10 @@ namespace Sims4TrayImporter.Tests
             TrayImageUtility.WriteImageFromStream(masked, Encode(bitmap, ImageFormat.Png));
             var png = new MemoryStream();
             Assert.True(Utility.LoadImageWithAlphaAsPngStream(File.OpenRead(masked), png));
-            foreach (var image in new[] { TrayImageUtility.ReadImage(masked), Utility.LoadImageWithAlpha(masked), Image.FromStream(png) })
+            // So is an image written from memory at a quality.
+            string written = Path.Combine(dir, "written.rmi");
+            TrayImageUtility.WriteImage(written, bitmap, 80);
+            foreach (var image in new[] { TrayImageUtility.ReadImage(masked), Utility.LoadImageWithAlpha(masked), Image.FromStream(png), TrayImageUtility.ReadImage(written) })
             {
                 Assert.Equal(255, ((Bitmap)image).GetPixel(2, 5).A);
                 Assert.Equal(0, ((Bitmap)image).GetPixel(12, 5).A);

@@ -442,8 +442,6 @@ namespace ProtoBuffer
                             writer.WriteMessage(field.number, (long)value, false, false);
                             break;
                         case ValueTypes.Message:
-                            // An unset message (a required one is not skipped above) has nothing to write.
-                            if (value == null) break;
                             using (var stream = new MemoryStream())
                             {
                                 CreateStream(value as IProtoSupportSerialization, stream);
@@ -816,6 +814,12 @@ namespace ProtoBuffer
                         if (attr.PackMode != ProtoPackMode.NotSet)
                         {
                             field.ispacked = attr.PackMode == ProtoPackMode.Packed;
+                        }
+                        // The declared default, in the property's type, is what the writer omits.
+                        var def = prop.PropertyInfo.GetCustomAttributes(typeof(System.ComponentModel.DefaultValueAttribute), true).FirstOrDefault() as System.ComponentModel.DefaultValueAttribute;
+                        if (def?.Value != null)
+                        {
+                            field.default_value = propertyType.IsEnum ? Enum.ToObject(propertyType, def.Value) : Convert.ChangeType(def.Value, propertyType);
                         }
                     }
                     fields.Add(field);

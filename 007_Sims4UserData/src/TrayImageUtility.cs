@@ -244,7 +244,13 @@ namespace Sims4.UserData
 
         public static void WriteImage(Stream output, Image image, int quality = 90)
         {
+            Stream jpgStream = new MemoryStream();
+            Stream pngStream = new MemoryStream();
+            CreateStreams(image, quality, ref jpgStream, ref pngStream);
 
+            jpgStream.Position = 0;
+            pngStream.Position = 0;
+            WriteImageFromStream(output, jpgStream, pngStream);
         }
 
         public static void WriteImageFromStream(string filename, Stream imageStream, Stream maskStream = null)

@@ -744,6 +744,11 @@ namespace Sims4TrayImporter
 			// add content to the form
 			this.Content = topPanel;
 
+			// Files dropped on the window are imported as the Import command's chosen files are.
+			AllowDrop = true;
+			DragOver += (s, e) => e.Effects = e.Data.ContainsUris ? DragEffects.Copy : DragEffects.None;
+			DragDrop += (s, e) => OpenFiles(e.Data.Uris.Where(u => u.IsFile).Select(u => u.LocalPath).ToArray());
+
 			DataContext = trayView;
 			InitMenu();
 			InitBindings();

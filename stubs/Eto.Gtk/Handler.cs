@@ -112,6 +112,7 @@ namespace Eto.GtkSharp
 				case "HelpMenu": return Menu("&Help", 1000);
 				case "Filenames" when !state.ContainsKey(name): return Get<string>("FileName") == null ? new string[0] : new[] { Get<string>("FileName") };
 				case "CommonModifier": return Keys.Control;
+				case "ContainsUris": return state.ContainsKey("Uris");
 				case "VisualControls": return (Widget as Eto.Forms.Container)?.Controls ?? Enumerable.Empty<Control>();
 				case "LineHeight": return Get<float>("Size") * 1.3f;
 				case "Ascent": return Get<float>("Size");

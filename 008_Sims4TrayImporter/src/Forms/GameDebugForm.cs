@@ -94,9 +94,9 @@ namespace Sims4TrayImporter.Forms
                     // missing folder would throw.
                     if (has)
                     {
-                        // Only files with the .trayitem extension directly in the data folder are
+                        // Only files with the .trayitem extension directly in the Tray folder are
                         // counted, not subfolders.
-                        text.AppendLine($"FileCount         :  {Directory.EnumerateFiles(GameInstallation.UserDataDir, "*.trayitem").Count()}");
+                        text.AppendLine($"FileCount         :  {Directory.EnumerateFiles(GameInstallation.UserDataTrayDir, "*.trayitem").Count()}");
                     }
                 }
                 catch { }
