@@ -102,7 +102,7 @@ namespace Sims4TrayImporter.Tests
             var form = Start();
             string screen = Platform.Screen(form);
             Assert.Equal(new[] { "Sunny Kitchen", "Brightwater", "Seaside Villa" }, Rows(form));
-            Assert.Contains("Label trayItemCount: 3\nLabel: Items found", screen.Replace("\r", ""));
+            Assert.Contains("Label trayItemCount: 3\nLabel: items found", screen.Replace("\r", ""));
             Assert.Contains("[image 133x100] | Brightwater / ann / " + new DateTime(2023, 1, 1), screen);
             Assert.Contains("  > All", screen);
             form.Close();
@@ -139,12 +139,12 @@ namespace Sims4TrayImporter.Tests
             string screen = Select(form, "Brightwater");
             foreach (string line in new[] { "Label dataTitle: Brightwater", "Label dataType: Household", "Label dataCreator: ann",
                 "Label dataDate: " + new DateTime(2023, 1, 1), "TextArea dataDesc: Two who love the sea.", "PictureBox dataImage: image 64x48",
-                "Label dataTypeValueDesc: Family size", "Label dataTypeValue: 1", "Label dataValue: 20,500" })
+                "Label dataTypeValueDesc: Household size", "Label dataTypeValue: 1", "Label dataValue: 20,500" })
                 Assert.Contains(line, screen);
             Assert.DoesNotContain("dataBeds", screen);
 
             screen = Select(form, "Seaside Villa");
-            foreach (string line in new[] { "Label dataType: Blue print", "Label dataTypeValue: Residential", "Label dataSize: 30 x 20",
+            foreach (string line in new[] { "Label dataType: Lot", "Label dataTypeValue: Residential", "Label dataSize: 30 x 20",
                 "Label dataBeds: 3", "Label dataBathes: 2", "Label dataValue: 85,000", "GridView dataImageList", "ImageView: image 2x2" })
                 Assert.Contains(line, screen);
 
@@ -167,8 +167,8 @@ namespace Sims4TrayImporter.Tests
             form.FindChild<TabControl>("tabControl").SelectedIndex = 1;
             var rows = Platform.Screen(form).Split('\n').SkipWhile(l => !l.StartsWith("GridView dataFileList")).Skip(1).Take(5).ToList();
             Assert.Equal(5, rows.Count(l => l.Contains("!0x0000000000000022")));
-            Assert.Contains(rows, l => l.StartsWith("    0x00000000!0x0000000000000022 (red) | -- | File type: BLUEPRINT | --"));
-            Assert.Contains(rows, l => l.StartsWith("    0x00000002!0x0000000000000022 | ") && l.Contains("| File type: BPI | 2 KB"));
+            Assert.Contains(rows, l => l.StartsWith("    0x00000000!0x0000000000000022 (red) | -- | BLUEPRINT file | --"));
+            Assert.Contains(rows, l => l.StartsWith("    0x00000002!0x0000000000000022 | ") && l.Contains("| BPI file | 2 KB"));
             form.Close();
         }
 
