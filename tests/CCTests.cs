@@ -11,10 +11,8 @@ using DRASANEX.Sims4.Persistence.FileSerialization;
 using DRASANEX.Sims4.Persistence.Outfits;
 using DRASANEX.Sims4.S4Common;
 using Sims4.GameData;
-using Sims4.GameData.PackageHelper;
 using Sims4.GameInfos;
 using Sims4.UserData;
-using Sims4TrayImporter.Helpers;
 using Xunit;
 using static Sims4TrayImporter.Tests.UserDataTests;
 
@@ -115,64 +113,6 @@ namespace Sims4TrayImporter.Tests
             var refs = new CCTracker().FindCC(lot);
             Assert.Equal(new ulong[] { 0xCD01, 0xCD02, 0xCD03 }, refs.Select(r => r.Key.Instance).OrderBy(i => i));
             Assert.All(refs, r => Assert.Equal(cc, r.Location));
-        }
-
-        [Fact]
-        public void ReadsTheNameAndPreviewOfCCFiles()
-        {
-            if (Eto.Platform.Instance == null)
-                Eto.Platform.Initialize(new Eto.GtkSharp.Platform());
-            TestGame.Use(TestGame.MakeInstall());
-            ModsPackage(w =>
-            {
-                w.AddEntry(Casp, 0, 0xCE01, CasPart("yfTop_Nice", 0xCE11, 0xCE12, 0xCE03));
-                // The full-body render and the female one: a "yf" part shows the female one.
-                w.AddEntry(0x3C1AF1F2, 0xFFFFFFFF, 0xCE03, Jpeg(3));
-                w.AddEntry(0x3C1AF1F2, 0xFFFFFF00, 0xCE03, Jpeg(4));
-                w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A\\ntop")));
-                w.AddEntry(Tone, 0, 0xCE02, ResourcesTests.Bin(6u, 0UL, 0u, (ushort)0, (ushort)0, 0u, 0u, 0u, (byte)1, 0xFF336699u));
-            });
-
-            var infos = new CCTracker().FindCC(Household(0xCE00)).OrderBy(r => r.Key.Type)
-                .Select(r => new CCInfoHelper().LoadItemInfo(new TrayItemModelView.CCFileItem(null, r.Location) { Reference = r })).ToArray();
-            Assert.Equal("Nice Top", infos[0].Name);
-            Assert.Equal("A\ntop", infos[0].Description);
-            Assert.Equal(4, infos[0].Image.Width);
-            Assert.Null(infos[1].Name);
-            Assert.Equal(96, infos[1].Image.Width);
-        }
-
-        [Fact]
-        public void FindsTheGamePacksAnItemNeeds()
-        {
-            if (Eto.Platform.Instance == null)
-                Eto.Platform.Initialize(new Eto.GtkSharp.Platform());
-            const ulong icon = 3846646131428645667UL; // the 32 px icon of GP01
-            byte[] item = ResourcesTests.Proto(w => { w.WriteMessage(1, 1000u); w.WriteMessage(9, new uint[] { 0xCF01 }, false, true); w.WriteMessage(25, (int)GamePackID.GP01); });
-            byte[] catalog = ResourcesTests.Proto(w => { w.WriteMessage(1, 1u); w.WriteMessage(2, item); });
-            // A 2x2 uncompressed 32-bit DDS.
-            var dds = ResourcesTests.Bin("DDS ", 124u, 0x100Fu, 2u, 2u, 8u, 0u, 0u, new string('\0', 44),
-                32u, 0x41u, 0u, 32u, 0xFF0000u, 0xFF00u, 0xFFu, 0xFF000000u, 0x1000u, 0u, 0u, 0u, 0u, new string('\x7f', 16));
-            TestGame.Use(TestGame.MakeInstall(dir =>
-            {
-                var delta = new PackageWriter(2);
-                delta.AddEntry(0x6DFF1A66, 0, 0xB28998B2432C8CB0, new MemoryStream(catalog));
-                delta.AddEntry(0x00B2D882, 0, icon, dds);
-                delta.Save(Path.Combine(dir, "Data", "Client", "ClientDeltaBuild0.package"));
-                var strings = new PackageWriter(1);
-                strings.AddEntry(0x220557DA, 0, 1, ResourcesTests.Stbl((1303312102, "Outdoor Retreat")));
-                strings.Save(Path.Combine(dir, "Data", "Client", "Strings_ENG_US.package"));
-            }));
-            MtxCatalogHelper.Reset();
-            ResourceFinder.Default.ResetCache(true, true);
-
-            var tray = TrayItem.Open(MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Household, 0xCF00, m => m.MtxIds = new ulong[] { 0xCF02, 0xCF01 }));
-            var packs = GamePacks.GetGamePackInfos(tray);
-            Assert.Equal("GP01", packs[0].packid);
-            Assert.Equal("Outdoor Retreat", packs[0].title);
-            Assert.Equal(2, packs[0].icon.Width);
-            // An id no catalog item has is gathered into one entry after the known packs.
-            Assert.Equal(new uint[] { 0xCF02 }, packs[1].mtx);
         }
     }
 }

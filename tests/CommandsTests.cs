@@ -27,7 +27,7 @@ namespace Sims4TrayImporter.Tests
         static void Tool(MainForm form, string id) => form.ToolBar.Items.First(t => t.ID == id).OnClick(EventArgs.Empty);
 
         /// <summary>Runs click; when the modal WinForms form T shows, act works on it, then it closes.</summary>
-        static void OnForm<T>(Action click, Action<T> act) where T : WF.Form
+        internal static void OnForm<T>(Action click, Action<T> act) where T : WF.Form
         {
             EventHandler idle = null;
             idle = (s, e) =>
@@ -49,14 +49,26 @@ namespace Sims4TrayImporter.Tests
         public void ImportAddsALooseItemAndAZipToTheList()
         {
             var form = MainWindowTests.Start();
-            string room = UserDataTests.MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Room, 0x66);
-            foreach (string file in new[] { room, ImportTests.ZipHousehold(TestGame.NewTempDir(), 0x77) })
+            string roomDir = TestGame.NewTempDir(), tray = GameInstallation.UserDataTrayDir;
+            string room = UserDataTests.MakeItem(roomDir, ExchangeItemTypes.Room, 0x66);
+            foreach (string file in new[] { room, ImportTests.ZipHousehold(TestGame.NewTempDir(), 0x77, "Mods/S77/cc.ts4script") })
             {
+                int left = -1;
                 Platform.Answer = o => { (o as OpenFileDialog).FileName = file; return DialogResult.Ok; };
-                OnForm<ImportItemsForm>(() => Tool(form, "importCommand"), ImportTests.Install);
+                OnForm<ImportItemsForm>(() => Tool(form, "importCommand"), f =>
+                {
+                    ImportTests.Install(f);
+                    left = GameFolderTests.Find<WF.ListView>(f, "lvContentList").VirtualListSize;
+                });
+                // Installed items leave the list (Hide installed contents is on).
+                Assert.Equal(0, left);
             }
-            Assert.True(File.Exists(Path.Combine(GameInstallation.UserDataTrayDir, Path.GetFileName(room))));
-            Assert.True(File.Exists(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000001!0x0000000000000077.trayitem")));
+            foreach (string file in Directory.GetFiles(roomDir))
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(tray, Path.GetFileName(file))));
+            Assert.True(File.Exists(Path.Combine(tray, "0x00000001!0x0000000000000077.trayitem")));
+            Assert.False(Directory.Exists(Path.Combine(tray, "Tray")));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(GameInstallation.UserDataModsDir, "S77", "cc.ts4script")));
+            Assert.Contains("0000000000000077", File.ReadAllText(Path.Combine(ApplicationHelper.CommonAppDataPath, "installContent_log.txt")));
             Assert.Equal(new[] { "Item 102", "Item 119" }, MainWindowTests.Rows(form).Where(n => n.StartsWith("Item")).OrderBy(n => n));
             Assert.Equal(5, MainWindowTests.Rows(form).Count);
 
@@ -118,7 +130,7 @@ namespace Sims4TrayImporter.Tests
             var files = new[] { "0x00000000!0x0000000000000011.householdbinary", "0x00000001!0x0000000000000011.trayitem",
                 "0x00000002!0x0000000000000011.hhi", "0x00000003!0x0000000000000011.hhi", "0x00000013!0x0000000000000012.sgi" };
             Assert.Equal(files, entries[0]);
-            Assert.Equal(files.Concat(new[] { "Mods/CC/cc.package" }).OrderBy(k => k), entries[1]);
+            Assert.Equal(files.Concat(new[] { "Mods/CC/cc.package", "Mods/CC/tone.package" }).OrderBy(k => k), entries[1]);
         }
 
         [Fact]
@@ -146,9 +158,10 @@ namespace Sims4TrayImporter.Tests
 
             Assert.Equal(before, File.ReadAllBytes(first));
             Assert.True(File.Exists(second + ".bak"));
+            Assert.Equal(new System.Drawing.Size(591, 394), Sims4.UserData.TrayImageUtility.ReadImage(second).Size);
             var shown = (Eto.Drawing.Bitmap)form.FindChild<PictureBox>("dataImage").Image;
             var pixel = shown.GetPixel(295, 197);
-            Assert.True(pixel.R > 0.8 && pixel.B < 0.2, pixel.ToString());
+            Assert.True(pixel.R > 0.8 && pixel.B < 0.2 && pixel.A == 1, pixel.ToString());
         }
 
         [Fact]
@@ -162,18 +175,28 @@ namespace Sims4TrayImporter.Tests
             {
                 foreach (string button in new[] { "buttonCancel", "buttonOk" })
                 {
+                    int locales = 0;
+                    string english = null;
                     OnForm<ConfigPathForm2>(() => Menu(form, Strings.SelectGameFolder), f =>
                     {
                         var box = GameFolderTests.Find<WF.TextBox>(f, "textGameInstallDir");
                         box.Focus();
                         box.Text = install;
-                        GameFolderTests.Find<WF.ComboBox>(f, "choicesLocale").Focus();
+                        var combo = GameFolderTests.Find<WF.ComboBox>(f, "choicesLocale");
+                        combo.Focus();
+                        locales = combo.Items.Count;
+                        english = combo.GetItemText(combo.Items[0]);
                         GameFolderTests.Find<WF.Button>(f, button).PerformClick();
                     });
+                    Assert.Equal(17, locales);
+                    Assert.Contains("**", english);   // its strings package is in the install
                     Assert.Equal(button == "buttonOk", File.Exists(xml));
                     Assert.Equal(button == "buttonOk" ? install : before, GameInstallation.InstallDir);
                 }
-                Assert.Equal(install, XElement.Load(xml).Element("GameInstallation").Element("InstallDir").Value);
+                var saved = XElement.Load(xml).Element("GameInstallation");
+                Assert.Equal(install, saved.Element("InstallDir").Value);
+                Assert.Equal("The Sims 4", saved.Element("Name").Value);
+                Assert.Equal("en_US", saved.Element("Locale").Value);
                 Assert.Equal(3, MainWindowTests.Rows(form).Count);
             }
             finally

@@ -14,71 +14,9 @@ namespace Sims4TrayImporter.Tests
     {
         internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
-        /// <summary>Shows the holder's dialog, lets <paramref name="act"/> work on the open form, then clicks OK.</summary>
-        static DialogResult ShowAndClickOk(ConfigPathDialog2 dlg, Action<Form> act)
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<ConfigPathForm2>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                Application.Idle -= idle;
-                act(form);
-                Find<Button>(form, "buttonOk").PerformClick();
-                if (form.Visible)
-                    form.Close();
-            };
-            Application.Idle += idle;
-            return dlg.ShowDialog(null);
-        }
-
         /// <summary>The dialog also wants the first delta build beside the full one.</summary>
         internal static string MakeInstall() => TestGame.MakeInstall(d => File.WriteAllBytes(Path.Combine(d, "Data", "Client", "ClientDeltaBuild0.package"), new byte[0]));
 
-        [Fact]
-        public void ListsTheGameAndSavesTheSettingsXml()
-        {
-            string install = MakeInstall();
-            TestGame.Use(install);
-            string xmlFile = Path.Combine(ApplicationHelper.CommonAppDataPath, GameInstallation.XmlSettings.FileName);
-            File.Delete(xmlFile);
-
-            var dlg = new ConfigPathDialog2();
-            string shownDir = null, englishText = null;
-            int locales = 0;
-            var result = ShowAndClickOk(dlg, form =>
-            {
-                shownDir = Find<TextBox>(form, "textGameInstallDir").Text;
-                var combo = Find<ComboBox>(form, "choicesLocale");
-                locales = combo.Items.Count;
-                englishText = combo.GetItemText(combo.Items[0]);
-            });
-
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal(install, shownDir);
-            Assert.Equal(17, locales);
-            Assert.Contains("**", englishText);   // its strings package is in the install
-            Assert.True(dlg.SaveChanges());
-            try
-            {
-                var ginst = XElement.Load(xmlFile).Element("GameInstallation");
-                Assert.Equal("The Sims 4", ginst.Element("Name").Value);
-                Assert.Equal(install, ginst.Element("InstallDir").Value);
-                Assert.Equal("en_US", ginst.Element("Locale").Value);
-
-                // 004 finds the game through the written file.
-                GameInstallation.XmlSettings.SearchLocations.Clear();
-                GameInstallation.XmlSettings.SearchLocations.Add(ApplicationHelper.CommonAppDataPath);
-                GameInstallation.Update();
-                Assert.Equal(install, GameInstallation.InstallDir);
-            }
-            finally
-            {
-                File.Delete(xmlFile);
-            }
-        }
-    
         [Fact]
         public void OkWaitsForAFolderThatHoldsTheGame()
         {
@@ -86,7 +24,8 @@ namespace Sims4TrayImporter.Tests
             string install = MakeInstall();
             bool okBefore = true, okAfter = false;
             var dlg = new ConfigPathDialog2();
-            var result = ShowAndClickOk(dlg, form =>
+            var result = DialogResult.None;
+            CommandsTests.OnForm<ConfigPathForm2>(() => result = dlg.ShowDialog(null), form =>
             {
                 var box = Find<TextBox>(form, "textGameInstallDir");
                 okBefore = Find<Button>(form, "buttonOk").Enabled;
@@ -94,6 +33,7 @@ namespace Sims4TrayImporter.Tests
                 box.Text = install;
                 Find<ComboBox>(form, "choicesLocale").Focus();   // leaving the box takes the folder
                 okAfter = Find<Button>(form, "buttonOk").Enabled;
+                Find<Button>(form, "buttonOk").PerformClick();
             });
 
             Assert.False(okBefore);

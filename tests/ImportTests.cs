@@ -61,38 +61,6 @@ namespace Sims4TrayImporter.Tests
         }
 
         [Fact]
-        public void InstallsALooseRoomAndAZippedHouseholdWithItsCC()
-        {
-            TestGame.Use(TestGame.MakeInstall());
-            ulong roomId = NewId(), hhId = NewId();
-            string roomDir = TestGame.NewTempDir();
-            string room = UserDataTests.MakeItem(roomDir, ExchangeItemTypes.Room, roomId);
-            string hhDir = TestGame.NewTempDir();
-            var dialog = new ImportItemsDialog();
-            var form = Show(dialog, false, room, ZipHousehold(hhDir, hhId, "Mods/S" + hhId + "/cc.ts4script"));
-
-            var list = Find<ListView>(form, "lvContentList");
-            Assert.Equal(2, list.VirtualListSize);
-            Assert.Equal(new[] { string.Format("0x00000001!0x{0:x16}.trayitem", hhId), Path.GetFileName(room) },
-                Enumerable.Range(0, 2).Select(i => list.Items[i].Name).OrderBy(n => n));
-            Assert.True(Find<Button>(form, "btnInstall").Enabled);
-
-            Install(form);
-            string tray = GameInstallation.UserDataTrayDir;
-            foreach (string file in Directory.GetFiles(roomDir).Concat(Directory.GetFiles(hhDir)))
-                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.Combine(tray, Path.GetFileName(file))));
-            Assert.False(Directory.Exists(Path.Combine(tray, "Tray")));
-            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(GameInstallation.UserDataModsDir, "S" + hhId, "cc.ts4script")));
-            string log = File.ReadAllText(Path.Combine(ApplicationHelper.CommonAppDataPath, "installContent_log.txt"));
-            Assert.Contains(roomId.ToString("X16"), log);
-            Assert.Contains(hhId.ToString("X16"), log);
-            Assert.Equal(new[] { roomId, hhId }.OrderBy(i => i), dialog.InstalledItems.OrderBy(i => i));
-            // Installed items leave the list (Hide installed contents is on).
-            Assert.Equal(0, list.VirtualListSize);
-            form.Close();
-        }
-
-        [Fact]
         public void ListsNothingFromFilesWithoutATrayItem()
         {
             TestGame.Use(TestGame.MakeInstall());

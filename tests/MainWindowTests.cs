@@ -46,13 +46,18 @@ namespace Sims4TrayImporter.Tests
             }));
             MtxCatalogHelper.Reset();
             ResourceFinder.Default.ResetCache(true, true);
-            // The CC: a CAS part the household's sim wears, with its name, description and thumbnail.
+            // The CC: a CAS part the household's sim wears, with its name, description and thumbnails (the
+            // full-body render and the female one, which a "yf" part shows), and the sim's skin tone.
             CCTests.ModsPackage(w =>
             {
                 w.AddEntry(0x034AEECB, 0, 0xCE01, CCTests.CasPart("yfTop_Nice", 0xCE11, 0xCE12, 0xCE03));
                 w.AddEntry(0x3C1AF1F2, 0xFFFFFFFF, 0xCE03, CCTests.Jpeg(3));
-                w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A top")));
+                w.AddEntry(0x3C1AF1F2, 0xFFFFFF00, 0xCE03, CCTests.Jpeg(4));
+                w.AddEntry(0x220557DA, 0, 0xCE04, ResourcesTests.Stbl((0xCE11, "Nice Top"), (0xCE12, "A\\ntop")));
             });
+            var tone = new PackageWriter(1);
+            tone.AddEntry(0x0354796A, 0, 0xCE02, ResourcesTests.Bin(6u, 0UL, 0u, (ushort)0, (ushort)0, 0u, 0u, 0u, (byte)1, 0xFF336699u));
+            tone.Save(Path.Combine(GameInstallation.UserDataModsDir, "CC", "tone.package"));
             string tray = GameInstallation.UserDataTrayDir;
             foreach (string file in Directory.GetFiles(tray))
                 File.Delete(file);
@@ -62,13 +67,13 @@ namespace Sims4TrayImporter.Tests
                 m.Name = "Brightwater"; m.Description = "Two who love the sea."; m.CreatorName = "ann"; m.ItemTimestamp = UserDataTests.Stamp(2023);
             });
             UserDataTests.Write(Path.Combine(tray, "0x00000000!0x0000000000000011.householdbinary"), 0,
-                UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500, Sim = new[] { new SimData {
+                UserDataTests.Proto(new FamilyData { FamilyAccount = new AccountFamilyData { Money = 20500, Sim = new[] { new SimData { SkinTone = 0xCE02,
                     Outfits = new OutfitList { Outfits = new[] { new OutfitData { Parts = new IdList { Ids = new ulong[] { 0xCE01 } } } } } } } } }));
             using (var thumb = ReplaceImageTests.Solid(64, 48, System.Drawing.Color.Black))
                 thumb.Save(Path.Combine(tray, "0x00000003!0x0000000000000011.hhi"), ImageFormat.Jpeg);
             UserDataTests.MakeItem(tray, ExchangeItemTypes.Blueprint, Lot, m =>
             {
-                m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022); m.MtxIds = new ulong[] { 0xCF01 };
+                m.Name = "Seaside Villa"; m.CreatorName = "ben"; m.ItemTimestamp = UserDataTests.Stamp(2022); m.MtxIds = new ulong[] { 0xCF02, 0xCF01 };
                 m.Metadata.BpMetadata = new TrayBlueprintMetadata { NumThumbnails = 2, SizeX = 30, SizeZ = 20, NumBedrooms = 3, NumBathrooms = 2, PriceValue = 85000, VenueTypeStringkey = 1 };
             });
             UserDataTests.MakeItem(tray, ExchangeItemTypes.Room, Room, m =>
@@ -147,6 +152,11 @@ namespace Sims4TrayImporter.Tests
             foreach (string line in new[] { "Label dataType: Lot", "Label dataTypeValue: Residential", "Label dataSize: 30 x 20",
                 "Label dataBeds: 3", "Label dataBathes: 2", "Label dataValue: 85,000", "GridView dataImageList", "ImageView: image 2x2" })
                 Assert.Contains(line, screen);
+            // Its pack's icon and name, then one entry for the id no catalog item has.
+            var packs = form.FindChild<PixelLayout>("gamePacks").Controls.OfType<ImageView>().ToList();
+            Assert.Equal(2, packs.Count);
+            Assert.Equal("Outdoor Retreat (GP01)", packs[0].ToolTip);
+            Assert.Null(packs[1].Image);
 
             screen = Select(form, "Sunny Kitchen");
             Assert.Contains("Label dataTypeValue: Kitchen", screen);
@@ -179,12 +189,18 @@ namespace Sims4TrayImporter.Tests
             Select(form, "Brightwater");
             form.FindChild<TabControl>("tabControl").SelectedIndex = 2;
             var grid = form.FindChild<GridView>("dataCCFileList");
-            Assert.Equal(new[] { "cc" }, grid.DataStore.Cast<TrayItemModelView.CCFileItem>().Select(f => f.Name));
+            Assert.Equal(new[] { "cc", "tone" }, grid.DataStore.Cast<TrayItemModelView.CCFileItem>().Select(f => f.Name));
             grid.SelectRow(0);
             string screen = Platform.Screen(form);
             Assert.Contains("  > cc | ", screen);
             Assert.Contains(" | 0x000000000000ce01", screen);
-            Assert.Contains("PictureBox ccItemPreviewImage: image 3x2\nLabel ccItemPreviewName: Nice Top\nLabel ccItemPreviewDesc: A top", screen.Replace("\r", ""));
+            Assert.Contains("PictureBox ccItemPreviewImage: image 4x2\nLabel ccItemPreviewName: Nice Top\nLabel ccItemPreviewDesc: A / top", screen.Replace("\r", ""));
+            // The skin tone has no name; its preview is a swatch of its colour.
+            grid.UnselectAll();
+            grid.SelectRow(1);
+            screen = Platform.Screen(form);
+            Assert.Contains("PictureBox ccItemPreviewImage: image 96x", screen);
+            Assert.DoesNotContain("ccItemPreviewName", screen);
             form.Close();
         }
 

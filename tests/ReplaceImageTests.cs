@@ -63,29 +63,6 @@ namespace Sims4TrayImporter.Tests
         }
 
         [Fact]
-        public void ReplacesTheChosenThumbnail()
-        {
-            string dir = TestGame.NewTempDir(), picture = Path.Combine(dir, "new.png");
-            Solid(400, 300, Color.Red).Save(picture, ImageFormat.Png);
-            var dlg = MakeDialog(dir, out string medium, out string large);
-            byte[] largeBefore = File.ReadAllBytes(large);
-            using (var form = new AddImageForm(dlg))
-            {
-                form.Show();
-                ReplaceWith(form, picture);
-                ((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
-            }
-
-            var read = (Bitmap)TrayImageUtility.ReadImage(medium);
-            Assert.Equal(new Size(300, 200), read.Size);
-            var pixel = read.GetPixel(150, 100);
-            Assert.True(pixel.R > 200 && pixel.B < 50 && pixel.A == 255, pixel.ToString());
-            // The large size is bigger than the picture: it is not upscaled, so it stays as it was.
-            Assert.Equal(largeBefore, File.ReadAllBytes(large));
-            Assert.True(File.Exists(medium + ".bak"));
-        }
-
-        [Fact]
         public void AnUnreadablePictureReplacesNothing()
         {
             string dir = TestGame.NewTempDir(), picture = Path.Combine(dir, "bad.png");

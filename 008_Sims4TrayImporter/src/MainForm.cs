@@ -1622,7 +1622,7 @@ namespace Sims4TrayImporter
 		private void DebugGameFolderExecute()
 		{
 			_isFileMonitorEnabled = false;
-			new Forms.GameDebugForm().ShowModal(this);
+			new GameDebugForm().ShowModal(this);
 			_isFileMonitorEnabled = true;
 		}
 

@@ -126,11 +126,7 @@ namespace Sims4TrayImporter.Helpers
                         }
                     }
                 }
-                using (
-                    Stream s =
-                        ManifestResourceHelper.GetManifestResource(
-                            ManifestResourceHelper.AssemblySource.MainAssembly, null, null,
-                            "Resources.MTXCATALOG_0xB28998B2432C8CB0.zip"))
+                using (Stream s = Utility.GetManifestResource("Resources", "MTXCATALOG_0xB28998B2432C8CB0.zip"))
                 {
                     // Only the first entry of the archive is read. The archive is expected to hold
                     // a single catalog file.

@@ -31,13 +31,6 @@ namespace Sims4TrayImporter.Properties
             set { this["UserName"] = value; }
         }
 
-        [UserScopedSetting, DefaultSettingValue("128")]
-        public int ThumbnailSize
-        {
-            get { return (int)this["ThumbnailSize"]; }
-            set { this["ThumbnailSize"] = value; }
-        }
-
         [UserScopedSetting]
         public StringCollection CustomSearchFolders
         {
@@ -57,13 +50,6 @@ namespace Sims4TrayImporter.Properties
         {
             get { return (bool)this["CustomSearchRecursive"]; }
             set { this["CustomSearchRecursive"] = value; }
-        }
-
-        [UserScopedSetting, DefaultSettingValue("False")]
-        public bool MC
-        {
-            get { return (bool)this["MC"]; }
-            set { this["MC"] = value; }
         }
     }
 }

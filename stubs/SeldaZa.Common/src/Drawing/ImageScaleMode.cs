@@ -7,9 +7,6 @@ namespace SeldaZa.Drawing
     /// </summary>
     public enum ImageScaleMode
     {
-        /// <summary>Stretched over the whole size.</summary>
-        ScaleToFill,
-
         /// <summary>Scaled uniformly to fit, in the bottom-left corner.</summary>
         BottomLeft,
     }

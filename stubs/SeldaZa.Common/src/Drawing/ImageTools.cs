@@ -44,21 +44,15 @@ namespace SeldaZa.Drawing
         }
 
         /// <summary>
-        /// Returns a new 32-bit ARGB bitmap of the given size: ScaleToFill stretches the image over
-        /// all of it; BottomLeft scales it uniformly to fit inside and puts it in the bottom-left
-        /// corner, the rest transparent.
+        /// Returns a new 32-bit ARGB bitmap of the given size with the image scaled uniformly to fit
+        /// inside it, in the bottom-left corner (BottomLeft), the rest transparent.
         /// </summary>
         public static Bitmap GetScaledImage(this Image image, Size size, ImageScaleMode mode, InterpolationMode interpolation)
         {
             var result = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
-            var rect = new Rectangle(Point.Empty, size);
-            if (mode == ImageScaleMode.BottomLeft)
-            {
-                float scale = System.Math.Min((float)size.Width / image.Width, (float)size.Height / image.Height);
-                rect.Width = (int)(image.Width * scale);
-                rect.Height = (int)(image.Height * scale);
-                rect.Y = size.Height - rect.Height;
-            }
+            float scale = System.Math.Min((float)size.Width / image.Width, (float)size.Height / image.Height);
+            var rect = new Rectangle(0, 0, (int)(image.Width * scale), (int)(image.Height * scale));
+            rect.Y = size.Height - rect.Height;
             using (var g = Graphics.FromImage(result))
             {
                 g.InterpolationMode = interpolation;

@@ -23,11 +23,6 @@ namespace SeldaZa.IOShell
                 Open(path);
         }
 
-        public static void OpenUrl(string url)
-        {
-            Open(url);
-        }
-
         /// <summary>What OpenUrl does when the address cannot be opened.</summary>
         public enum HandleError
         {

@@ -8,8 +8,7 @@ namespace SeldaZa.Imaging
     /// <summary>
     /// Lists the segments of a JPEG from the stream's current position: it must start with SOI
     /// (FF D8), otherwise InvalidDataException. Reading stops after the start-of-scan segment
-    /// (FF DA), at EOI (FF D9) or at the end of the stream. Unless leaveOpen is set, the stream is
-    /// closed when the list is made.
+    /// (FF DA), at EOI (FF D9) or at the end of the stream. The stream is left open.
     /// </summary>
     public class JpegParser
     {
@@ -28,35 +27,27 @@ namespace SeldaZa.Imaging
 
         public JpegParser(Stream stream, bool leaveOpen)
         {
-            try
+            if (stream.ReadByte() != 0xFF || stream.ReadByte() != 0xD8)
+                throw new InvalidDataException("Stream is not a JPEG image!");
+            while (true)
             {
-                if (stream.ReadByte() != 0xFF || stream.ReadByte() != 0xD8)
-                    throw new InvalidDataException("Stream is not a JPEG image!");
-                while (true)
+                int b0 = stream.ReadByte(), b1 = stream.ReadByte();
+                if (b0 != 0xFF || b1 < 0 || b1 == 0xD9)
+                    break;
+                var chunk = new ChunkPointer { Type = (ushort)(b0 | (b1 << 8)) };
+                // Markers without a length field: TEM and the restart markers.
+                if (b1 != 0x01 && (b1 < 0xD0 || b1 > 0xD7))
                 {
-                    int b0 = stream.ReadByte(), b1 = stream.ReadByte();
-                    if (b0 != 0xFF || b1 < 0 || b1 == 0xD9)
+                    int h = stream.ReadByte(), l = stream.ReadByte();
+                    if (l < 0)
                         break;
-                    var chunk = new ChunkPointer { Type = (ushort)(b0 | (b1 << 8)) };
-                    // Markers without a length field: TEM and the restart markers.
-                    if (b1 != 0x01 && (b1 < 0xD0 || b1 > 0xD7))
-                    {
-                        int h = stream.ReadByte(), l = stream.ReadByte();
-                        if (l < 0)
-                            break;
-                        chunk.Length = ((h << 8) | l) - 2;
-                    }
-                    chunk.Offset = stream.Position;
-                    _chunks.Add(chunk);
-                    if (b1 == 0xDA)
-                        break;
-                    stream.Seek(chunk.Length, SeekOrigin.Current);
+                    chunk.Length = ((h << 8) | l) - 2;
                 }
-            }
-            finally
-            {
-                if (!leaveOpen)
-                    stream.Dispose();
+                chunk.Offset = stream.Position;
+                _chunks.Add(chunk);
+                if (b1 == 0xDA)
+                    break;
+                stream.Seek(chunk.Length, SeekOrigin.Current);
             }
         }
 

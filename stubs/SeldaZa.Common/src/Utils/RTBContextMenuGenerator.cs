@@ -26,13 +26,11 @@ namespace SeldaZa.Utils
     public static class RTBContextMenuGenerator
     {
         /// <summary>
-        /// Gives the box a context menu of the chosen edit commands (None: all of them); labels[i] names the
-        /// command of bit i of RTBContextMenuCommands.
+        /// Gives the box a context menu of the chosen edit commands; labels[i] names the command of bit i
+        /// of RTBContextMenuCommands.
         /// </summary>
         public static void GenerateSystem(RichTextBox box, RTBContextMenuCommands commands, RTBContextMenuOptions options, string[] labels)
         {
-            if (commands == RTBContextMenuCommands.None)
-                commands = (RTBContextMenuCommands)63;
             Action[] actions = { box.Undo, box.Cut, box.Copy, box.Paste, () => box.SelectedText = "", box.SelectAll };
             var menu = new ContextMenu();
             for (int i = 0; i < actions.Length; i++)
