@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading.Tasks;
 using Eto.Drawing;
 using Eto.Forms;
 using SD = System.Drawing;
@@ -55,7 +54,6 @@ namespace Eto.GtkSharp
 				case "Width": value = new Size((int)value, Size.Height); name = "Size"; break;
 				case "Height": value = new Size(Size.Width, (int)value); name = "Size"; break;
 				case "ClientSize": name = "Size"; break;
-				case "SelectedRows": Select(((IEnumerable<int>)value).Select(r => Store.ElementAtOrDefault(r)).Where(i => i != null)); return;
 			}
 			var old = state.ContainsKey(name) ? state[name] : name == "SelectedIndex" ? (object)-1 : null;
 			state[name] = value;
@@ -151,8 +149,7 @@ namespace Eto.GtkSharp
 			switch (method.Name)
 			{
 				case "Create" when method.DeclaringType == typeof(Bitmap.IHandler):
-					bitmap = args[0] is string file ? new SD.Bitmap(file)
-						: args[0] is Stream stream ? Decode(stream)
+					bitmap = args[0] is Stream stream ? Decode(stream)
 						: args[0] is Image image ? new SD.Bitmap(((Handler)(object)image.Handler).bitmap, (int)args[1], (int)args[2])
 						: new SD.Bitmap((int)args[0], (int)args[1]);
 					state["Size"] = new Size(bitmap.Width, bitmap.Height);
@@ -172,15 +169,11 @@ namespace Eto.GtkSharp
 				case "GetPixel":
 					var pixel = bitmap.GetPixel((int)args[0], (int)args[1]);
 					return Color.FromArgb(pixel.R, pixel.G, pixel.B, pixel.A);
-				case "GetColor":
-					return ((SolidBrush)args[0]).ControlObject;
-				case "GetBrush":
-					return ((Pen)args[0]).ControlObject;
 				case "MeasureString":
-					var size = args.Length == 1 ? Get<float>("Size") : ((Font)args[0]).Size;
+					var size = ((Font)args[0]).Size;
 					return new SizeF(((string)args[args.Length - 1] ?? "").Length * size * 0.6f, size * 1.3f);
 				case "DrawText":
-					Drawn.Add(args[args.Length - 1] as string ?? (args[0] as FormattedText)?.Text);
+					Drawn.Add(args[args.Length - 1] as string);
 					return null;
 				case "DrawImage":
 					Drawn.Add("[image " + ((Image)args[0]).Size.Width + "x" + ((Image)args[0]).Size.Height + "]");
@@ -189,9 +182,8 @@ namespace Eto.GtkSharp
 					Open((Window)widget, false);
 					return null;
 				case "ShowModal":
-				case "ShowModalAsync":
 					Open((Window)widget, true);
-					return method.ReturnType == typeof(void) ? null : Task.FromResult(true);
+					return null;
 				case "ShowDialog":
 					Console.WriteLine(widget == null ? "[MessageBox] " + Get<string>("Caption") + ": " + Get<string>("Text") : "[" + widget.GetType().Name + "] " + Get<string>("Title"));
 					var result = Platform.Answer?.Invoke(widget ?? (object)this) ?? DialogResult.Cancel;
@@ -212,7 +204,6 @@ namespace Eto.GtkSharp
 					if (!quitting.Cancel)
 						((Application)widget).MainForm?.Close();
 					return null;
-				case "Invoke":
 				case "AsyncInvoke":
 					((Action)args[0])();
 					return null;
@@ -224,12 +215,6 @@ namespace Eto.GtkSharp
 					var item = Store.ElementAtOrDefault((int)args[0]);
 					if (item != null)
 						Select(Get<bool>("AllowMultipleSelection") ? selected.Concat(new[] { item }) : new[] { item });
-					return null;
-				case "UnselectRow":
-					Select(selected.Where(i => i != Store.ElementAtOrDefault((int)args[0])));
-					return null;
-				case "SelectAll":
-					Select(Store);
 					return null;
 				case "UnselectAll":
 					Select(Enumerable.Empty<object>());

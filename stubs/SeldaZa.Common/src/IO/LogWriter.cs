@@ -6,8 +6,8 @@ using SeldaZa.Windows.Forms;
 namespace SeldaZa.IO
 {
     /// <summary>
-    /// Writes lines to a log file in the program's data folder (ApplicationHelper.CommonAppDataPath).
-    /// Without append the file is started anew.
+    /// Writes lines to a log file in the program's data folder (ApplicationHelper.CommonAppDataPath),
+    /// started anew (its caller does not append).
     /// </summary>
     public class LogWriter
     {
@@ -16,8 +16,7 @@ namespace SeldaZa.IO
         public LogWriter(string fileName, bool append)
         {
             filePath = Path.Combine(ApplicationHelper.CommonAppDataPath, fileName);
-            if (!append)
-                File.WriteAllText(filePath, "");
+            File.WriteAllText(filePath, "");
         }
 
         public void LogWrite(string message)

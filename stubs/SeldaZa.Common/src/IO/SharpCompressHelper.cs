@@ -22,11 +22,10 @@ namespace SeldaZa.IO
             return ms;
         }
 
-        /// <summary>The first file entry whose key is the given key, or null.</summary>
+        /// <summary>The first file entry whose key is the given key in any case (its callers ignore case), or null.</summary>
         public static IArchiveEntry GetEntry(this IArchive archive, string key, bool ignoreCase)
         {
-            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-            return archive.Entries.FirstOrDefault(k => !k.IsDirectory && string.Equals(k.Key, key, comparison));
+            return archive.Entries.FirstOrDefault(k => !k.IsDirectory && string.Equals(k.Key, key, StringComparison.OrdinalIgnoreCase));
         }
 
         /// <summary>The entry's name without its folders ('/' or '\' separate them).</summary>

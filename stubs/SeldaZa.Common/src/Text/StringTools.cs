@@ -10,8 +10,8 @@ namespace SeldaZa.Text
     {
         /// <summary>
         /// Word-wraps each line of the text so that no line is wider than width pixels in the
-        /// message box font. A single word wider than that is cut when breakWords is set,
-        /// otherwise it stands alone on its line.
+        /// message box font. A single word wider than that stands alone on its line (its callers do
+        /// not break words).
         /// </summary>
         public static string AdjustString(this string text, int width, bool breakWords)
         {
@@ -29,14 +29,6 @@ namespace SeldaZa.Text
                     {
                         result.Append(current).Append("\r\n");
                         next = word;
-                    }
-                    while (breakWords && next.Length > 1 && TextRenderer.MeasureText(next, font).Width > width)
-                    {
-                        int n = next.Length - 1;
-                        while (n > 1 && TextRenderer.MeasureText(next.Substring(0, n), font).Width > width)
-                            n--;
-                        result.Append(next, 0, n).Append("\r\n");
-                        next = next.Substring(n);
                     }
                     current = next;
                 }

@@ -8,7 +8,6 @@ namespace SeldaZa.Utils
     [Flags]
     public enum RTBContextMenuCommands
     {
-        None = 0,
         Undo = 1,
         Cut = 2,
         Copy = 4,

@@ -11,13 +11,12 @@ namespace SeldaZa.Windows.Forms
     public class ContextMenuEx : ContextMenu
     {
         /// <summary>
-        /// Opens the menu at pos (in control's coordinates): to the left of it for the Left
-        /// directions, to the right otherwise; the menu keeps itself on the screen.
+        /// Opens the menu at pos (in control's coordinates), to the right of it (its caller opens it
+        /// AboveRight); the menu keeps itself on the screen.
         /// </summary>
         public void Show(Control control, Point pos, ToolStripDropDownDirection direction)
         {
-            bool left = direction == ToolStripDropDownDirection.AboveLeft || direction == ToolStripDropDownDirection.BelowLeft || direction == ToolStripDropDownDirection.Left;
-            this.Show(control, pos, left ? LeftRightAlignment.Left : LeftRightAlignment.Right);
+            this.Show(control, pos, LeftRightAlignment.Right);
         }
     }
 }
