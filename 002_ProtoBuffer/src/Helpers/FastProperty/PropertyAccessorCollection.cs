@@ -27,9 +27,9 @@ namespace ProtoBuffer.Helpers.FastProperty
         {
             this.Type = type;
 
-            // Only public instance and static properties are returned. If two properties share a
-            // name, for example a hiding property in a derived type, the later one overwrites the
-            // earlier in the table.
+            // Only public instance and static properties are returned; static properties and
+            // indexers are skipped. If two properties share a name, for example a hiding property
+            // in a derived type, the later one overwrites the earlier in the table.
             PropertyInfo[] propertyInfos = type.GetProperties();
             if (propertyInfos.Length > 0)
             {
@@ -37,6 +37,10 @@ namespace ProtoBuffer.Helpers.FastProperty
 
                 for (int i = 0, count = propertyInfos.Length; i < count; i++)
                 {
+                    if (propertyInfos[i].GetIndexParameters().Length > 0 || propertyInfos[i].GetAccessors().Any(m => m.IsStatic))
+                    {
+                        continue;
+                    }
                     // Uses CreateNew, so accessors are not shared through the PropertyAccessor
                     // cache.
                     properties[propertyInfos[i].Name] = PropertyAccessor.CreateNew(propertyInfos[i], i);
