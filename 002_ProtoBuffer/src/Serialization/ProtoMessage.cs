@@ -264,12 +264,8 @@ namespace ProtoBuffer.Serialization
       }
 
       // Unmapped fields are written after the mapped ones, so the original interleaving is not
-      // preserved.
-      foreach (var coll_field in this.UninterpretedFields)
-      {
-        // This cast assumes the stored value is an int, and it throws for any other boxed type.
-        writer.WriteMessage(coll_field.number, (int)coll_field.value);
-      }
+      // preserved. Each is written back with the wire type it was read with.
+      writer.WriteAllMessages(writer.BaseStream, this.UninterpretedFields.ToArray());
 
     }
 

@@ -380,6 +380,8 @@ namespace ProtoBuffer.Serialization
 							bw.Write((ulong)f.value);
 						} else if (f.value is double) {
 							bw.Write((double)f.value);
+						} else if (f.value is byte[]) {
+							bw.Write((byte[])f.value);
 						} else {
 							throw new NotSupportedException();
 						}
@@ -403,6 +405,8 @@ namespace ProtoBuffer.Serialization
 							bw.Write((uint)f.value);
 						} else if (f.value is float) {
 							bw.Write((float)f.value);
+						} else if (f.value is byte[]) {
+							bw.Write((byte[])f.value);
 						} else {
 							throw new NotSupportedException("32 bits fixed value only support int, uint and float");
 						}
