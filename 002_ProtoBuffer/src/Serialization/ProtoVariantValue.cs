@@ -24,7 +24,7 @@ namespace ProtoBuffer.Serialization
         [FieldOffset(4)]
         public float _floatValue;
         /// <summary>
-        /// The 8-byte members occupy offsets 4 to 11, so the reference fields start at 12. Writing
+        /// The 8-byte members occupy offsets 4 to 11, so the reference fields start at 16. Writing
         /// one numeric member overwrites the others.
         /// </summary>
         [FieldOffset(4)]
@@ -37,15 +37,15 @@ namespace ProtoBuffer.Serialization
         /// <summary>
         /// All reference members share one slot, and ValueType says which member to read. The CLR
         /// rejects a type that overlaps a reference field with a value field, so these must not
-        /// move below offset 12.
+        /// move below offset 16, which keeps them on an 8-byte boundary.
         /// </summary>
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public string _stringValue;
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public System.Array _arrayValue;
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public System.Enum _enumValue;
-        [FieldOffset(12)]
+        [FieldOffset(16)]
         public System.Object _objectValue;
     }
 }
