@@ -153,9 +153,9 @@ namespace ProtoBuffer.Serialization
 		}
 
 		/// <summary>
-		/// Convert.ToUInt64 throws for an enum whose current value is negative.
+		/// A negative enum value is sign-extended to 64 bits, like a plain negative int.
 		/// </summary>
-		public void WriteMessage(int number, Enum value) { WriteMessage(number, Convert.ToUInt64(value), false); }
+		public void WriteMessage(int number, Enum value) { WriteMessage(number, value.GetTypeCode() == TypeCode.UInt64 ? Convert.ToUInt64(value) : (ulong)Convert.ToInt64(value), false); }
 
 		private void WriteEmptyString(int number)
 		{
@@ -411,8 +411,7 @@ namespace ProtoBuffer.Serialization
 							throw new NotSupportedException("32 bits fixed value only support int, uint and float");
 						}
 						continue;
-					// SignedVariant writes its own wire type value into the tag; the reader has no
-					// case for it.
+					// SignedVariant is tagged as a varint and its value is zigzag encoded.
 					case WireType.SignedVariant:
 						if (f.value is int) {
 							WriteVarInt(stream, (ulong)ToZigZag((int)f.value));
