@@ -402,7 +402,7 @@ namespace Sims4.GameInfos
 		
 		/// <summary>
 		/// Three locations are tried in order: the absolute Applications folder, a path relative to
-		/// the current directory, then the "~" form. A line is written to the console for each
+		/// the current directory, then the one in the home folder. A line is written to the console for each
 		/// miss. On failure logpath is "".
 		/// </summary>
 		internal static bool TryFindInstallLog(out string logpath)
@@ -417,7 +417,7 @@ namespace Sims4.GameInfos
 				return true;
 			}
 			Console.WriteLine(string.Format("Oops! Could not find '{0}' in '{1}'.", System.IO.Path.GetFileName(logpath), System.IO.Path.GetDirectoryName(logpath)));
-			logpath = "~/Applications/The Sims 4.app/__Installer/InstallLog.txt";
+			logpath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Applications/The Sims 4.app/__Installer/InstallLog.txt");
 			if (System.IO.File.Exists(logpath)) {
 				return true;
 			}
