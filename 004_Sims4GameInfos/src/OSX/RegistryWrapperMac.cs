@@ -120,7 +120,7 @@ namespace Sims4.GameInfos.OSX {
             int num = list.LastIndexOf("Started logging");
             // The marker line may carry trailing whitespace, so fall back to a trimmed comparison.
             if (num == -1) {
-                for (int i = list.Count - 1; i > 0; i--) {
+                for (int i = list.Count - 1; i >= 0; i--) {
                     if (list[i].TrimEnd().EndsWith("Started logging")) {
                         num = i;
                         break;
@@ -321,7 +321,7 @@ namespace Sims4.GameInfos.OSX {
 					.Where(s => {
 						// Each matching header is returned whole, as its full bracketed path and
 						// not just the last segment.
-						return s.StartsWith("[") && (s.StartsWith(string.Format("[{0}]", this.parentName), StringComparison.OrdinalIgnoreCase) || s.StartsWith(string.Format("[{0}]", "[", this.parentName), StringComparison.OrdinalIgnoreCase));
+						return s.StartsWith("[") && (s.StartsWith(string.Format("[{0}]", this.parentName), StringComparison.OrdinalIgnoreCase) || s.StartsWith(string.Format("{0}{1}\\", "[", this.parentName), StringComparison.OrdinalIgnoreCase));
 					})
 					.Select(s => s.Substring(1, s.IndexOf("]") - 1))
 					.ToArray();
