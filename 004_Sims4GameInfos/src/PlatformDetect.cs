@@ -39,9 +39,9 @@ namespace Sims4.GameInfos {
                 return GamePlatform.MacOSX;
             }
             else if (Environment.OSVersion.Platform == PlatformID.Unix) {
-                // GetUnixType can return null, and calling ToLowerInvariant on that would throw
-                // here.
-                string unixType = GetUnixType().ToLowerInvariant();
+                // GetUnixType can return null, so an empty string stands in for it before
+                // ToLowerInvariant is called.
+                string unixType = (GetUnixType() ?? string.Empty).ToLowerInvariant();
                 switch (unixType) {
                 case "darwin":
                     return GamePlatform.MacOSX;
