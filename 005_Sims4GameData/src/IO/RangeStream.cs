@@ -148,13 +148,13 @@ namespace Sims4.GameData.IO
 
 					break;
 				case SeekOrigin.End:
-					// Converts a range-end offset into one from the parent's end. This matches
-					// only when the range ends exactly at the parent's end.
-					offset -= (m_Offset + m_Size);
-					if (offset > 0)
-						offset = 0;
-					if (offset < -m_Size)
-						offset = -m_Size;
+					// Converts a range-end offset into an absolute one from the parent's start.
+					offset += (m_Offset + m_Size);
+					if (offset > m_Offset + m_Size)
+						offset = m_Offset + m_Size;
+					if (offset < m_Offset)
+						offset = m_Offset;
+					origin = SeekOrigin.Begin;
 					break;
 			}
 
