@@ -49,6 +49,15 @@ namespace Sims4TrayImporter.Tests
             string path = Path.Combine(TestGame.NewTempDir(), "bad.package");
             File.WriteAllText(path, "this is not a package file at all");
             Assert.Throws<InvalidPackageException>(() => Package.Open(path));
+
+            // A package cut short inside its index.
+            var writer = new PackageWriter(2);
+            writer.AddEntry(0x220557DA, 0, 1, Text("one"));
+            writer.AddEntry(0x220557DA, 0, 2, Text("two"));
+            writer.Save(path);
+            byte[] data = File.ReadAllBytes(path);
+            File.WriteAllBytes(path, data.Take(data.Length - 12).ToArray());
+            Assert.Throws<InvalidPackageException>(() => Package.Open(path));
         }
     }
 }

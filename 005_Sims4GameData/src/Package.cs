@@ -278,9 +278,11 @@ namespace Sims4.GameData
                 
                 byte[] index_data = new byte[(int)mnIndexRecordEntrySize];
                 
-                int index_len;
+                int index_len = 0, read_len;
+                while (index_len < mnIndexRecordEntrySize && (read_len = stream.Read(index_data, index_len, (int)mnIndexRecordEntrySize - index_len)) > 0)
+                    index_len += read_len;
                 
-                if ((index_len = stream.Read(index_data, 0, (int)mnIndexRecordEntrySize)) != mnIndexRecordEntrySize)
+                if (index_len != mnIndexRecordEntrySize)
                 {
                     Console.WriteLine(String.Format("Index data size mismatch! Expected {0} bytes but got {1}.", mnIndexRecordEntrySize, index_len));
                 }
@@ -291,7 +293,7 @@ namespace Sims4.GameData
                     + (((flags & Flags.constantInstanceEx) == 0) ? 1 : 0);
                 long requiredIndexBytes = (long)package.header.mnIndexRecordEntryCount * entryWords * sizeof(uint);
 
-                if (requiredIndexBytes > index_data.Length)
+                if (requiredIndexBytes > index_len)
                 {
                     throw new InvalidPackageException((stream is FileStream) ? (stream as FileStream).Name : null,
                         new InvalidDataException("Index record is too short for the number of entries"));
