@@ -85,7 +85,7 @@ namespace Sims4.GameData.PackageHelper
 			{
 				_currentCache = _localeCache[locale_code];
 			}
-			if (_currentCache == null)
+			if (_currentCache != _localeCache[locale_code])
 				_currentCache = _localeCache[locale_code];
 
 			var strings = new string[localeKeys.Length];
@@ -165,8 +165,8 @@ namespace Sims4.GameData.PackageHelper
 				int locale_code = GetLocaleCode(locale);
 				int toFind = localeKeys.Length;
 				foreach (string ppf in ppfiles)
+				using (Package p = Package.Open(ppf))
 				{
-					Package p = Package.Open(ppf);
 					var entries = p.FindAll(0x220557DA).OrderBy(k => k.mGroup).ToList();
 					if (entries != null && entries.Count > 0)
 					{
