@@ -208,7 +208,7 @@ namespace Sims4.GameData.PackageHelper
                     this.cache[filename] = package.Entries;
 
                     Package.IndexEntry? entryFound = package.Find(type, group, instance);
-                    if (!entryFound.HasValue) continue;
+                    if (!entryFound.HasValue) { package.Dispose(); continue; }
                     // Package.Find gets the raw nullable filters, so it applies the same
                     // null-means-any rule itself.
                     yield return new ResourceReference(entryFound.Value, package, SourceLocation.DataClient);
