@@ -200,8 +200,9 @@ namespace Sims4.GameData.PackageHelper
 
 		public Stream GetResource()
 		{
-			// When only a path is held, each call opens the package again without storing it.
-			var package = this.package.package ?? Sims4.GameData.Package.Open(this.package.path);
+			// When only a path is held, the package is opened once and kept on the reference.
+			this.package.OpenPackage();
+			var package = this.package.package;
 			return package.GetResource(entry);
 		}
 
