@@ -30,10 +30,8 @@ namespace Sims4.UserData
 
         public static Image ReadImage(string filename)
         {
-            using (var stream = File.OpenRead(filename))
-            {
-                return ReadImage(stream);
-            }
+            var stream = new MemoryStream(File.ReadAllBytes(filename));
+            return ReadImage(stream);
         }
 
         /// <summary>
