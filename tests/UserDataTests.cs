@@ -116,6 +116,9 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(0u, again.Metadata.Metadata.BpMetadata.NumThumbnails);
             Assert.Equal(30u, again.Metadata.Metadata.BpMetadata.SizeX);
             Assert.Equal("Item 9", again.Metadata.Name);
+
+            // A stream that can't seek back to the size field fails the save, and the caller hears of it.
+            Assert.Throws<NotSupportedException>(() => item.Save(new System.IO.Compression.DeflateStream(new MemoryStream(), System.IO.Compression.CompressionMode.Compress)));
         }
 
         [Fact]

@@ -554,13 +554,13 @@ namespace Sims4.UserData
 
                 stream.Seek(4, System.IO.SeekOrigin.Begin);
                 // The size excludes the 8-byte header; for a stream of 108 bytes it writes 100.
-                // Errors are only written to the console, so a failed save is not reported to the
-                // caller.
+                // Errors are written to the console and then passed on to the caller.
                 stream.Write(BitConverter.GetBytes((uint)(stream.Length - 8)), 0, 4);
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                throw;
             }
         }
     }
