@@ -122,6 +122,17 @@ namespace Sims4TrayImporter.Tests
         }
 
         [Fact]
+        public void CreatorInfoNamesTheModifierThenTheCreator()
+        {
+            var item = TrayItem.Open(MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Room, 0x61, m => { m.ModifierName = "cat"; m.ModifierId = 5; m.CreatorId = 6; }));
+            var info = TrayItemUtility.GetCreatorInfo(item);
+            Assert.Equal("cat", info.OriginId);
+            Assert.True(info.IsModifier);
+            Assert.Equal(("maker", 6UL, true), (info.Other.OriginId, info.Other.RemoteId, info.Other.IsOriginal));
+            Assert.Null(info.Other.Other);
+        }
+
+        [Fact]
         public void ReadsHouseholdLotAndRoomContent()
         {
             string dir = TestGame.NewTempDir();

@@ -105,7 +105,7 @@ namespace Sims4.UserData
         /// <summary>
         /// Default tries the modifier first, then the creator; each result links to the other side
         /// through Other, which is null when that side has no name and a zero id. Recursion stops
-        /// because each nested call asks for one side only. A zero id with no name gives null; a
+        /// because only a Default call looks up the other side. A zero id with no name gives null; a
         /// nonzero id with no name uses "Maxis".
         /// </summary>
         public static CreatorInfo GetCreatorInfo( TrayItem trayItem, CreatorPath creatorPath = CreatorPath.Default )
@@ -114,22 +114,22 @@ namespace Sims4.UserData
             {
                 if( !string.IsNullOrWhiteSpace( trayItem.Metadata.ModifierName ) )
                 {
-                    return new CreatorInfo( trayItem.Metadata.ModifierName, trayItem.Metadata.ModifierId, false, GetCreatorInfo( trayItem, CreatorPath.Original ) );
+                    return new CreatorInfo( trayItem.Metadata.ModifierName, trayItem.Metadata.ModifierId, false, creatorPath == CreatorPath.Default ? GetCreatorInfo( trayItem, CreatorPath.Original ) : null );
                 }
                 else if( 0 != trayItem.Metadata.ModifierId )
                 {
-                    return new CreatorInfo( "Maxis", trayItem.Metadata.ModifierId, false, GetCreatorInfo( trayItem, CreatorPath.Original ) );
+                    return new CreatorInfo( "Maxis", trayItem.Metadata.ModifierId, false, creatorPath == CreatorPath.Default ? GetCreatorInfo( trayItem, CreatorPath.Original ) : null );
                 }
             }
             if( creatorPath != CreatorPath.Modifier )
             {
                 if( !string.IsNullOrWhiteSpace( trayItem.Metadata.CreatorName ) )
                 {
-                    return new CreatorInfo( trayItem.Metadata.CreatorName, trayItem.Metadata.CreatorId, true, GetCreatorInfo( trayItem, CreatorPath.Modifier ) );
+                    return new CreatorInfo( trayItem.Metadata.CreatorName, trayItem.Metadata.CreatorId, true, creatorPath == CreatorPath.Default ? GetCreatorInfo( trayItem, CreatorPath.Modifier ) : null );
                 }
                 else if( 0 != trayItem.Metadata.CreatorId )
                 {
-                    return new CreatorInfo( "Maxis", trayItem.Metadata.CreatorId, true, GetCreatorInfo( trayItem, CreatorPath.Modifier ) );
+                    return new CreatorInfo( "Maxis", trayItem.Metadata.CreatorId, true, creatorPath == CreatorPath.Default ? GetCreatorInfo( trayItem, CreatorPath.Modifier ) : null );
                 }
             }
             return null;
