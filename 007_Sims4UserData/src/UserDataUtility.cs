@@ -393,7 +393,7 @@ namespace Sims4.UserData
 		/// <returns><c>true</c> if there were no errors.</returns>
 		public static bool DecodeFile(string srcfilename, string destfilename) {
 			using (FileStream input = File.OpenRead(srcfilename)) {
-				using (FileStream output = File.OpenWrite(destfilename)) {
+				using (FileStream output = File.Create(destfilename)) {
 					return DecodeStream(input, output);
 				}
 			}
@@ -488,7 +488,7 @@ namespace Sims4.UserData
 				throw new ArgumentNullException("destfilename");
 			}
 			using (FileStream input = File.OpenRead(srcfilename)) {
-				using (FileStream output = File.OpenWrite(destfilename)) {
+				using (FileStream output = File.Create(destfilename)) {
 					return Uncompress(input, output);
 				}
 			}

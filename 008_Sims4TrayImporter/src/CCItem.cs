@@ -364,9 +364,8 @@ namespace Sims4TrayImporter
 
         public void Save(string filename, CCStoreFormat format = CCStoreFormat.Default)
         {
-            // File.OpenWrite does not truncate, so writing fewer bytes than an existing file holds
-            // leaves its old tail in place.
-            using (var stream = File.OpenWrite(filename))
+            // File.Create truncates an existing file, so no old tail is left behind.
+            using (var stream = File.Create(filename))
                 Save(stream, format);
         }
 
@@ -465,9 +464,9 @@ namespace Sims4TrayImporter
 
                     items.Add(new System.Xml.Linq.XElement("item",
                         new System.Xml.Linq.XAttribute("key", string.Format("0x{1:X8}!0x{2:X16}.0x{0:X8}", item.Type, 0, item.Id)),
-                        new System.Xml.Linq.XAttribute("package", item.FileName),
-                        new System.Xml.Linq.XAttribute("name", item.Name),
-                        new System.Xml.Linq.XAttribute("creator", item.Author),
+                        item.FileName != null ? new System.Xml.Linq.XAttribute("package", item.FileName) : null,
+                        item.Name != null ? new System.Xml.Linq.XAttribute("name", item.Name) : null,
+                        item.Author != null ? new System.Xml.Linq.XAttribute("creator", item.Author) : null,
                         (homepages.Length == 1) ? new System.Xml.Linq.XAttribute("homepage", homepages[0]) : null,
                         (homepages.Length > 1)
                         ? new System.Xml.Linq.XElement("homepages", homepages.Select(k => new System.Xml.Linq.XElement("homepage",
@@ -487,15 +486,34 @@ namespace Sims4TrayImporter
             Merge(fullStore);
         }
 
+        private sealed class ItemContentComparer : IEqualityComparer<CCModsItem>
+        {
+            public bool Equals(CCModsItem a, CCModsItem b)
+            {
+                if (ReferenceEquals(a, b)) return true;
+                if (a == null || b == null) return false;
+                return a.Id == b.Id && a.Type == b.Type
+                    && string.Equals(a.FileName ?? string.Empty, b.FileName ?? string.Empty)
+                    && string.Equals(a.Author ?? string.Empty, b.Author ?? string.Empty)
+                    && string.Equals(a.Name ?? string.Empty, b.Name ?? string.Empty);
+            }
+
+            public int GetHashCode(CCModsItem item)
+            {
+                return item == null ? 0 : item.GetHashCode();
+            }
+        }
+
         public void Merge(CCModsStore fullStore)
         {
             var items = fullStore?.Items?.Items;
             if (items != null && items.Count > 0)
             {
-                // Except uses CCModsItem's GetHashCode plus Equals. Equals is not overridden, so
-                // items from the incoming store that are distinct instances are all appended;
-                // duplicates are also removed within the incoming list itself.
-                Store.Items.Items.AddRange(items.Except(Store.Items.Items));
+                // Except compares items by content (Id, Type, file name, author and name), so
+                // items already present are skipped; duplicates are also removed within the
+                // incoming list itself. Count is kept in step with the list.
+                Store.Items.Items.AddRange(items.Except(Store.Items.Items, new ItemContentComparer()));
+                Store.Items.Count = Store.Items.Items.Count;
             }
 
         }

@@ -1050,7 +1050,7 @@ namespace Sims4TrayImporter.Helpers
                     // The whole buffer is rewound and then copied. Building it in memory first
                     // lets the offset table be patched before anything reaches disk.
                     ms.Seek(0, SeekOrigin.Begin);
-                    using (FileStream fs = File.OpenWrite(filename))
+                    using (FileStream fs = File.Create(filename))
                     {
                         ms.CopyTo(fs);
                     }
