@@ -109,10 +109,11 @@ namespace Sims4TrayImporter
 				}
 				set {
 					if (!_innerHashes.TryGetValue(name?.GetHashCode() ?? "".GetHashCode(), out int index)) {
-						// A new name takes the next index, but the list is not grown, so the
-						// assignment below throws unless an element is already there.
+						// A new name takes the next index and the list grows by one.
 						index = Count;
 						_innerHashes[name?.GetHashCode() ?? "".GetHashCode()] = index;
+						_innerItems.Add(value);
+						return;
 					}
 					_innerItems[index] = value;
 				}
@@ -186,9 +187,8 @@ namespace Sims4TrayImporter
 
 			public void Insert(int index, CCGroup item)
 			{
-				// Index 0 is rejected, so nothing can be inserted at the front; out-of-range
-				// indexes are ignored without an error.
-				if (index > 0 && index <= Count) {
+				// Out-of-range indexes are ignored without an error.
+				if (index >= 0 && index <= Count) {
 					int hash = item.GetHashCode();
 					int count = Count;
 					// An element with the same hash is replaced where it stands instead of being
@@ -226,9 +226,8 @@ namespace Sims4TrayImporter
 
 			public void RemoveAt(int index)
 			{
-				// Index 0 is rejected like in Insert, and other out-of-range indexes are ignored
-				// silently.
-				if (index > 0 && index < Count) {
+				// Out-of-range indexes are ignored silently, like in Insert.
+				if (index >= 0 && index < Count) {
 					var e = _innerItems[index];
 					_innerHashes.Remove(e.GetHashCode());
 					_innerItems.RemoveAt(index);
@@ -298,6 +297,8 @@ namespace Sims4TrayImporter
 					if (!_innerHashes.TryGetValue(name?.GetHashCode() ?? "".GetHashCode(), out int index)) {
 						index = Count;
 						_innerHashes[name?.GetHashCode() ?? "".GetHashCode()] = index;
+						_innerItems.Add(value);
+						return;
 					}
 					_innerItems[index] = value;
 				}
@@ -363,7 +364,7 @@ namespace Sims4TrayImporter
 
 			public void Insert(int index, CCItem item)
 			{
-				if (index > 0 && index <= Count) {
+				if (index >= 0 && index <= Count) {
 					int hash = item.GetHashCode();
 					int count = Count;
 					if (_innerHashes.TryGetValue(hash, out int _index)) {
@@ -393,7 +394,7 @@ namespace Sims4TrayImporter
 
 			public void RemoveAt(int index)
 			{
-				if (index > 0 && index < Count) {
+				if (index >= 0 && index < Count) {
 					var e = _innerItems[index];
 					_innerHashes.Remove(e.GetHashCode());
 					_innerItems.RemoveAt(index);
