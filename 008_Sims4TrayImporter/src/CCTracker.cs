@@ -513,6 +513,10 @@ namespace Sims4TrayImporter
                 // For the catalog type, this looks up the resource of the other type that shares
                 // the same group and instance. Package.Open or GetResource throwing here is not
                 // caught and ends the pass.
+                if (resourceKeyRef.Location == null)
+                {
+                    continue;
+                }
                 Stream resource = Package.Open(resourceKeyRef.Location).GetResource(type == 832458525 ? 3235601127 : type, resourceKeyRef.Key.Group, resourceKeyRef.Key.Instance);
                 if (resource == null)
                 {
@@ -523,7 +527,9 @@ namespace Sims4TrayImporter
                     ObjectDef objectDef = new ObjectDef(resource);
                     foreach (ResourceKeyInstanceFirst resourceKeyInstanceFirst in objectDef.Properties.ResourceKeys.Select(k => k.Value))
                     {
-                        resourceKeyRefs1.Add(new ResourceKeyRef(resourceKeyInstanceFirst.Type, resourceKeyInstanceFirst.Group, resourceKeyInstanceFirst.Instance, resourceKeyRef.Location, resourceKeyRef));
+                        ResourceKeyRef childRef = new ResourceKeyRef(resourceKeyInstanceFirst.Type, resourceKeyInstanceFirst.Group, resourceKeyInstanceFirst.Instance, resourceKeyRef.Location, resourceKeyRef);
+                        resourceKeyRef.ResourceKeyRefs.Add(childRef);
+                        resourceKeyRefs1.Add(childRef);
                     }
                 }
             }
