@@ -137,14 +137,14 @@ namespace Sims4TrayImporter
 
             try
             {
-                // Sorting puts a parent path right before its inner folders, so comparing each
-                // entry with its predecessor is enough to drop nested folders.
+                // Sorting puts a parent path before its inner folders, so comparing each
+                // entry with the entries before it is enough to drop nested folders.
                 fa = fa.OrderBy(k => k.FullName).ToList();
 
                 // diminish redundant search folders (inner folders and game directories)
-                for (int i = 1; i < fa.Count; i++)
+                for (int i = 0; i < fa.Count; i++)
                 {
-                    if (fa[i].Name.TrimEnd('/', '\\').StartsWith(fa[i - 1].Name.TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase))
+                    if (fa.Take(i).Any(p => IsSameOrInside(fa[i].Name, p.Name)))
                     {
                         fa.RemoveAt(i--);
                         continue;
@@ -153,12 +153,12 @@ namespace Sims4TrayImporter
                     foreach (var fs in ea)
                     {
                         // A custom folder that lies inside a game directory, or contains one,
-                        // would be scanned twice, so it is removed. After a removal the loop keeps
-                        // comparing against the shifted entry.
-                        if (fa[i].Name.TrimEnd('/', '\\').StartsWith(fs.Name.TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase) ||
-                            fs.Name.TrimEnd('/', '\\').StartsWith(fa[i].Name.TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase))
+                        // would be scanned twice, so it is removed. After a removal the
+                        // comparison stops.
+                        if (IsSameOrInside(fa[i].Name, fs.Name) || IsSameOrInside(fs.Name, fa[i].Name))
                         {
                             fa.RemoveAt(i--);
+                            break;
                         }
                     }
                 }
@@ -170,6 +170,15 @@ namespace Sims4TrayImporter
             catch { }
 
             return new List<FolderSource>();
+        }
+
+        private static bool IsSameOrInside(string path, string parent)
+        {
+            var p = path.TrimEnd('/', '\\');
+            var q = parent.TrimEnd('/', '\\');
+            return p.Equals(q, StringComparison.InvariantCultureIgnoreCase) ||
+                   p.StartsWith(q + "\\", StringComparison.InvariantCultureIgnoreCase) ||
+                   p.StartsWith(q + "/", StringComparison.InvariantCultureIgnoreCase);
         }
         #endregion
 
@@ -204,9 +213,9 @@ namespace Sims4TrayImporter
             fa.Sort();
 
             // diminish redundant search folders (inner folders and game directories)
-            for (int i = 1; i < fa.Count; i++)
+            for (int i = 0; i < fa.Count; i++)
             {
-                if (fa[i].TrimEnd('/', '\\').StartsWith(fa[i - 1].TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase))
+                if (fa.Take(i).Any(p => IsSameOrInside(fa[i], p)))
                 {
                     fa.RemoveAt(i--);
                     continue;
@@ -214,10 +223,10 @@ namespace Sims4TrayImporter
 
                 foreach (var fs in ea)
                 {
-                    if (fa[i].TrimEnd('/', '\\').StartsWith(fs.TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase) ||
-                        fs.TrimEnd('/', '\\').StartsWith(fa[i].TrimEnd('/', '\\'), StringComparison.InvariantCultureIgnoreCase))
+                    if (IsSameOrInside(fa[i], fs) || IsSameOrInside(fs, fa[i]))
                     {
                         fa.RemoveAt(i--);
+                        break;
                     }
                 }
             }
