@@ -304,8 +304,7 @@ namespace Sims4TrayImporter
 
         /// <summary>
         /// Scans the packages in order and returns the first thumbnail found whose instance
-        /// matches. CAS parts and objects use different thumbnail resource types. Packages opened
-        /// here are not disposed.
+        /// matches. CAS parts and objects use different thumbnail resource types.
         /// </summary>
         private Image FindThumbnail(string[] ppfiles, ResourceKey key, bool isCasItem = false, ThumbnailGender gender = ThumbnailGender.Default)
         {
@@ -315,7 +314,7 @@ namespace Sims4TrayImporter
                 {
                     try
                     {
-                        var package = Package.Open(file);
+                        using var package = Package.Open(file);
                         var list = package.FindAll(type: isCasItem ? 0x3C1AF1F2u : 0x3C2A8647u);
                         if (list != null)
                         {

@@ -2258,7 +2258,7 @@ namespace Sims4TrayImporter.Controls
             var result = new string[key.Length];
             foreach (var file in ppfiles)
             {
-                var package = Package.Open(file);
+                using var package = Package.Open(file);
                 var tables = package.FindAll(0x220557DAu, null, null).OrderBy(k => k.mGroup).ToList();
                 if (tables != null)
                 {
@@ -2307,7 +2307,7 @@ namespace Sims4TrayImporter.Controls
                 }
                 try
                 {
-                    var package = Package.Open(file);
+                    using var package = Package.Open(file);
                     // isCasItem selects which of the two thumbnail resource types is searched.
                     var entries = package.FindAll(isCasItem ? 0x3C1AF1F2u : 0x3C2A8647u, null, null);
                     if (entries != null)
@@ -3079,6 +3079,10 @@ namespace Sims4TrayImporter.Controls
                      select k.Reference).ToArray());
             }
             var key_ref = cc_item.Reference ?? cc_item.Parent?.Reference;
+            if (key_ref == null)
+            {
+                return;
+            }
             var info = key_ref != null ? store_itemsNEW[key_ref] as CCItemInfo : null;
             dialog.Key = key_ref.Key;
             dialog.FileName = key_ref.Location ?? "";
