@@ -102,11 +102,11 @@ namespace Sims4TrayImporter.Controls
             set
             {
                 // Compared by reference, so an equal but distinct item still counts as a change.
-                if (!ReferenceEquals(value, _selectedItem))
+                if (!ReferenceEquals(value, _selectedItem) || (_selectedItem == null && _selectedIndex != -1))
                 {
                     // A null index makes the next SelectedIndex read search the displayed list for
                     // this item.
-                    _selectedIndex = null;
+                    _selectedIndex = value == null ? -1 : (int?)null;
                     _selectedItem = value;
                     OnSelectedIndexChanged(EventArgs.Empty);
                     OnSelectedItemChanged(EventArgs.Empty);
