@@ -163,12 +163,12 @@ namespace Sims4TrayImporter.Controls
                         this.traits.Add(new TraitModel(this, TraitIdMale));
                     }
                 }
-                // Ages above 2 are taken as single-bit flags and turned into a bit index; for
-                // example age 16 gives log2 = 4, so trait TraitIdBaby + 4 is added. Ages 1 and 2
-                // are used as they stand.
-                ulong num1 = (uint)this.simAge > 2U ? (ulong)System.Math.Log((uint)this.simAge, 2.0) : (uint)this.simAge;
-                // Only offsets 1 to 7 are added; offset 0 is never added here.
-                if (num1 > 0U && num1 < 8U && Array.IndexOf<ulong>(simdata.Attributes.TraitTracker.TraitIds, TraitIdBaby + num1) == -1)
+                // Ages are taken as single-bit flags and turned into a bit index; for
+                // example age 16 gives log2 = 4, so trait TraitIdBaby + 4 is added. Age 1 gives
+                // offset 0 and age 2 gives offset 1.
+                ulong num1 = (uint)this.simAge > 0U ? (ulong)System.Math.Log((uint)this.simAge, 2.0) : 0U;
+                // Only offsets 0 to 7 are added; age 0 adds nothing here.
+                if ((uint)this.simAge > 0U && num1 < 8U && Array.IndexOf<ulong>(simdata.Attributes.TraitTracker.TraitIds, TraitIdBaby + num1) == -1)
                 {
                     if (_trayCache.TryGetValue(TraitIdBaby + num1, out var tm))
                     {
