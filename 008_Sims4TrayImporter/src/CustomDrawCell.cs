@@ -123,6 +123,7 @@ namespace Sims4TrayImporter
                 {
                     // Copies the finished bitmap to the real cell position in one draw.
                     e.Graphics.DrawImage(backBuffer, e.ClipRectangle);
+                    backBuffer.Dispose();
                 }
             }
             else
