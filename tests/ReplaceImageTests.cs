@@ -78,5 +78,27 @@ namespace Sims4TrayImporter.Tests
             Assert.False(dlg.Images[0].IsDirty);
             Assert.Equal(before, File.ReadAllBytes(medium));
         }
+
+        [Fact]
+        public void AReplacementThatCantBeWrittenStaysPendingAndIsReported()
+        {
+            string dir = TestGame.NewTempDir(), picture = Path.Combine(dir, "new.png");
+            Solid(400, 300, Color.Red).Save(picture, ImageFormat.Png);
+            var dlg = MakeDialog(dir, out string medium, out _);
+            Directory.CreateDirectory(medium + ".bak");   // the original can't be moved aside
+            bool reported = false;
+            using (var form = new AddImageForm(dlg))
+            using (var timer = new Timer { Interval = 200 })
+            {
+                form.Show();
+                ReplaceWith(form, picture);
+                timer.Tick += (s, e) => { foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) { reported = true; box.Close(); } };
+                timer.Start();
+                ((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
+                Assert.True(((Button)form.Controls.Find("btnApply", true)[0]).Enabled);
+            }
+            Assert.True(reported);
+            Assert.True(dlg.Images[0].IsDirty);
+        }
     }
 }

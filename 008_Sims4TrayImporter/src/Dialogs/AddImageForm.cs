@@ -427,7 +427,7 @@ namespace Sims4TrayImporter.Dialogs
                     {
                         row[j / 8] |= (byte)(0x80 >> (j % 8));
                     }
-                    System.Runtime.InteropServices.Marshal.Copy(row, 0, (IntPtr)(((int)data.Scan0) + data.Stride * i), row.Length);
+                    System.Runtime.InteropServices.Marshal.Copy(row, 0, (IntPtr)(data.Scan0.ToInt64() + (long)data.Stride * i), row.Length);
                 }
 
                 imgX.UnlockBits(data);
@@ -684,7 +684,7 @@ namespace Sims4TrayImporter.Dialogs
                 {
                     if (this.sizeControlArray[i] != null)
                     {
-                        if (this.supportedSizes.Contains((TrayImageSize)i))
+                        if (this.supportedSizes.Contains((TrayImageSize)(this.sizeLayoutIndex == 1 ? i | 0x10 : i)))
                         {
                             this.sizeControlArray[i].Enabled = true;
                         }
@@ -753,6 +753,7 @@ namespace Sims4TrayImporter.Dialogs
                     this._selectedSizeIndex = (int)trayImage.Size;
                 }
             }
+            this.selectedImage = trayImage;
             if (trayImage != null)
             {
                 if (this._applyImageCache.ContainsKey(trayImage))
@@ -785,7 +786,6 @@ namespace Sims4TrayImporter.Dialogs
                     this.qualityValue.Value = 90;
                 }
             }
-            this.selectedImage = trayImage;
 
             this.btnExtractImage.Enabled = true;
         }
@@ -1065,7 +1065,7 @@ namespace Sims4TrayImporter.Dialogs
 
         /// <summary>
         /// Writes every pending replacement back to its file. A failure in one image is counted and
-        /// does not stop the others. Dirty flags are cleared even for failed images.
+        /// does not stop the others. Failed images stay dirty and pending, and are reported.
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
@@ -1177,14 +1177,14 @@ namespace Sims4TrayImporter.Dialogs
                                 // The new file keeps the original's last-write time.
                                 File.SetLastWriteTime(filename, timestamp);
 
+                                trayImage.IsDirty = false;
                             }
                             catch
                             {
                                 failed++;
                             }
-                            trayImage.IsDirty = false;
                         }
-                        collection.IsDirty = false;
+                        collection.IsDirty = collection.Images.Any(k => k.IsDirty);
                     }
                 }
 
@@ -1196,10 +1196,17 @@ namespace Sims4TrayImporter.Dialogs
             }
             finally
             {
-                // Replacements cannot be applied twice. The per-image settings are kept.
-                this._applyImageCache.Clear();
-                this._applyImageStreamCache.Clear();
-                this.btnApply.Enabled = false;
+                // Written replacements cannot be applied twice. The per-image settings are kept.
+                foreach (var key in this._applyImageCache.Keys.Where(k => !k.IsDirty).ToList())
+                {
+                    this._applyImageCache.Remove(key);
+                    this._applyImageStreamCache.Remove(key);
+                }
+                this.btnApply.Enabled = this._applyImageCache.Count > 0;
+                if (failed > 0 || !success)
+                {
+                    MessageBox.Show(this, "Some images could not be saved.");
+                }
             }
         }
         #endregion
