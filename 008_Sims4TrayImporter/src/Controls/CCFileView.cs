@@ -2659,7 +2659,7 @@ namespace Sims4TrayImporter.Controls
         {
             var query = "";
             // Builds the q parameter: letters and digits pass through, spaces become +, and
-            // anything else is %-escaped. For example, sims4 a&b becomes sims4+a%26b.
+            // anything else up to U+00FF is %-escaped. For example, sims4 a&b becomes sims4+a%26b.
             foreach (var c in queryString)
             {
                 if (char.IsLetterOrDigit(c))
@@ -2672,7 +2672,7 @@ namespace Sims4TrayImporter.Controls
                 }
                 else
                 {
-                    query += Uri.HexEscape(c);
+                    query += c > '\u00FF' ? c.ToString() : Uri.HexEscape(c);
                 }
             }
             Browse.OpenUrl("http://www.google.com/search?q=" + query, Browse.HandleError.ShowMessage);

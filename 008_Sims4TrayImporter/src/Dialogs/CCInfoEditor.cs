@@ -96,22 +96,10 @@ namespace Sims4TrayImporter.Dialogs
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            _dlg.Name = this.textName.Text;
-            _dlg.CreatorName = this.textCreator.Text;
-
             // Splitting on both CR and LF with RemoveEmptyEntries keeps CRLF pairs from producing
             // blank entries.
             var homepages = this.textHomepages.Text.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-
-            // An existing list is cleared in place so the caller's reference sees the new URLs.
-            if(_dlg.Urls != null)
-            {
-                _dlg.Urls.Clear();
-            }
-            else
-            {
-                _dlg.Urls = new List<Uri>(homepages.Length);
-            }
+            var urls = new List<Uri>(homepages.Length);
 
             foreach (var s in homepages)
             {
@@ -129,7 +117,34 @@ namespace Sims4TrayImporter.Dialogs
                 {
                     uristr = PROTOCOL_HTTP + uristr;
                 }
-                _dlg.Urls.Add(new Uri(uristr));
+                try
+                {
+                    urls.Add(new Uri(uristr));
+                }
+                catch (UriFormatException ex)
+                {
+                    MessageBox.Show(this, ex.Message + "\r\n" + uristr, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+            }
+
+            _dlg.Name = this.textName.Text;
+            _dlg.CreatorName = this.textCreator.Text;
+
+            // An existing list is cleared in place so the caller's reference sees the new URLs.
+            if(_dlg.Urls != null)
+            {
+                _dlg.Urls.Clear();
+            }
+            else
+            {
+                _dlg.Urls = new List<Uri>(homepages.Length);
+            }
+
+            foreach (var uri in urls)
+            {
+                _dlg.Urls.Add(uri);
             }
 
             ToggleStoreButton();
@@ -164,7 +179,8 @@ namespace Sims4TrayImporter.Dialogs
 
         /// <summary>
         /// Letters and digits pass through, spaces become '+', and the rest are %-escaped: "sims4
-        /// a&amp;b" gives "sims4+a%26b". Uri.HexEscape throws for characters above U+00FF.
+        /// a&amp;b" gives "sims4+a%26b". Uri.HexEscape throws for characters above U+00FF, so
+        /// those pass through unescaped like letters.
         /// </summary>
         private void SearchOnGoogle(string queryString)
         {
@@ -181,7 +197,7 @@ namespace Sims4TrayImporter.Dialogs
                 }
                 else
                 {
-                    escaped += Uri.HexEscape(character);
+                    escaped += character > '\u00FF' ? character.ToString() : Uri.HexEscape(character);
                 }
             }
 
