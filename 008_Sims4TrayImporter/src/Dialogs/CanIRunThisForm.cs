@@ -295,7 +295,7 @@ namespace Sims4TrayImporter.Dialogs
                         }
                         if (k.packid != "NOTDEFINED") {
                             if (string.IsNullOrWhiteSpace(k.title) || k.title == k.packid) {
-                                if (pp.credits_title != 0) {
+                                if (pp != null && pp.credits_title != 0) {
                                     k.title = ResourceFinder.Default.FindLocaleString(pp.credits_title, true);
                                 }
                             }
