@@ -60,7 +60,8 @@ namespace Sims4TrayImporter.Dialogs
         {
             // Returns an empty array when the Maxis key is missing, never null. Each subkey
             // becomes one environment, even when both of its values are absent.
-            using (RegistryKey baseKey = Registry.LocalMachine.OpenSubKey(@"Software\Maxis"))
+            using (RegistryKey rootKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+            using (RegistryKey baseKey = rootKey.OpenSubKey(@"Software\Maxis"))
             {
                 if (baseKey != null)
                 {
