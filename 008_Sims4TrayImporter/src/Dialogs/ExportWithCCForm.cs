@@ -1027,8 +1027,8 @@ namespace Sims4TrayImporter.Dialogs {
 						UseItemStyleForSubItems = false,
 						BackColor = Color.WhiteSmoke,
 						ImageIndex = 8,
-						IndentCount = iconPadding + parent.View.IndentCount,
-						Checked = parent.View.Checked,
+						IndentCount = iconPadding + (parent?.View?.IndentCount ?? 0),
+						Checked = parent?.View?.Checked ?? (parent?.Reference == null || !parent.Reference.IsDuplicate || parent.Reference.DuplicateMaster == null),
 					};
 
 					item.SubItems[0].ForeColor = Color.DimGray;
