@@ -78,6 +78,24 @@ namespace Sims4TrayImporter.Tests
         }
 
         [Fact]
+        public void ShowingInstalledItemsAgainListsEachOnce()
+        {
+            TestGame.Use(TestGame.MakeInstall());
+            string dir = TestGame.NewTempDir();
+            ulong id = NewId();
+            string installed = UserDataTests.MakeItem(dir, ExchangeItemTypes.Room, id), other = UserDataTests.MakeItem(dir, ExchangeItemTypes.Room, id + 1);
+            foreach (string file in Directory.GetFiles(dir, "*" + id.ToString("x16") + "*"))
+                File.Copy(file, Path.Combine(GameInstallation.UserDataTrayDir, Path.GetFileName(file)));
+            var form = Show(new ImportItemsDialog(), false, installed, other);
+            var list = Find<ListView>(form, "lvContentList");
+            Assert.Equal(Path.GetFileName(other), list.Items[0].Name);
+
+            Find<CheckBox>(form, "chHideContents").Checked = false;
+            Assert.Equal(new[] { installed, other }.Select(Path.GetFileName), Enumerable.Range(0, list.VirtualListSize).Select(i => list.Items[i].Name).OrderBy(n => n));
+            form.Close();
+        }
+
+        [Fact]
         public void SkipsCCWhenAskedAndNeverWritesOutsideMods()
         {
             TestGame.Use(TestGame.MakeInstall());

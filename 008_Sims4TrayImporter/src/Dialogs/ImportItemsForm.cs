@@ -870,6 +870,7 @@ namespace Sims4TrayImporter.Dialogs
 				}
 			}
 
+			this.lvcontentCache = null;
 			this.lvContentList.VirtualListSize = this.displayedItemCache.Count;
 			this.cbSkipMods.Enabled = this.displayedItemCache.Count > 0;
 		}
@@ -1788,6 +1789,7 @@ namespace Sims4TrayImporter.Dialogs
 			// The separator used in the entry key itself, '/' or '\', is reused, so rebuilt paths
 			// match the archive keys exactly.
 			char delimiter = path.Length > 0 ? importItem.FileSource.filename[path.Length] : Path.DirectorySeparatorChar;
+			string keyPath = path.Replace('\\', delimiter);
 			bool patternPath = !String.IsNullOrWhiteSpace(path);
 			var fileFullPaths = importItem.TrayItem.GetFilesWithoutPath();
 			int fileFullPathsLength = fileFullPaths.Length;
@@ -1826,14 +1828,14 @@ namespace Sims4TrayImporter.Dialogs
 					if (!found)
 					{
 						if (patternPath)
-							fileFullPaths[i] = path + delimiter + fileFullPaths[i];
+							fileFullPaths[i] = keyPath + delimiter + fileFullPaths[i];
 					}
 				}
 			}
 			else if (patternPath)
 			{
 				for (int u = 0; u < fileFullPathsLength; u++)
-					fileFullPaths[u] = path + delimiter + fileFullPaths[u];
+					fileFullPaths[u] = keyPath + delimiter + fileFullPaths[u];
 			}
 			return fileFullPaths;
 		}
