@@ -148,7 +148,7 @@ namespace Sims4TrayImporter.Dialogs
                 {
                     // A saved colour equal to the parent's is reset rather than assigned, so
                     // ForeColor goes back to being inherited from the parent instead of fixed.
-                    if (previousForeColor == Parent.ForeColor)
+                    if (previousForeColor == Parent?.ForeColor)
                     {
                         ResetForeColor();
                     }
