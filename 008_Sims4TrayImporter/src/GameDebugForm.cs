@@ -259,10 +259,14 @@ namespace Sims4TrayImporter {
                                 }
 
                                 string versionStr;
-                                // The high 16 bits of Release pick the 4.5 or 4.6 family. For
+                                // The high 16 bits of Release pick the 4.5, 4.6, 4.7 or 4.8+ family. For
                                 // example, 394802 >> 16 is 6, since 6 * 65536 = 393216. Any value
                                 // below 327680, including 0, falls through to "4.0".
-                                if (valvalueue >> 16 == 6) {
+                                if (valvalueue >> 16 >= 8) {
+                                    versionStr = "4.8 or later";
+                                } else if (valvalueue >> 16 == 7) {
+                                    versionStr = "4.7 or later";
+                                } else if (valvalueue >> 16 == 6) {
                                     // .NET 4.6+
                                     if (valvalueue > 394802)
                                         versionStr = "4.6.2 or later";
