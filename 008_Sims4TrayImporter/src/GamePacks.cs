@@ -79,6 +79,7 @@ namespace Sims4TrayImporter
 						{
 							item_info = new ItemInfo();
 							item_info.catalogitem = item.Key;
+							item_info.id = item.Key.CatalogGroup;
                             item_info.mtx = item.Value.ToArray();
 							item_info.packid = item.Key.Original.PackId.Value.ToString();
 						}

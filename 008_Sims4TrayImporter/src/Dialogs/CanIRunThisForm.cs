@@ -225,6 +225,7 @@ namespace Sims4TrayImporter.Dialogs
                 var unknownMtxPacks = mtx2obj.Where(k => k.Value.Count > 0 && k.Key.Original.PackId == unchecked((GamePackID)(-1))).ToList();
                 foreach (var k in ownedMtxPacks) {
                     var ii = new ItemInfo();
+                    ii.id = k.Key.CatalogGroup;
                     ii.mtx = k.Value.ToArray();
                     ii.title = k.Key.Original.NameHash.Key == 0 ? k.Key.Original.PackId.Value.ToString() : ResourceFinder.Default.FindLocaleString(k.Key.Original.NameHash.Key, true);
                     ii.packid = k.Key.Original.PackId.Value.ToString();
