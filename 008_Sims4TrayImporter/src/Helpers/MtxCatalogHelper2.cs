@@ -916,22 +916,22 @@ namespace Sims4TrayImporter.Helpers
                     var checkItem = items[j];
                     if (item.mPartId == checkItem.mPartId)
                     {
-                        // Removing index i shifts every later item down by one. So i and j both
-                        // step back to revisit the slot that now holds the next candidate. The
-                        // clamps keep i at 0 or more and j at least 1.
+                        // Removing index i shifts every later item down by one. So i steps back
+                        // and the inner loop ends, to revisit the slot that now holds the next
+                        // candidate.
                         if ((int)item.mPackId <= (int)checkItem.mPackId)
                         {
                             items.RemoveAt(i);
-                            if (--i < 0) i = 0;
-                            if (--j < 1) j = 1;
+                            count--;
+                            i--;
+                            break;
                         }
                         else
                         {
-                            // Removing j only shifts items after j. So j steps back, but it must
-                            // stay ahead of i, or the item would be compared with itself.
+                            // Removing j only shifts items after j. So j steps back to revisit
+                            // the slot that now holds the next candidate.
                             items.RemoveAt(j);
-                            if (--j < 1) j = 1;
-                            if (j == i) j = i + 1;
+                            j--;
                         }
                         // count tracks the shrinking list so the loops never read past the end.
                         count--;
