@@ -71,13 +71,14 @@ namespace Sims4TrayImporter.Helpers
         }
 
         /// <summary>
-        /// Opens rather than creates the feature subkey, so a feature whose subkey does not yet
-        /// exist is silently skipped. A value of zero removes the entry instead of writing 0, and a
-        /// missing entry is not an error.
+        /// Creates the feature subkey when writing a value, but only opens it when removing, so
+        /// removing from a feature whose subkey does not yet exist is silently skipped. A value of
+        /// zero removes the entry instead of writing 0, and a missing entry is not an error.
         /// </summary>
         private static void SetBrowserFeatureControlKey(RegistryKey mainKey, string feature, string appName, uint value)
         {
-            using (var key = mainKey.OpenSubKey(feature,
+            using (var key = value == 0u ? mainKey.OpenSubKey(feature,
+                RegistryKeyPermissionCheck.ReadWriteSubTree) : mainKey.CreateSubKey(feature,
                 RegistryKeyPermissionCheck.ReadWriteSubTree))
                 if (key != null && !string.IsNullOrWhiteSpace(feature))
                 {
@@ -102,8 +103,8 @@ namespace Sims4TrayImporter.Helpers
             if (string.IsNullOrWhiteSpace(appName))
                 return;
 
-            // The parent key is created here, but each feature subkey is only opened. Enabling
-            // therefore only affects features whose subkey already exists.
+            // The parent key is created here, and each feature subkey is created as needed when
+            // its value is written.
             using (RegistryKey mainKey = Registry.CurrentUser.CreateSubKey(featureControlKey,
                 RegistryKeyPermissionCheck.ReadWriteSubTree))
             {
