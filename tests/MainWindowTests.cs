@@ -173,12 +173,17 @@ namespace Sims4TrayImporter.Tests
             var form = Start();
             File.Delete(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000000!0x0000000000000022.blueprint"));
             File.WriteAllBytes(Path.Combine(GameInstallation.UserDataTrayDir, "0x00000002!0x0000000000000022.bpi"), new byte[2048]);
+            Select(form, "Sunny Kitchen");
+            var tabs = form.FindChild<TabControl>("tabControl");
+            tabs.SelectedIndex = 1;
             Select(form, "Seaside Villa");
-            form.FindChild<TabControl>("tabControl").SelectedIndex = 1;
             var rows = Platform.Screen(form).Split('\n').SkipWhile(l => !l.StartsWith("GridView dataFileList")).Skip(1).Take(5).ToList();
             Assert.Equal(5, rows.Count(l => l.Contains("!0x0000000000000022")));
             Assert.Contains(rows, l => l.StartsWith("    0x00000000!0x0000000000000022 (red) | -- | BLUEPRINT file | --"));
             Assert.Contains(rows, l => l.StartsWith("    0x00000002!0x0000000000000022 | ") && l.Contains("| BPI file | 2 KB"));
+            // Back on the General tab, the pack icons are the lot's, chosen while the tab was hidden.
+            tabs.SelectedIndex = 0;
+            Assert.Equal(2, form.FindChild<PixelLayout>("gamePacks").Controls.OfType<ImageView>().Count());
             form.Close();
         }
 

@@ -1345,6 +1345,7 @@ namespace Sims4TrayImporter
 					c.Visible = false;
 					c.Visible = true;
 					GridViewStretchLastColumn(dataImageList);
+					content_SelectionChanged(sender, e);
 				}
 				catch { }
 			}
