@@ -105,10 +105,9 @@ namespace Sims4TrayImporter
 
         public override int GetHashCode()
         {
-            // GetHashCode uses Location, which can come from FileSource, while Equals compares
-            // only the stored path. Two refs that are equal with null paths but have different
-            // FileSources hash differently.
-            return _key.GetHashCode() ^ (Location ?? "").GetHashCode();
+            // GetHashCode uses Location, which can come from FileSource, ignoring case, as Equals
+            // does.
+            return _key.GetHashCode() ^ StringComparer.OrdinalIgnoreCase.GetHashCode(Location ?? "");
         }
 
         public override bool Equals(object obj)
@@ -116,9 +115,9 @@ namespace Sims4TrayImporter
             ResourceKeyRef resourceKeyRef = obj as ResourceKeyRef;
             if (resourceKeyRef != null)
             {
-                // A ref created without a path equals any other ref with the same key and no path,
-                // so BuildPackageList's dedupe treats them as one.
-                if (_key.Equals(resourceKeyRef._key) && string.Equals(_location, resourceKeyRef._location, StringComparison.OrdinalIgnoreCase))
+                // The same key in two package files gives two refs; a ref with no location equals
+                // any other ref with the same key and no location.
+                if (_key.Equals(resourceKeyRef._key) && string.Equals(Location, resourceKeyRef.Location, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
