@@ -124,7 +124,7 @@ namespace Sims4TrayImporter
                     {
                         // The archive is reopened on every image load. The caller caches the
                         // result, so this happens once per thumbnail unless the load fails.
-                        using (var archive = ArchiveFactory.Open(File.OpenRead(parent.FileLink.source)))
+                        using (var archive = ArchiveFactory.Open(parent.FileLink.source))
                         {
                             var entry = archive.GetEntry(filename, true);
                             using (var reader = entry.Open())
@@ -246,8 +246,7 @@ namespace Sims4TrayImporter
                         if (value != _index)
                         {
                             _index = value;
-                            if (value == -1)
-                                _item = null;
+                            _item = null;
                         }
                     }
                 }
@@ -271,8 +270,7 @@ namespace Sims4TrayImporter
                         if (value != _item)
                         {
                             _item = value;
-                            if (value == null)
-                                _index = -1;
+                            _index = value == null ? -1 : _owner.ThumbnailList.IndexOf(value);
                         }
                     }
                 }
