@@ -116,6 +116,20 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(0u, again.Metadata.Metadata.BpMetadata.NumThumbnails);
             Assert.Equal(30u, again.Metadata.Metadata.BpMetadata.SizeX);
             Assert.Equal("Item 9", again.Metadata.Name);
+
+            // A stream that can't seek back to the size field fails the save, and the caller hears of it.
+            Assert.Throws<NotSupportedException>(() => item.Save(new System.IO.Compression.DeflateStream(new MemoryStream(), System.IO.Compression.CompressionMode.Compress)));
+        }
+
+        [Fact]
+        public void CreatorInfoNamesTheModifierThenTheCreator()
+        {
+            var item = TrayItem.Open(MakeItem(TestGame.NewTempDir(), ExchangeItemTypes.Room, 0x61, m => { m.ModifierName = "cat"; m.ModifierId = 5; m.CreatorId = 6; }));
+            var info = TrayItemUtility.GetCreatorInfo(item);
+            Assert.Equal("cat", info.OriginId);
+            Assert.True(info.IsModifier);
+            Assert.Equal(("maker", 6UL, true), (info.Other.OriginId, info.Other.RemoteId, info.Other.IsOriginal));
+            Assert.Null(info.Other.Other);
         }
 
         [Fact]

@@ -153,9 +153,9 @@ namespace ProtoBuffer.Serialization
 		}
 
 		/// <summary>
-		/// Convert.ToUInt64 throws for an enum whose current value is negative.
+		/// A negative enum value is sign-extended to 64 bits, like a plain negative int.
 		/// </summary>
-		public void WriteMessage(int number, Enum value) { WriteMessage(number, Convert.ToUInt64(value), false); }
+		public void WriteMessage(int number, Enum value) { WriteMessage(number, value.GetTypeCode() == TypeCode.UInt64 ? Convert.ToUInt64(value) : (ulong)Convert.ToInt64(value), false); }
 
 		private void WriteEmptyString(int number)
 		{
@@ -380,6 +380,8 @@ namespace ProtoBuffer.Serialization
 							bw.Write((ulong)f.value);
 						} else if (f.value is double) {
 							bw.Write((double)f.value);
+						} else if (f.value is byte[]) {
+							bw.Write((byte[])f.value);
 						} else {
 							throw new NotSupportedException();
 						}
@@ -403,12 +405,13 @@ namespace ProtoBuffer.Serialization
 							bw.Write((uint)f.value);
 						} else if (f.value is float) {
 							bw.Write((float)f.value);
+						} else if (f.value is byte[]) {
+							bw.Write((byte[])f.value);
 						} else {
 							throw new NotSupportedException("32 bits fixed value only support int, uint and float");
 						}
 						continue;
-					// SignedVariant writes its own wire type value into the tag; the reader has no
-					// case for it.
+					// SignedVariant is tagged as a varint and its value is zigzag encoded.
 					case WireType.SignedVariant:
 						if (f.value is int) {
 							WriteVarInt(stream, (ulong)ToZigZag((int)f.value));
