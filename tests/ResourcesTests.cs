@@ -32,7 +32,7 @@ namespace Sims4TrayImporter.Tests
             return ms;
         }
 
-        /// <summary>A string table resource (PLAN.md layout).</summary>
+        /// <summary>A string table resource.</summary>
         internal static MemoryStream Stbl(params (uint key, string text)[] entries)
         {
             var ms = Bin("STBL", (ushort)5, (byte)0, (ulong)entries.Length, (ushort)0, 0u);

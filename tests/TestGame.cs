@@ -6,7 +6,7 @@ using Sims4.GameInfos;
 namespace Sims4TrayImporter.Tests
 {
     /// <summary>
-    /// Makes a game folder and a user folder (PLAN.md, "Game folder") and points 004 at them
+    /// Makes a game folder and a user folder and points 004 at them
     /// through the settings XML.
     /// </summary>
     public static class TestGame
