@@ -71,9 +71,9 @@ namespace Sims4.GameInfos.OSX {
 			// a backslash. For example, "HKLM\SOFTWARE" becomes "HKEY_LOCAL_MACHINE\SOFTWARE".
 			if (name.StartsWith("HKLM", StringComparison.OrdinalIgnoreCase)) {
 				if (name.Length > 4) {
-					int i = name.IndexOf('\\', 4, 1);
-					if (i != -1) {
-						name = "HKEY_LOCAL_MACHINE\\" + name.Substring(i + 1);
+					int separatorIndex = name.IndexOf('\\', 4, 1);
+					if (separatorIndex != -1) {
+						name = "HKEY_LOCAL_MACHINE\\" + name.Substring(separatorIndex + 1);
 					}
 				} else {
 					name = "HKEY_LOCAL_MACHINE";
@@ -110,136 +110,136 @@ namespace Sims4.GameInfos.OSX {
 		}
 
 		public static RegistryWrapperMac FromInstallLog(string filename) {
-            List<string> list;
+            List<string> logLines;
             if (File.Exists(filename)) {
-                list = new List<string>(File.ReadAllLines(filename));
+                logLines = new List<string>(File.ReadAllLines(filename));
             } else {
-                list = new List<string>();
+                logLines = new List<string>();
             }
             // The last marker is used, so only the most recent logging session is parsed.
-            int num = list.LastIndexOf("Started logging");
+            int sessionStart = logLines.LastIndexOf("Started logging");
             // The marker line may carry trailing whitespace, so fall back to a trimmed comparison.
-            if (num == -1) {
-                for (int i = list.Count - 1; i >= 0; i--) {
-                    if (list[i].TrimEnd().EndsWith("Started logging")) {
-                        num = i;
+            if (sessionStart == -1) {
+                for (int i = logLines.Count - 1; i >= 0; i--) {
+                    if (logLines[i].TrimEnd().EndsWith("Started logging")) {
+                        sessionStart = i;
                         break;
                     }
                 }
             }
-            List<string> list2 = new List<string>(new string[]{
+            List<string> registryLines = new List<string>(new string[]{
 				"[HKEY_LOCAL_MACHINE]"
 			});
-            if (num != -1) {
+            if (sessionStart != -1) {
                 // All values go under one synthetic key. The Wow6432Node fallback in OpenSubKey
                 // lets "SOFTWARE\Maxis\..." lookups reach it.
-                list2.Add("[HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\Maxis\\The Sims 4]");
-                bool flag;
-                bool flag2;
-                flag = (flag2 = false);
-                System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-                for (int j = num; j < list.Count; j++) {
+                registryLines.Add("[HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\Maxis\\The Sims 4]");
+                bool hasLocale;
+                bool hasInstallPath;
+                hasLocale = (hasInstallPath = false);
+                System.Text.StringBuilder commandLineBuilder = new System.Text.StringBuilder();
+                for (int j = sessionStart; j < logLines.Count; j++) {
                     // A value line has text, two spaces, then "key: value". Keys are compared in
                     // lower case.
-                    int num2 = list[j].IndexOf("  ");
-                    if (num2 != -1) {
-                        string text = list[j].Substring(num2).Trim();
-                        int num3 = text.IndexOf(": ");
-                        if (num3 != -1) {
-                            string key = text.Substring(0, num3).ToLower();
+                    int separatorIndex = logLines[j].IndexOf("  ");
+                    if (separatorIndex != -1) {
+                        string entry = logLines[j].Substring(separatorIndex).Trim();
+                        int colonIndex = entry.IndexOf(": ");
+                        if (colonIndex != -1) {
+                            string key = entry.Substring(0, colonIndex).ToLower();
                             // Command-line pieces are joined with a trailing space each.
                             // ParseCommandLine relies on that space to end the last token.
                             if (key.StartsWith("command line arg ")) {
-                                stringBuilder.Append(text.Substring(num3+2).Trim().Trim(new char[]{' ', '\t'}) );
-                                stringBuilder.Append(' ');
+                                commandLineBuilder.Append(entry.Substring(colonIndex+2).Trim().Trim(new char[]{' ', '\t'}) );
+                                commandLineBuilder.Append(' ');
                                 continue;
                             }
-                            string value = text.Substring(num3+2).Trim().Trim(new char[]{' ', '\t', '"'});
+                            string value = entry.Substring(colonIndex+2).Trim().Trim(new char[]{' ', '\t', '"'});
                             if (key == "install locale") {
-                                    list2.Add(string.Format("\"{0}\"=\"{1}\"", "Locale", value));
-									flag = true;
+                                    registryLines.Add(string.Format("\"{0}\"=\"{1}\"", "Locale", value));
+									hasLocale = true;
 							} else if (key == "install path") {
 								// This exact value is not recorded, which leaves the path to be
 								// taken from the command line.
 								if (value != "/Applications/The/") {
-									list2.Add(string.Format("\"{0}\"=\"{1}\"", "Install Dir", value));
-									flag2 = true;
+									registryLines.Add(string.Format("\"{0}\"=\"{1}\"", "Install Dir", value));
+									hasInstallPath = true;
 								}
 							} else if (key == "(config)display game name") {
-								list2.Add(string.Format("\"{0}\"=\"{1}\"", "DisplayName", value));
+								registryLines.Add(string.Format("\"{0}\"=\"{1}\"", "DisplayName", value));
 							}
 						}
 					}
 				}
 				// The command line only fills in whichever of Locale or Install Dir the log did
 				// not give. A parse error just leaves the value out.
-				if (!flag2 || !flag) {
+				if (!hasInstallPath || !hasLocale) {
 					try {
-						RegistryWrapperMac.ParseCommandLine(list2, stringBuilder.ToString(), (!flag), (!flag2));
+						RegistryWrapperMac.ParseCommandLine(registryLines, commandLineBuilder.ToString(), (!hasLocale), (!hasInstallPath));
 					} catch {}
 				}
-				list2.Add("");
+				registryLines.Add("");
 			}
-			return new RegistryWrapperMac(list2);
+			return new RegistryWrapperMac(registryLines);
 		}
 
 		private static void ParseCommandLine(List<string> registry, string cmdline_str, bool loadLocale, bool loadPath) {
 			// The search starts after the "_Installer/TouchUp" marker, which is 18 characters
 			// long.
-			int num = cmdline_str.IndexOf("_Installer/TouchUp");
-			if (num != -1) {
-				num += 18;
+			int searchStart = cmdline_str.IndexOf("_Installer/TouchUp");
+			if (searchStart != -1) {
+				searchStart += 18;
 			} else {
-				num = 0;
+				searchStart = 0;
 			}
-			int num2 = cmdline_str.IndexOf("-locale ", num, StringComparison.OrdinalIgnoreCase);
-			if (num2 != -1) {
+			int localeStart = cmdline_str.IndexOf("-locale ", searchStart, StringComparison.OrdinalIgnoreCase);
+			if (localeStart != -1) {
 				// The value starts 8 characters after the match, the length of "-locale ".
-				num2 += 8;
+				localeStart += 8;
 			}
-			if (num2 != -1) {
-				while (cmdline_str[num2] == ' ') {
-					num2++;
+			if (localeStart != -1) {
+				while (cmdline_str[localeStart] == ' ') {
+					localeStart++;
 				}
-				int num3 = num2;
-				while (cmdline_str[num3] != ' ') {
-					num3++;
+				int localeEnd = localeStart;
+				while (cmdline_str[localeEnd] != ' ') {
+					localeEnd++;
 				}
-				string value = cmdline_str.Substring(num2, num3 - num2);
+				string locale = cmdline_str.Substring(localeStart, localeEnd - localeStart);
 				if (loadLocale) {
-					registry.Add(string.Format("\"{0}\"=\"{1}\"", "Locale", value));
+					registry.Add(string.Format("\"{0}\"=\"{1}\"", "Locale", locale));
 				}
 			}
 			// The "-installPath " search starts after the locale when one was found, and 13 is
 			// that token's length.
-			int num4 = cmdline_str.IndexOf("-installPath ", (num2 != -1) ? num2 : num, StringComparison.OrdinalIgnoreCase);
-			if (num4 != -1) {
-				num4 += 13;
+			int pathStart = cmdline_str.IndexOf("-installPath ", (localeStart != -1) ? localeStart : searchStart, StringComparison.OrdinalIgnoreCase);
+			if (pathStart != -1) {
+				pathStart += 13;
 			}
-			if (num4 != -1) {
-				while (cmdline_str[num4] == ' ') {
-					num4++;
+			if (pathStart != -1) {
+				while (cmdline_str[pathStart] == ' ') {
+					pathStart++;
 				}
-				int num5 = num4;
-				string value2;
+				int pathEnd = pathStart;
+				string installPath;
 				// A quoted path runs to the next quote and keeps its spaces. For example,
 				// "-installPath \"/Applications/The Sims 4.app\" " gives "/Applications/The Sims
 				// 4.app".
-				if (cmdline_str[num4] == '"') {
-					num4++;
-					num5++;
-					while (cmdline_str[num5] != '"') {
-						num5++;
+				if (cmdline_str[pathStart] == '"') {
+					pathStart++;
+					pathEnd++;
+					while (cmdline_str[pathEnd] != '"') {
+						pathEnd++;
 					}
-					value2 = cmdline_str.Substring(num4, num5 - num4).TrimEnd(new char[] { '\\', ' ', '\t' }).Trim();
+					installPath = cmdline_str.Substring(pathStart, pathEnd - pathStart).TrimEnd(new char[] { '\\', ' ', '\t' }).Trim();
 				} else {
-					while (cmdline_str[num5] != ' ') {
-						num5++;
+					while (cmdline_str[pathEnd] != ' ') {
+						pathEnd++;
 					}
-					value2 = cmdline_str.Substring(num4, num5 - num4);
+					installPath = cmdline_str.Substring(pathStart, pathEnd - pathStart);
 				}
 				if (loadPath) {
-					registry.Add(string.Format("\"{0}\"=\"{1}\"", "Install Dir", value2));
+					registry.Add(string.Format("\"{0}\"=\"{1}\"", "Install Dir", installPath));
 				}
 			}
 		}
@@ -318,12 +318,12 @@ namespace Sims4.GameInfos.OSX {
 
 			public string[] GetSubKeyNames() {
 				return this.registry.Content
-					.Where(s => {
+					.Where(line => {
 						// Each matching header is returned whole, as its full bracketed path and
 						// not just the last segment.
-						return s.StartsWith("[") && (s.StartsWith(string.Format("[{0}]", this.parentName), StringComparison.OrdinalIgnoreCase) || s.StartsWith(string.Format("{0}{1}\\", "[", this.parentName), StringComparison.OrdinalIgnoreCase));
+						return line.StartsWith("[") && (line.StartsWith(string.Format("[{0}]", this.parentName), StringComparison.OrdinalIgnoreCase) || line.StartsWith(string.Format("{0}{1}\\", "[", this.parentName), StringComparison.OrdinalIgnoreCase));
 					})
-					.Select(s => s.Substring(1, s.IndexOf("]") - 1))
+					.Select(line => line.Substring(1, line.IndexOf("]") - 1))
 					.ToArray();
 			}
 
@@ -335,12 +335,12 @@ namespace Sims4.GameInfos.OSX {
 					// returns defaultValue.
 					string value = line.Substring(line.IndexOf("=") + 1).Trim();
 					if (value.StartsWith("\"")) {
-						int num = 1;
-						int num2 = value.LastIndexOf("\"", value.Length - 1, value.Length - num);
-						if (num2 == -1) {
-							num2 = value.Length;
+						int valueStart = 1;
+						int valueEnd = value.LastIndexOf("\"", value.Length - 1, value.Length - valueStart);
+						if (valueEnd == -1) {
+							valueEnd = value.Length;
 						}
-						return value.Substring(num, num2 - num).Replace("\\\\", "\\");
+						return value.Substring(valueStart, valueEnd - valueStart).Replace("\\\\", "\\");
 					}
 					if (value.StartsWith("dword:")) {
 						return int.Parse(value.Substring(value.IndexOf("dword:") + 6), System.Globalization.NumberStyles.HexNumber);
@@ -360,8 +360,8 @@ namespace Sims4.GameInfos.OSX {
 				// SOFTWARE\Wow6432Node, unless it already names that node. For example,
 				// "SOFTWARE\Maxis" also matches "[HKEY_LOCAL_MACHINE\SOFTWARE\Wow6432Node\Maxis]".
 				if (name.StartsWith("SOFTWARE", StringComparison.OrdinalIgnoreCase) && ( name.Length == 8 || name[8] == '\\')) {
-					int w6432 = name.IndexOf("Wow6432Node");
-					if (w6432 == -1 || w6432 > 9) {
+					int wowNodeIndex = name.IndexOf("Wow6432Node");
+					if (wowNodeIndex == -1 || wowNodeIndex > 9) {
 						altKey = "SOFTWARE\\Wow6432Node";
 					}
 				}
