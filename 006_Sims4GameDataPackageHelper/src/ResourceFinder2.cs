@@ -186,9 +186,9 @@ namespace Sims4.GameData.PackageHelper
                 {
                     // A field whose filter is null is ignored: when a flag is false, (false ==
                     // false) holds whatever the entry holds, and when it is true the values must
-                    // be equal. Entries with compression type 65504 never match. Only the first
-                    // match in each file is returned.
-                    var entry = entries.FirstOrDefault(e => ((int)e.mnCompressionType != 65504) && (((byType && (e.mType == typeValue)) == byType) && (((byGroup && (e.mGroup == groupValue)) == byGroup) && ((byInstance && (e.FullInstance == instanceValue)) == byInstance))));
+                    // be equal. Deleted entries never match. Only the first match in each file is
+                    // returned.
+                    var entry = entries.FirstOrDefault(e => (e.mnCompressionType != Package.CompressionType.DeletedRecord) && (((byType && (e.mType == typeValue)) == byType) && (((byGroup && (e.mGroup == groupValue)) == byGroup) && ((byInstance && (e.FullInstance == instanceValue)) == byInstance))));
                     // IsEmpty means FirstOrDefault found no match and returned the default entry,
                     // so this file has no match.
                     if (entry.IsEmpty) continue;
@@ -248,7 +248,7 @@ namespace Sims4.GameData.PackageHelper
 
                     foreach (var entry in package.Entries)
                     {
-                        if ((int)entry.mnCompressionType == 65504)
+                        if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
                             continue;
                         foreach (var resourceKey in resourceKeys)
                         {
@@ -284,7 +284,7 @@ namespace Sims4.GameData.PackageHelper
 
                     foreach (var entry in package.Entries)
                     {
-                        if ((int)entry.mnCompressionType == 65504)
+                        if (entry.mnCompressionType == Package.CompressionType.DeletedRecord)
                             continue;
                         foreach (var resourceKey in resourceKeys)
                         {

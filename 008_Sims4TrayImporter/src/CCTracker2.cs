@@ -348,7 +348,7 @@ namespace Sims4TrayImporter
                                 // keep the whole index of user packages
                                 if (folderOrigin < FolderOrigin.Common)
                                 {
-                                    var neededPartDatas = package.Entries.Where(n => (int)n.mnCompressionType != 0xFFE0);
+                                    var neededPartDatas = package.Entries.Where(n => n.mnCompressionType != Package.CompressionType.DeletedRecord);
                                     
                                     // Relies on an empty sequence yielding a default entry that
                                     // reports IsEmpty, so packages with nothing usable get no
@@ -388,7 +388,7 @@ namespace Sims4TrayImporter
                                     }
                                 }
 
-                                var neededParts = package.Entries.Where(k => (int)k.mnCompressionType != 0xFFE0)
+                                var neededParts = package.Entries.Where(k => k.mnCompressionType != Package.CompressionType.DeletedRecord)
                                     .Where(k =>
                                 {
                                     switch (k.mType)
@@ -529,7 +529,7 @@ namespace Sims4TrayImporter
                             using (var package = Package.Open(i))
                             {
                                 var neededParts = package.Entries.Where(k => {
-                                    if ((int)k.mnCompressionType == 0xFFE0) return false;
+                                    if (k.mnCompressionType == Package.CompressionType.DeletedRecord) return false;
 
                                     switch (k.mType)
                                     {
