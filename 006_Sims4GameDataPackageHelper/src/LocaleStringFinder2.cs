@@ -127,15 +127,15 @@ namespace Sims4.GameData.PackageHelper
 						}
 						// The English lookup gets the empty-entry keys in request order, so index
 						// walks the results in step with the same filter below.
-						var transtated = GetStrings("en_US", _findEN.ToArray());
+						var translated = GetStrings("en_US", _findEN.ToArray());
 						int index = 0;
 						for (int i = 0; i < locale_key_length; i++)
 						{
 							if (localeKeys[i] != 0 && strings[i] == string.Empty)
 							{
 								// An English miss leaves the localized empty string in place.
-								if (transtated[index] != null)
-									strings[i] = transtated[index];
+								if (translated[index] != null)
+									strings[i] = translated[index];
 
 								index++;
 							}

@@ -93,14 +93,14 @@ namespace Sims4TrayImporter
 
                         if (image != null)
                         {
-                            RectangleF funnyRect = e.ClipRectangle;
+                            RectangleF imageRect = e.ClipRectangle;
                             // Leaves a 2-pixel margin on each side, e.g. a 64x64 clip scales the
                             // image into 60x60.
-                            funnyRect.Inflate(-2, -2);
+                            imageRect.Inflate(-2, -2);
 
                             // UniformToFill may make one side larger than the box; the negative
                             // offset then centers the overflow.
-                            Size scaled = PictureBox.GetScaledSize(image.Size, (int)funnyRect.Width, (int)funnyRect.Height, PictureBoxStretchMode.UniformToFill);
+                            Size scaled = PictureBox.GetScaledSize(image.Size, (int)imageRect.Width, (int)imageRect.Height, PictureBoxStretchMode.UniformToFill);
                             // Centers within the clip size, e.g. a 60x40 scaled image in a 64x64
                             // cell starts at (2, 12).
                             Point pt = new Eto.Drawing.Point(((int)e.ClipRectangle.Width - scaled.Width) / 2, ((int)e.ClipRectangle.Height - scaled.Height) / 2);
@@ -141,14 +141,14 @@ namespace Sims4TrayImporter
 
                     if (image != null)
                     {
-                        RectangleF funnyRect = e.ClipRectangle;
+                        RectangleF imageRect = e.ClipRectangle;
                         // Only WPF gets the 2-pixel margin on this path.
                         if (this.Platform.IsWpf)
                         {
-                            funnyRect.Inflate(-2, -2);
+                            imageRect.Inflate(-2, -2);
                         }
 
-                        Size scaled = PictureBox.GetScaledSize(image.Size, (int)funnyRect.Width, (int)funnyRect.Height, PictureBoxStretchMode.UniformToFill);
+                        Size scaled = PictureBox.GetScaledSize(image.Size, (int)imageRect.Width, (int)imageRect.Height, PictureBoxStretchMode.UniformToFill);
                         Point pt = new Eto.Drawing.Point(((int)e.ClipRectangle.Width - scaled.Width) / 2, ((int)e.ClipRectangle.Height - scaled.Height) / 2);
                         
                         // Outside WPF the cell graphics is not offset to the cell, so the cell's
@@ -157,7 +157,7 @@ namespace Sims4TrayImporter
                         {
                             pt.X += (int)e.ClipRectangle.X;
                             pt.Y += (int)e.ClipRectangle.Y;
-                            e.Graphics.SetClip(funnyRect);
+                            e.Graphics.SetClip(imageRect);
                         }
 
                         e.Graphics.DrawImage(image, new RectangleF(pt, scaled));

@@ -248,43 +248,43 @@ namespace Sims4TrayImporter {
                             // Install is compared as text, so both a DWORD 1 and a string "1"
                             // count as installed.
                             if (subkey != null && subkey.GetValue("Install", "0").ToString() == "1") {
-                                int valvalueue;
+                                int releaseValue;
                                 try {
                                     // The cast throws when Release is stored as something other
                                     // than a DWORD. That case is counted as 0, so the result is
                                     // reported as "4.0".
-                                    valvalueue = (int)subkey.GetValue("Release", 0);
+                                    releaseValue = (int)subkey.GetValue("Release", 0);
                                 } catch {
-                                    valvalueue = 0;
+                                    releaseValue = 0;
                                 }
 
                                 string versionStr;
                                 // The high 16 bits of Release pick the 4.5, 4.6, 4.7 or 4.8+ family. For
                                 // example, 394802 >> 16 is 6, since 6 * 65536 = 393216. Any value
                                 // below 327680, including 0, falls through to "4.0".
-                                if (valvalueue >> 16 >= 8) {
+                                if (releaseValue >> 16 >= 8) {
                                     versionStr = "4.8 or later";
-                                } else if (valvalueue >> 16 == 7) {
+                                } else if (releaseValue >> 16 == 7) {
                                     versionStr = "4.7 or later";
-                                } else if (valvalueue >> 16 == 6) {
+                                } else if (releaseValue >> 16 == 6) {
                                     // .NET 4.6+
-                                    if (valvalueue > 394802)
+                                    if (releaseValue > 394802)
                                         versionStr = "4.6.2 or later";
-                                    else if (valvalueue == 394802)
+                                    else if (releaseValue == 394802)
                                         versionStr = "4.6.2";
-                                    else if (valvalueue >= 394254)
+                                    else if (releaseValue >= 394254)
                                         versionStr = "4.6.1";
-                                    else if (valvalueue >= 393295)
+                                    else if (releaseValue >= 393295)
                                         versionStr = "4.6";
                                     else
                                         versionStr = "4.6 or later";
-                                } else if (valvalueue >> 16 == 5) {
+                                } else if (releaseValue >> 16 == 5) {
                                     // .NET 4.5
-                                    if (valvalueue >= 379893)
+                                    if (releaseValue >= 379893)
                                         versionStr = "4.5.2";
-                                    else if (valvalueue >= 378675)
+                                    else if (releaseValue >= 378675)
                                         versionStr = "4.5.1";
-                                    else if (valvalueue >= 378389)
+                                    else if (releaseValue >= 378389)
                                         versionStr = "4.5";
                                     else
                                         versionStr = "4.5 or later";

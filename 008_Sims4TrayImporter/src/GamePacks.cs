@@ -33,44 +33,44 @@ namespace Sims4TrayImporter
 					var allitems = catalogitems.Where(k => k.Original.MTX_IDS != null && k.Original.MTX_IDS.Length > 0);
                     var allitemsmtx = catalogitems.Where(k => k.Original.ObjectKeys != null && k.Original.ObjectKeys.Length > 0);
 
-                    Dictionary<MtxCatalogHelper.MTXITEMEX, List<uint>> founded = new Dictionary<MtxCatalogHelper.MTXITEMEX, List<uint>>(20);
+                    Dictionary<MtxCatalogHelper.MTXITEMEX, List<uint>> found = new Dictionary<MtxCatalogHelper.MTXITEMEX, List<uint>>(20);
                     // Working copy of the ids; whatever remains after the catalog scan matched
                     // nothing and is gathered into one synthetic entry.
-                    var founded_mtx_ids = new List<ulong>(mtx_ids);
+                    var missing_mtx_ids = new List<ulong>(mtx_ids);
                     foreach (var item in allitems)
                     {
-                        founded[item] = new List<uint>();
+                        found[item] = new List<uint>();
                         foreach (var mtx_id in mtx_ids)
                         {
 							// A match on the catalog group itself is recorded as uint.MaxValue, so
 							// it stays apart from real content ids in the same list.
 							if (item.CatalogGroup == mtx_id)
                             {
-                                founded[item].Add(uint.MaxValue);
-                                founded_mtx_ids.Remove(mtx_id);
+                                found[item].Add(uint.MaxValue);
+                                missing_mtx_ids.Remove(mtx_id);
                             }
 							else if (item.MTX_IDS.Contains((uint)mtx_id))
                             {
-                                founded[item].Add((uint)mtx_id);
-                                founded_mtx_ids.Remove(mtx_id);
+                                found[item].Add((uint)mtx_id);
+                                missing_mtx_ids.Remove(mtx_id);
                             }
                         }
                     }
-                    if (founded_mtx_ids.Count > 0)
+                    if (missing_mtx_ids.Count > 0)
                     {
                         // The synthetic entry has PackId -1, so it takes the parent-merge branch
                         // below and, having no parent, keys on its own catalog group.
                         var item_ex = new MtxCatalogHelper.MTXITEMEX(new Sims4.GameData.Resources.MTXCatalog.MTXITEM(), false);
                         item_ex.Original.CatalogGroup = uint.MaxValue;
-						item_ex.Original.MTX_IDS = founded_mtx_ids.Select(k => (uint)k).ToArray();
+						item_ex.Original.MTX_IDS = missing_mtx_ids.Select(k => (uint)k).ToArray();
 						item_ex.Original.PackId = unchecked((Sims4.GameData.GamePackID)(-1));
                         item_ex.Original.NameHash = new Sims4.GameData.Component.LocKey() { Key = 0 };
 						item_ex.Original.DescriptionHash = new Sims4.GameData.Component.LocKey();
-						founded[item_ex] = item_ex.Original.MTX_IDS.ToList();
+						found[item_ex] = item_ex.Original.MTX_IDS.ToList();
 					}
                     // Every catalog item gets a list, so items with no matches are filtered out
                     // here.
-                    foreach (var item in founded.Where(k => k.Value.Count > 0))
+                    foreach (var item in found.Where(k => k.Value.Count > 0))
                     {
 						ItemInfo item_info;
 						// Items with a real pack id become their own entry; items with PackId -1

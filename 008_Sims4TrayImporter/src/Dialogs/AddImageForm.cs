@@ -1015,7 +1015,7 @@ namespace Sims4TrayImporter.Dialogs
         /// </summary>
         private unsafe bool ImageHasTransparentPixels(string filename)
         {
-            bool hasTransparancy = false;
+            bool hasTransparency = false;
             try
             {
                 using (FileStream file = File.OpenRead(filename))
@@ -1040,11 +1040,11 @@ namespace Sims4TrayImporter.Dialogs
                                             int xx = 4 * x;
                                             if (bpix[xx + 0] == 0)
                                             {
-                                                hasTransparancy = true;
+                                                hasTransparency = true;
                                                 break;
                                             }
                                         }
-                                        if (hasTransparancy)
+                                        if (hasTransparency)
                                         {
                                             break;
                                         }
@@ -1060,7 +1060,7 @@ namespace Sims4TrayImporter.Dialogs
             {
             }
 
-            return hasTransparancy;
+            return hasTransparency;
         }
 
         /// <summary>

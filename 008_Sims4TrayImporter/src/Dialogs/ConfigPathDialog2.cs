@@ -75,17 +75,17 @@ namespace Sims4TrayImporter.Dialogs
                             if (gameKey != null)
                             {
                                 string locale = gameKey.GetValue("Locale", null) as string;
-                                string intallDir = gameKey.GetValue("Install Dir", null) as string;
+                                string installDir = gameKey.GetValue("Install Dir", null) as string;
 
                                 // Blank or whitespace-only registry values are turned into null,
                                 // so later code only has to check for null or whitespace.
                                 if (locale != null && string.IsNullOrWhiteSpace(locale))
                                     locale = null;
 
-                                if (intallDir != null && string.IsNullOrWhiteSpace(intallDir))
-                                    intallDir = null;
+                                if (installDir != null && string.IsNullOrWhiteSpace(installDir))
+                                    installDir = null;
 
-                                environments.Add(new GameEnvironment(name, locale, intallDir));
+                                environments.Add(new GameEnvironment(name, locale, installDir));
                             }
                         }
                     }
