@@ -290,7 +290,7 @@ namespace Sims4TrayImporter.Controls
 				{
 					Image = simPersonality.SimGender.icon,
 					IsMissing = simPersonality.AspirationBonus != null ? simPersonality.AspirationBonus.isMissing : false
-				}; ;
+				};
 
 				// Arrange moves the points in place by relative amounts, so it must run exactly
 				// once, here, after every view exists. A second call would shift everything again.
@@ -387,7 +387,7 @@ namespace Sims4TrayImporter.Controls
 			/// </summary>
 			public void Arrange()
 			{
-				int x = (int)(Aspiration.Bounds.Right - AspirationBonus.ShortSide - AspirationBonus.BorderWidth / 2f); ;
+				int x = (int)(Aspiration.Bounds.Right - AspirationBonus.ShortSide - AspirationBonus.BorderWidth / 2f);
 				AspirationBonus.Offset(x + AspirationBonus.BorderWidth, AspirationBonus.BorderWidth);
 				Aspiration.Offset(0f, AspirationBonus.ShortSide);
 

@@ -1086,7 +1086,7 @@ namespace Sims4TrayImporter.Dialogs
                                     continue;
                                 }
 
-                                var filename = trayImage.Filename; ;
+                                var filename = trayImage.Filename;
                                 // The file name must have 8 hex digits starting at its third
                                 // character. Otherwise parsing throws and the image counts as
                                 // failed without being written.
