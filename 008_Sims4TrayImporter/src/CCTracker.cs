@@ -1,5 +1,6 @@
 using Sims4.GameData;
 using Sims4.GameData.Component;
+using Sims4.GameData.PackageHelper;
 using Sims4.GameData.Resources;
 using Sims4.GameInfos;
 using Sims4.UserData;
@@ -74,37 +75,37 @@ namespace Sims4TrayImporter
         {
             List<ResourceKeyRef> resourceKeyRefs = new List<ResourceKeyRef>(100);
             // Every argument may be null. This check only decides whether scanning is worth doing.
-            if (casParts != null && (int)casParts.Length != 0 || lot_objects != null && lot_objects.Count > 0 || resourceKeys != null && resourceKeys.Count > 0)
+            if (casParts != null && casParts.Length != 0 || lot_objects != null && lot_objects.Count > 0 || resourceKeys != null && resourceKeys.Count > 0)
             {
-                List<string> strs = new List<string>()
+                List<string> searchFolders = new List<string>()
                 {
                     GameInstallation.UserDataModsDir
                 };
-                if (allowCustomSearch && customFolders != null && (int)customFolders.Length != 0)
+                if (allowCustomSearch && customFolders != null && customFolders.Length != 0)
                 {
-                    strs.AddRange(customFolders);
+                    searchFolders.AddRange(customFolders);
                 }
 
                 // Meant to skip package paths that were already opened. Nothing is ever added to
                 // it here, so a file reachable from two search roots is opened twice. The Contains
                 // check on the result list still drops the duplicate refs.
-                List<string> strs1 = new List<string>(strs.Count);
-                foreach (string str in strs)
+                List<string> openedPackagePaths = new List<string>(searchFolders.Count);
+                foreach (string searchFolder in searchFolders)
                 {
-                    FolderOrigin origin = str == GameInstallation.UserDataModsDir ? FolderOrigin.UserMods : FolderOrigin.Custom;
+                    FolderOrigin origin = searchFolder == GameInstallation.UserDataModsDir ? FolderOrigin.UserMods : FolderOrigin.Custom;
                     // A missing or unreadable search root throws from EnumerateFiles. This catch
                     // skips that whole root and keeps the others.
                     try
                     {
-                        foreach (string str1 in Directory.EnumerateFiles(str, "*.package", SearchOption.AllDirectories))
+                        foreach (string packagePath in Directory.EnumerateFiles(searchFolder, "*.package", SearchOption.AllDirectories))
                         {
                             // A package that fails to open or parse is skipped without stopping
                             // the scan of the remaining files.
                             try
                             {
-                                if (!strs1.Contains(str1))
+                                if (!openedPackagePaths.Contains(packagePath))
                                 {
-                                    using (Package package = Package.Open(str1))
+                                    using (Package package = Package.Open(packagePath))
                                     {
                                         foreach (Package.IndexEntry entry in package.Entries)
                                         {
@@ -114,46 +115,46 @@ namespace Sims4TrayImporter
                                             // and instance keys.
                                             switch (entry.mType)
                                             {
-                                                case 55242443:
+                                                case (uint)CommonFileTypes.CASPART:
                                                     if (casParts != null)
                                                     {
-                                                        foreach (ulong num1 in casParts)
+                                                        foreach (ulong casPartId in casParts)
                                                         {
-                                                            if (num1 != entry.FullInstance)
+                                                            if (casPartId != entry.FullInstance)
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
+                                                            ResourceKeyRef casPartRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, packagePath, null, origin);
                                                             // Equality is key plus location, ignoring case. The
                                                             // same resource in two different package files
                                                             // therefore gives two refs, which records both
                                                             // possible sources.
-                                                            if (!resourceKeyRefs.Contains(resourceKeyRef))
+                                                            if (!resourceKeyRefs.Contains(casPartRef))
                                                             {
-                                                                resourceKeyRefs.Add(resourceKeyRef);
+                                                                resourceKeyRefs.Add(casPartRef);
                                                             }
                                                         }
                                                     }
                                                     break;
-                                                case 55867754:
+                                                case (uint)CommonFileTypes.SKINTONE:
                                                     if (casParts != null)
                                                     {
-                                                        foreach (ulong num2 in skintones)
+                                                        foreach (ulong skinToneId in skintones)
                                                         {
-                                                            if (num2 != entry.FullInstance)
+                                                            if (skinToneId != entry.FullInstance)
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRefClass1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
-                                                            if (!resourceKeyRefs.Contains(resourceKeyRefClass1))
+                                                            ResourceKeyRef skinToneRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, packagePath, null, origin);
+                                                            if (!resourceKeyRefs.Contains(skinToneRef))
                                                             {
-                                                                resourceKeyRefs.Add(resourceKeyRefClass1);
+                                                                resourceKeyRefs.Add(skinToneRef);
                                                             }
                                                         }
                                                     }
                                                     break;
-                                                case 493744591:
-                                                case 832458525:
+                                                case (uint)CommonFileTypes.COLUMN_PILLAR:
+                                                case (uint)CommonFileTypes.OBJCATALOG:
                                                     if (lot_objects != null)
                                                     {
                                                         foreach (LotObject lotObject in lot_objects)
@@ -167,10 +168,10 @@ namespace Sims4TrayImporter
                                                             {
                                                                 continue;
                                                             }
-                                                            ResourceKeyRef resourceKeyRefClass = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
-                                                            if (!resourceKeyRefs.Contains(resourceKeyRefClass))
+                                                            ResourceKeyRef lotObjectRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, packagePath, null, origin);
+                                                            if (!resourceKeyRefs.Contains(lotObjectRef))
                                                             {
-                                                                resourceKeyRefs.Add(resourceKeyRefClass);
+                                                                resourceKeyRefs.Add(lotObjectRef);
                                                             }
                                                         }
                                                     }
@@ -189,10 +190,10 @@ namespace Sims4TrayImporter
                                                 {
                                                     continue;
                                                 }
-                                                ResourceKeyRef resourceKeyRef1 = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, str1, null, origin);
-                                                if (!resourceKeyRefs.Contains(resourceKeyRef1))
+                                                ResourceKeyRef keyRef = new ResourceKeyRef(entry.mType, entry.mGroup, entry.FullInstance, packagePath, null, origin);
+                                                if (!resourceKeyRefs.Contains(keyRef))
                                                 {
-                                                    resourceKeyRefs.Add(resourceKeyRef1);
+                                                    resourceKeyRefs.Add(keyRef);
                                                     continue;
                                                 }
                                                 else
@@ -228,20 +229,20 @@ namespace Sims4TrayImporter
         /// </summary>
         public List<ResourceKeyRef> FindCC(TrayItem trayItem)
         {
-            TrayContentFile[] trayContentFileArray = TrayContentFile.FromTrayItem(trayItem);
+            TrayContentFile[] trayContentFiles = TrayContentFile.FromTrayItem(trayItem);
             List<ResourceKeyRef> resourceKeyRefs = new List<ResourceKeyRef>(20);
-            if ((int)trayContentFileArray.Length != 0)
+            if (trayContentFiles.Length != 0)
             {
-                if (trayContentFileArray[0] != null)
+                if (trayContentFiles[0] != null)
                 {
-                    List<ulong> nums = new List<ulong>(20);
+                    List<ulong> casPartIds = new List<ulong>(20);
                     // A set, so sims that share a skin tone search for it only once.
-                    HashSet<ulong> nums1 = new HashSet<ulong>();
+                    HashSet<ulong> skinToneIds = new HashSet<ulong>();
                     // A sim whose data is incomplete throws, and the catch ends collection early.
                     // The ids gathered up to that point are still used for the scan.
                     try
                     {
-                        foreach (SimData sim in trayContentFileArray[0].HhMetadata.FamilyAccount.Sim)
+                        foreach (SimData sim in trayContentFiles[0].HhMetadata.FamilyAccount.Sim)
                         {
                             if (sim.Outfits == null)
                             {
@@ -253,27 +254,27 @@ namespace Sims4TrayImporter
                                 {
                                     continue;
                                 }
-                                nums.AddRange(outfit.Parts.Ids);
+                                casPartIds.AddRange(outfit.Parts.Ids);
                             }
-                            nums1.Add(sim.SkinTone);
+                            skinToneIds.Add(sim.SkinTone);
                         }
                     }
                     catch
                     {
                     }
-                    resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, nums.ToArray(), nums1.ToArray(), null, null));
+                    resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, casPartIds.ToArray(), skinToneIds.ToArray(), null, null));
                 }
                 else
                 {
                     // When slots 1 and 2 are both null, this line throws before the try below, so
                     // the caller sees the exception.
-                    LotObjectList lotObjectList = trayContentFileArray[1] != null ? trayContentFileArray[1].BpMetadata.LotObjectList : trayContentFileArray[2].RoMetadata.LotObjectList;
+                    LotObjectList lotObjectList = trayContentFiles[1] != null ? trayContentFiles[1].BpMetadata.LotObjectList : trayContentFiles[2].RoMetadata.LotObjectList;
                     try
                     {
-                        if (trayContentFileArray[1] != null)
+                        if (trayContentFiles[1] != null)
                         {
                             List<ResourceKey> resourceKeys;
-                            BluePrintData bpMetadata = trayContentFileArray[1].BpMetadata;
+                            BluePrintData bpMetadata = trayContentFiles[1].BpMetadata;
                             // If the architecture data cannot be parsed, the key list becomes
                             // null. The scan then still runs using the lot objects and mannequin
                             // outfits.
@@ -282,13 +283,13 @@ namespace Sims4TrayImporter
                                 BPArchitecture bPArchitecture = new BPArchitecture();
                                 bPArchitecture.Parse(bpMetadata.Unknown, bpMetadata.Architecture);
                                 resourceKeys = new List<ResourceKey>((int)bPArchitecture.ObjectIDList.Count + bPArchitecture.ResourceKeys2.ResourceKeys.Length);
-                                foreach (BPObjectCatalogID index in bPArchitecture.ObjectIDList.Indices)
+                                foreach (BPObjectCatalogID objectCatalogId in bPArchitecture.ObjectIDList.Indices)
                                 {
                                     // Catalog object ids are turned into full keys with group 0
                                     // and the type used elsewhere for object definitions, so the
                                     // key match after the switch in BuildPackageList can find
                                     // them.
-                                    resourceKeys.Add(new ResourceKey(832458525, 0, index.Id));
+                                    resourceKeys.Add(new ResourceKey((uint)CommonFileTypes.OBJCATALOG, 0, objectCatalogId.Id));
                                 }
                                 resourceKeys.AddRange(bPArchitecture.ResourceKeys2.ResourceKeys);
                             }
@@ -296,22 +297,22 @@ namespace Sims4TrayImporter
                             {
                                 resourceKeys = null;
                             }
-                            ulong[] mannequinsCASPartIds = GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] numArray);
-                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, mannequinsCASPartIds, numArray, lotObjectList != null ? lotObjectList.LotObjects : null, resourceKeys));
+                            ulong[] mannequinsCASPartIds = GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] mannequinSkinToneIds);
+                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, mannequinsCASPartIds, mannequinSkinToneIds, lotObjectList != null ? lotObjectList.LotObjects : null, resourceKeys));
                         }
-                        else if (trayContentFileArray[2] != null)
+                        else if (trayContentFiles[2] != null)
                         {
-                            List<ResourceKey> resourceKeys1 = new List<ResourceKey>(20);
-                            resourceKeys1.AddRange(trayContentFileArray[2].RoMetadata.BuildBuyUnlockList.ResourceKeys);
+                            List<ResourceKey> roomResourceKeys = new List<ResourceKey>(20);
+                            roomResourceKeys.AddRange(trayContentFiles[2].RoMetadata.BuildBuyUnlockList.ResourceKeys);
                             // Parse failures keep whatever keys were gathered before the failure,
                             // including the unlock list added above.
                             try
                             {
                                 RoomArchitecture roomArchitecture = new RoomArchitecture();
-                                roomArchitecture.Parse(trayContentFileArray[2].RoMetadata.Architecture);
-                                foreach (RoomArchitecture.struct2 struct2 in roomArchitecture.section1)
+                                roomArchitecture.Parse(trayContentFiles[2].RoMetadata.Architecture);
+                                foreach (RoomArchitecture.struct2 section1Entry in roomArchitecture.section1)
                                 {
-                                    foreach (RoomArchitecture.ResourceKeyEx value in struct2.resourceKeys.values)
+                                    foreach (RoomArchitecture.ResourceKeyEx value in section1Entry.resourceKeys.values)
                                     {
                                         // An all-zero key marks an unused slot and is skipped.
                                         if (value.instance == 0 && value.type == 0 && value.group == 0)
@@ -327,48 +328,48 @@ namespace Sims4TrayImporter
                                         // List.Contains is a linear search, so this deduplication
                                         // costs quadratic time in the number of keys. That is
                                         // acceptable for the key counts a single room holds.
-                                        if (resourceKeys1.Contains(resourceKey))
+                                        if (roomResourceKeys.Contains(resourceKey))
                                         {
                                             continue;
                                         }
-                                        resourceKeys1.Add(resourceKey);
+                                        roomResourceKeys.Add(resourceKey);
                                     }
                                 }
-                                foreach (RoomArchitecture.struct6List struct6List in roomArchitecture.section4)
+                                foreach (RoomArchitecture.struct6List section4List in roomArchitecture.section4)
                                 {
-                                    foreach (RoomArchitecture.ResourceKeyEx resourceKeyEx in struct6List.resourceKeys.values)
+                                    foreach (RoomArchitecture.ResourceKeyEx resourceKeyEx in section4List.resourceKeys.values)
                                     {
                                         if (resourceKeyEx.instance == 0 && resourceKeyEx.type == 0 && resourceKeyEx.group == 0)
                                         {
                                             continue;
                                         }
-                                        ResourceKey resourceKey1 = new ResourceKey()
+                                        ResourceKey section4Key = new ResourceKey()
                                         {
                                             Instance = resourceKeyEx.instance,
                                             Type = resourceKeyEx.type,
                                             Group = resourceKeyEx.group
                                         };
-                                        if (resourceKeys1.Contains(resourceKey1))
+                                        if (roomResourceKeys.Contains(section4Key))
                                         {
                                             continue;
                                         }
-                                        resourceKeys1.Add(resourceKey1);
+                                        roomResourceKeys.Add(section4Key);
                                     }
                                 }
-                                foreach (BPObjectCatalogID indice in roomArchitecture.objectIDList.Indices)
+                                foreach (BPObjectCatalogID objectCatalogId in roomArchitecture.objectIDList.Indices)
                                 {
-                                    resourceKeys1.Add(new ResourceKey(832458525, 0, indice.Id));
+                                    roomResourceKeys.Add(new ResourceKey((uint)CommonFileTypes.OBJCATALOG, 0, objectCatalogId.Id));
                                 }
                             }
                             catch
                             {
                             }
-                            ulong[] num = GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] numArray1);
-                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, num, numArray1, lotObjectList != null ? lotObjectList.LotObjects : null, resourceKeys1));
+                            ulong[] mannequinsCASPartIds = GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] mannequinSkinToneIds);
+                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, mannequinsCASPartIds, mannequinSkinToneIds, lotObjectList != null ? lotObjectList.LotObjects : null, roomResourceKeys));
                         }
                         else if (lotObjectList != null)
                         {
-                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] numArray2), numArray2, lotObjectList.LotObjects, null));
+                            resourceKeyRefs.AddRange(BuildPackageList(customSearchFolders, GetMannequinsCASPartIds(trayItem, lotObjectList, out ulong[] mannequinSkinToneIds), mannequinSkinToneIds, lotObjectList.LotObjects, null));
                         }
                     }
                     catch
@@ -389,8 +390,8 @@ namespace Sims4TrayImporter
             uint mannequinCount = trayItem.Metadata.MannequinCount;
             if (mannequinCount > 0)
             {
-                List<ulong> nums = new List<ulong>(20);
-                HashSet<ulong> nums1 = new HashSet<ulong>();
+                List<ulong> casPartIds = new List<ulong>(20);
+                HashSet<ulong> skinToneIds = new HashSet<ulong>();
                 try
                 {
                     // Object definition ids that this method treats as mannequins. Only lot
@@ -419,15 +420,15 @@ namespace Sims4TrayImporter
                                 {
                                     continue;
                                 }
-                                nums.AddRange(outfit.Parts.Ids);
+                                casPartIds.AddRange(outfit.Parts.Ids);
                             }
-                            nums1.Add(simInfoData.SkinTone);
+                            skinToneIds.Add(simInfoData.SkinTone);
                         }
                     }
-                    skintones = nums1.ToArray();
+                    skintones = skinToneIds.ToArray();
                     // Distinct removes ids shared between outfits or mannequins. For example,
                     // parts {5, 5, 7} return {5, 7}.
-                    return nums.Distinct<ulong>().ToArray<ulong>();
+                    return casPartIds.Distinct<ulong>().ToArray<ulong>();
                 }
                 catch
                 {
@@ -446,14 +447,14 @@ namespace Sims4TrayImporter
         public void Pass2(List<ResourceKeyRef> resourceKeyRefs)
         {
             // Refs that still need a location, to be filled in by Pass3.
-            List<ResourceKeyRef> resourceKeyRefs1 = new List<ResourceKeyRef>(resourceKeyRefs.Count * 5);
+            List<ResourceKeyRef> unresolvedRefs = new List<ResourceKeyRef>(resourceKeyRefs.Count * 5);
             // Catalog entries whose companion definition resource is missing from the same
             // package. These get a second pass as new refs.
-            List<ResourceKeyRef> resourceKeyRefs2 = new List<ResourceKeyRef>(resourceKeyRefs.Count * 5);
+            List<ResourceKeyRef> refsMissingDefinition = new List<ResourceKeyRef>(resourceKeyRefs.Count * 5);
             foreach (ResourceKeyRef resourceKeyRef in resourceKeyRefs)
             {
                 uint type = resourceKeyRef.Key.Type;
-                if (type == 55242443)
+                if (type == (uint)CommonFileTypes.CASPART)
                 {
                     try
                     {
@@ -469,26 +470,26 @@ namespace Sims4TrayImporter
                                 // part with an empty key table adds nothing.
                                 continue;
                             }
-                            ResourceKeyInverted[] key1 = partDataResource.KeyTable.key;
-                            for (int i = 0; i < key1.Length; i++)
+                            ResourceKeyInverted[] keyTableKeys = partDataResource.KeyTable.key;
+                            for (int i = 0; i < keyTableKeys.Length; i++)
                             {
-                                ResourceKeyInverted resourceKeyInverted = key1[i];
+                                ResourceKeyInverted resourceKeyInverted = keyTableKeys[i];
                                 try
                                 {
                                     if (resourceKeyInverted.IsEmpty)
                                     {
                                         continue;
                                     }
-                                    ResourceKeyRef resourceKeyRef1 = new ResourceKeyRef(resourceKeyInverted.Type, resourceKeyInverted.Group, resourceKeyInverted.Instance, null, resourceKeyRef);
+                                    ResourceKeyRef childRef = new ResourceKeyRef(resourceKeyInverted.Type, resourceKeyInverted.Group, resourceKeyInverted.Instance, null, resourceKeyRef);
                                     // Every non-empty key is recorded as a child, even one stored
                                     // in the same package. Only keys that cannot be found locally
                                     // go on to the location search.
-                                    resourceKeyRef.ResourceKeyRefs.Add(resourceKeyRef1);
+                                    resourceKeyRef.ResourceKeyRefs.Add(childRef);
                                     if (package.Find(new uint?(resourceKeyInverted.Type), new uint?(resourceKeyInverted.Group), new ulong?(resourceKeyInverted.Instance)).HasValue)
                                     {
                                         continue;
                                     }
-                                    resourceKeyRefs1.Add(resourceKeyRef1);
+                                    unresolvedRefs.Add(childRef);
                                 }
                                 catch
                                 {
@@ -506,7 +507,7 @@ namespace Sims4TrayImporter
                         continue;
                     }
                 }
-                if (type != 832458525 && type != 3235601127)
+                if (type != (uint)CommonFileTypes.OBJCATALOG && type != (uint)CommonFileTypes.OBJECTDEFINITION)
                 {
                     continue;
                 }
@@ -517,10 +518,10 @@ namespace Sims4TrayImporter
                 {
                     continue;
                 }
-                Stream resource = Package.Open(resourceKeyRef.Location).GetResource(type == 832458525 ? 3235601127 : type, resourceKeyRef.Key.Group, resourceKeyRef.Key.Instance);
+                Stream resource = Package.Open(resourceKeyRef.Location).GetResource(type == (uint)CommonFileTypes.OBJCATALOG ? (uint)CommonFileTypes.OBJECTDEFINITION : type, resourceKeyRef.Key.Group, resourceKeyRef.Key.Instance);
                 if (resource == null)
                 {
-                    resourceKeyRefs2.Add(new ResourceKeyRef(3235601127, resourceKeyRef.Key.Group, resourceKeyRef.Key.Instance, null, resourceKeyRef));
+                    refsMissingDefinition.Add(new ResourceKeyRef((uint)CommonFileTypes.OBJECTDEFINITION, resourceKeyRef.Key.Group, resourceKeyRef.Key.Instance, null, resourceKeyRef));
                 }
                 else
                 {
@@ -529,21 +530,21 @@ namespace Sims4TrayImporter
                     {
                         ResourceKeyRef childRef = new ResourceKeyRef(resourceKeyInstanceFirst.Type, resourceKeyInstanceFirst.Group, resourceKeyInstanceFirst.Instance, resourceKeyRef.Location, resourceKeyRef);
                         resourceKeyRef.ResourceKeyRefs.Add(childRef);
-                        resourceKeyRefs1.Add(childRef);
+                        unresolvedRefs.Add(childRef);
                     }
                 }
             }
             // Recursion happens only on refs whose type is 3235601127. Those take the direct
-            // branch, and their misses add nothing new to resourceKeyRefs2, so this recursion goes
+            // branch, and their misses add nothing new to refsMissingDefinition, so this recursion goes
             // at most one level deep.
-            if (resourceKeyRefs2.Count > 0)
+            if (refsMissingDefinition.Count > 0)
             {
-                Pass2(resourceKeyRefs2);
-                resourceKeyRefs1.AddRange(resourceKeyRefs2);
+                Pass2(refsMissingDefinition);
+                unresolvedRefs.AddRange(refsMissingDefinition);
             }
-            if (resourceKeyRefs1.Count > 0)
+            if (unresolvedRefs.Count > 0)
             {
-                Pass3(resourceKeyRefs1);
+                Pass3(unresolvedRefs);
             }
         }
 
@@ -559,24 +560,24 @@ namespace Sims4TrayImporter
         /// </summary>
         public void Pass3(List<ResourceKeyRef> resourceKeyRefs)
         {
-            List<string> strs = new List<string>()
+            List<string> searchFolders = new List<string>()
             {
                 GameInstallation.UserDataModsDir
             };
-            if (allowCustomSearch && customSearchFolders != null && (int)customSearchFolders.Length != 0)
+            if (allowCustomSearch && customSearchFolders != null && customSearchFolders.Length != 0)
             {
-                strs.AddRange(customSearchFolders);
+                searchFolders.AddRange(customSearchFolders);
             }
 
-            foreach (string str in strs)
+            foreach (string searchFolder in searchFolders)
             {
                 try
                 {
-                    foreach (string str1 in Directory.EnumerateFiles(str, "*.package", SearchOption.AllDirectories))
+                    foreach (string packagePath in Directory.EnumerateFiles(searchFolder, "*.package", SearchOption.AllDirectories))
                     {
                         try
                         {
-                            using (Package package = Package.Open(str1))
+                            using (Package package = Package.Open(packagePath))
                             {
                                 foreach (Package.IndexEntry entry in package.Entries)
                                 {
@@ -585,11 +586,11 @@ namespace Sims4TrayImporter
                                         // Compares the 64-bit instance split into its high and low
                                         // 32-bit halves. For example, instance 0x100000002 matches
                                         // mInstanceEx 1 and mInstance 2.
-                                        if (resourceKeyRef.Location != null || entry.mType != resourceKeyRef.Key.Type || entry.mGroup != resourceKeyRef.Key.Group || entry.mInstanceEx != resourceKeyRef.Key.Instance >> 32 || entry.mInstance != (resourceKeyRef.Key.Instance & 4294967295UL) || resourceKeyRef.Parent != null && str1 == resourceKeyRef.Parent.Location)
+                                        if (resourceKeyRef.Location != null || entry.mType != resourceKeyRef.Key.Type || entry.mGroup != resourceKeyRef.Key.Group || entry.mInstanceEx != resourceKeyRef.Key.Instance >> 32 || entry.mInstance != (resourceKeyRef.Key.Instance & 4294967295UL) || resourceKeyRef.Parent != null && packagePath == resourceKeyRef.Parent.Location)
                                         {
                                             continue;
                                         }
-                                        resourceKeyRef.Location = str1;
+                                        resourceKeyRef.Location = packagePath;
                                     }
                                 }
                             }
