@@ -98,10 +98,10 @@ namespace Sims4.UserData
             // transparency mask.
             if (System.Text.Encoding.ASCII.GetString(header, 2, 4) == "ALFA")
             {
-                // The big-endian segment length is used as the mask size, rounded by adding num %
-                // 8; e.g. 100 reads 104 bytes.
-                int num = (header[0] << 8) | header[1];
-                header = new byte[num + num % 8];
+                // The big-endian segment length is used as the mask size, rounded by adding
+                // maskLength % 8; e.g. 100 reads 104 bytes.
+                int maskLength = (header[0] << 8) | header[1];
+                header = new byte[maskLength + maskLength % 8];
                 imageData.Read(header, 0, header.Length);
 
                 using (var smem = new MemoryStream(header))
@@ -217,8 +217,8 @@ namespace Sims4.UserData
 
             if (System.Text.Encoding.ASCII.GetString(header, 2, 4) == "ALFA")
             {
-                int num = (header[0] << 8) | header[1];
-                header = new byte[num + num % 8];
+                int maskLength = (header[0] << 8) | header[1];
+                header = new byte[maskLength + maskLength % 8];
                 data.Read(header, 0, header.Length);
                 outputMask.Write(header, 0, header.Length);
                 data.Seek(-header.Length, SeekOrigin.Current);

@@ -376,7 +376,7 @@ namespace Sims4TrayImporter.Forms {
                 ObservableCollection<TrayItemModelView.FileItem> files = tray.FileCollection.FileList;
                 List<TrayItemModelView.FileItem> missingFiles = new List<TrayItemModelView.FileItem>();
                 List<TrayItemModelView.CCFileItem> missingCCFiles = new List<TrayItemModelView.CCFileItem>();
-                bool flag = true;
+                bool allFilesAdded = true;
 
                 bool addCCs = false;
                 if (checkCCs != null)
@@ -434,7 +434,7 @@ namespace Sims4TrayImporter.Forms {
                                     // A file that cannot be opened or written is skipped and
                                     // recorded, so one missing file does not abort the whole
                                     // archive.
-                                    flag = false;
+                                    allFilesAdded = false;
                                     missingFiles.Add(file);
                                     Console.WriteLine(string.Format("Error:  File '{0}' was not added to archive '{1}'.", (file?.FullName ?? ""), dlgSave.FileName));
                                 }
@@ -494,7 +494,7 @@ namespace Sims4TrayImporter.Forms {
                                     {
                                         // Same per-file handling as the required files: the
                                         // failure is recorded and the loop continues.
-                                        flag = false;
+                                        allFilesAdded = false;
                                         missingCCFiles.Add(file);
                                         Console.WriteLine(string.Format("Error:  File '{0}' was not added to archive '{1}'.", (file?.FullName ?? ""), dlgSave.FileName));
                                     }
@@ -503,22 +503,22 @@ namespace Sims4TrayImporter.Forms {
                         }
                     }
                     // Reached only when the archive was fully written and closed; individual files
-                    // that failed are tracked by flag, not by result.
+                    // that failed are tracked by allFilesAdded, not by result.
                     result = true;
                 }
                 catch
                 {
                     // Any exception that escapes the writer, including one while creating the file
-                    // or finishing the zip, lands here; flag is cleared too so the error box below
-                    // is shown.
-                    result = flag = false;
+                    // or finishing the zip, lands here; allFilesAdded is cleared too so the error box
+                    // below is shown.
+                    result = allFilesAdded = false;
                     Console.WriteLine(string.Format("Error:  Archive creation failed '{0}'.", dlgSave.FileName));
                 }
 
-                // flag is false if any single file failed or the whole archive failed; result
-                // tells the two apart so a partial archive gets a warning and a failed one an
-                // error.
-                if (!flag)
+                // allFilesAdded is false if any single file failed or the whole archive failed;
+                // result tells the two apart so a partial archive gets a warning and a failed one
+                // an error.
+                if (!allFilesAdded)
                 {
                     if (!result)
                     {

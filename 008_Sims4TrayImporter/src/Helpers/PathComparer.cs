@@ -15,19 +15,19 @@ namespace Sims4TrayImporter.Helpers
                 StringSplitOptions.RemoveEmptyEntries);
             string[] parts2 = path2.Split(new char[]{'\\', '/'},
                 StringSplitOptions.RemoveEmptyEntries);
-            int num = Math.Min(parts1.Length, parts2.Length);
-            // Index of the last matching leading segment. It ends at num - 1 only when every
-            // compared segment matched.
-            int num2 = -1;
+            int sharedCount = Math.Min(parts1.Length, parts2.Length);
+            // Index of the last matching leading segment. It ends at sharedCount - 1 only when
+            // every compared segment matched.
+            int lastMatch = -1;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < sharedCount; i++)
             {
                 if (!parts1[i].Equals(parts2[i], StringComparison.OrdinalIgnoreCase))
                     break;
-                num2++;
+                lastMatch++;
             }
             // Equal only if all shared segments match and neither path has extra segments.
-            if (num2 == num-1 && parts1.Length == parts2.Length)
+            if (lastMatch == sharedCount-1 && parts1.Length == parts2.Length)
                 return true;
             return false;
         }
@@ -43,16 +43,16 @@ namespace Sims4TrayImporter.Helpers
                 StringSplitOptions.RemoveEmptyEntries);
             string[] parts2 = path2.Split(new char[]{'\\', '/'},
                 StringSplitOptions.RemoveEmptyEntries);
-            int num = Math.Min(parts1.Length, parts2.Length);
-            int num2 = -1;
+            int sharedCount = Math.Min(parts1.Length, parts2.Length);
+            int lastMatch = -1;
 
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < sharedCount; i++)
             {
                 if (!parts1[i].Equals(parts2[i], StringComparison.OrdinalIgnoreCase))
                     break;
-                num2++;
+                lastMatch++;
             }
-            if (num2 == num - 1)
+            if (lastMatch == sharedCount - 1)
             {
                 relation = parts1.Length - parts2.Length;
                 return true;
