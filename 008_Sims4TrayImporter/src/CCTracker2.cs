@@ -394,33 +394,33 @@ namespace Sims4TrayImporter
                                     switch (k.mType)
                                     {
                                         // cas parts and skin tones
-                                        case 0x034AEECB:
-                                        case 0x0354796A:
+                                        case (uint)CommonFileTypes.CASPART:
+                                        case (uint)CommonFileTypes.SKINTONE:
 
                                         // lot objects and decorations
-                                        case 0x0418FE2A:
-                                        case 0x07936CE0:
-                                        case 0x1C1CF1F7:
-                                        case 0x1D6DF1CF:
-                                        case 0x2FAE983E:
-                                        case 0x319E4F1D:
-                                        case 0x3F0C529A:
-                                        case 0x84C23219:
-                                        case 0x9151E6BC:
-                                        case 0x91EDBD3E:
-                                        case 0x9A20CD1C:
-                                        case 0x9F5CFF10:
+                                        case (uint)CommonFileTypes.FENCE:
+                                        case (uint)CommonFileTypes.BLOCK:
+                                        case (uint)CommonFileTypes.RAILING:
+                                        case (uint)CommonFileTypes.COLUMN_PILLAR:
+                                        case (uint)CommonFileTypes.FENCE_PATTERN:
+                                        case (uint)CommonFileTypes.OBJCATALOG:
+                                        case (uint)CommonFileTypes.CEILING_RAILING:
+                                        case (uint)CommonFileTypes.FLOOR_TRIM:
+                                        case (uint)CommonFileTypes.WALL:
+                                        case (uint)CommonFileTypes.ROOF:
+                                        case (uint)CommonFileTypes.STAIRS:
+                                        case (uint)CommonFileTypes.STYLE:
                                         case 0xA0451CBD:
-                                        case 0xA057811C:
-                                        case 0xA5DFFCF3:
-                                        case 0xA9FADC5D:
-                                        case 0xB0311D0F:
-                                        case 0xB4F762C9:
-                                        case 0xD5F0F921:
-                                        case 0xE7ADA79D:
-                                        case 0xF1EDBD86:
-                                        case 0xFE33068E:
-                                        case 0xFF56010C:
+                                        case (uint)CommonFileTypes.FRIEZE:
+                                        case (uint)CommonFileTypes.POOL_TRIM:
+                                        case (uint)CommonFileTypes.HALFWALL_TRIM:
+                                        case (uint)CommonFileTypes.ROOF_TRIM:
+                                        case (uint)CommonFileTypes.FLOOR_PATTERN:
+                                        case (uint)CommonFileTypes.WALL_PATTERN:
+                                        case (uint)CommonFileTypes.FENCE_TRIM:
+                                        case (uint)CommonFileTypes.ROOF_PATTERN:
+                                        case (uint)CommonFileTypes.WALL_TRIM:
+                                        case (uint)CommonFileTypes.TERRAIN_PATTERN:
                                             return true;
                                     }
                                     return false;
@@ -534,33 +534,33 @@ namespace Sims4TrayImporter
                                     switch (k.mType)
                                     {
                                         // cas parts and skin tones
-                                        case 0x034AEECB:
-                                        case 0x0354796A:
+                                        case (uint)CommonFileTypes.CASPART:
+                                        case (uint)CommonFileTypes.SKINTONE:
 
                                         // lot objects and decorations
-                                        case 0x0418FE2A:
-                                        case 0x07936CE0:
-                                        case 0x1C1CF1F7:
-                                        case 0x1D6DF1CF:
-                                        case 0x2FAE983E:
-                                        case 0x319E4F1D:
-                                        case 0x3F0C529A:
-                                        case 0x84C23219:
-                                        case 0x9151E6BC:
-                                        case 0x91EDBD3E:
-                                        case 0x9A20CD1C:
-                                        case 0x9F5CFF10:
+                                        case (uint)CommonFileTypes.FENCE:
+                                        case (uint)CommonFileTypes.BLOCK:
+                                        case (uint)CommonFileTypes.RAILING:
+                                        case (uint)CommonFileTypes.COLUMN_PILLAR:
+                                        case (uint)CommonFileTypes.FENCE_PATTERN:
+                                        case (uint)CommonFileTypes.OBJCATALOG:
+                                        case (uint)CommonFileTypes.CEILING_RAILING:
+                                        case (uint)CommonFileTypes.FLOOR_TRIM:
+                                        case (uint)CommonFileTypes.WALL:
+                                        case (uint)CommonFileTypes.ROOF:
+                                        case (uint)CommonFileTypes.STAIRS:
+                                        case (uint)CommonFileTypes.STYLE:
                                         case 0xA0451CBD:
-                                        case 0xA057811C:
-                                        case 0xA5DFFCF3:
-                                        case 0xA9FADC5D:
-                                        case 0xB0311D0F:
-                                        case 0xB4F762C9:
-                                        case 0xD5F0F921:
-                                        case 0xE7ADA79D:
-                                        case 0xF1EDBD86:
-                                        case 0xFE33068E:
-                                        case 0xFF56010C:
+                                        case (uint)CommonFileTypes.FRIEZE:
+                                        case (uint)CommonFileTypes.POOL_TRIM:
+                                        case (uint)CommonFileTypes.HALFWALL_TRIM:
+                                        case (uint)CommonFileTypes.ROOF_TRIM:
+                                        case (uint)CommonFileTypes.FLOOR_PATTERN:
+                                        case (uint)CommonFileTypes.WALL_PATTERN:
+                                        case (uint)CommonFileTypes.FENCE_TRIM:
+                                        case (uint)CommonFileTypes.ROOF_PATTERN:
+                                        case (uint)CommonFileTypes.WALL_TRIM:
+                                        case (uint)CommonFileTypes.TERRAIN_PATTERN:
                                             return true;
                                     }
                                     return false;
@@ -763,27 +763,27 @@ namespace Sims4TrayImporter
                                 switch (fileType)
                                 {
                                     // cas parts and skin tones
-                                    case 0x034AEECB:
-                                    case 0x0354796A:
+                                    case (uint)CommonFileTypes.CASPART:
+                                    case (uint)CommonFileTypes.SKINTONE:
                                         if (!hasHuman) break;
-                                        if (hasCasParts && fileType == 0x034AEECB)
+                                        if (hasCasParts && fileType == (uint)CommonFileTypes.CASPART)
                                         {
                                             foreach (var k4 in casParts)
                                             {
                                                 if (k3.Value.TryGetValue(k4, out var value))
                                                 {
-                                                    filesHum.Add(new ResourceKeyRef(0x034AEECB, value.mGroup, k4, null, null, k1.Key));
+                                                    filesHum.Add(new ResourceKeyRef((uint)CommonFileTypes.CASPART, value.mGroup, k4, null, null, k1.Key));
                                                     casPartsFound.Add(k4);
                                                 }
                                             }
                                         }
-                                        else if (hasSkinTones && fileType == 0x0354796A)
+                                        else if (hasSkinTones && fileType == (uint)CommonFileTypes.SKINTONE)
                                         {
                                             foreach (var k4 in skintones)
                                             {
                                                 if (k3.Value.TryGetValue(k4, out var value))
                                                 {
-                                                    filesHum.Add(new ResourceKeyRef(0x0354796A, value.mGroup, k4, null, null, k1.Key));
+                                                    filesHum.Add(new ResourceKeyRef((uint)CommonFileTypes.SKINTONE, value.mGroup, k4, null, null, k1.Key));
                                                     skinTonesFound.Add(k4);
                                                 }
                                             }
@@ -791,34 +791,34 @@ namespace Sims4TrayImporter
                                         continue;
 
                                     // lot objects and decorations
-                                    case 0x0418FE2A:
-                                    case 0x07936CE0:
-                                    case 0x1C1CF1F7:
-                                    case 0x1D6DF1CF:
-                                    case 0x2FAE983E:
-                                    case 0x319E4F1D:
-                                    case 0x3F0C529A:
-                                    case 0x84C23219:
-                                    case 0x9151E6BC:
-                                    case 0x91EDBD3E:
-                                    case 0x9A20CD1C:
-                                    case 0x9F5CFF10:
+                                    case (uint)CommonFileTypes.FENCE:
+                                    case (uint)CommonFileTypes.BLOCK:
+                                    case (uint)CommonFileTypes.RAILING:
+                                    case (uint)CommonFileTypes.COLUMN_PILLAR:
+                                    case (uint)CommonFileTypes.FENCE_PATTERN:
+                                    case (uint)CommonFileTypes.OBJCATALOG:
+                                    case (uint)CommonFileTypes.CEILING_RAILING:
+                                    case (uint)CommonFileTypes.FLOOR_TRIM:
+                                    case (uint)CommonFileTypes.WALL:
+                                    case (uint)CommonFileTypes.ROOF:
+                                    case (uint)CommonFileTypes.STAIRS:
+                                    case (uint)CommonFileTypes.STYLE:
                                     case 0xA0451CBD:
-                                    case 0xA057811C:
-                                    case 0xA5DFFCF3:
-                                    case 0xA9FADC5D:
-                                    case 0xB0311D0F:
-                                    case 0xB4F762C9:
-                                    case 0xD5F0F921:
-                                    case 0xE7ADA79D:
-                                    case 0xF1EDBD86:
-                                    case 0xFE33068E:
-                                    case 0xFF56010C:
+                                    case (uint)CommonFileTypes.FRIEZE:
+                                    case (uint)CommonFileTypes.POOL_TRIM:
+                                    case (uint)CommonFileTypes.HALFWALL_TRIM:
+                                    case (uint)CommonFileTypes.ROOF_TRIM:
+                                    case (uint)CommonFileTypes.FLOOR_PATTERN:
+                                    case (uint)CommonFileTypes.WALL_PATTERN:
+                                    case (uint)CommonFileTypes.FENCE_TRIM:
+                                    case (uint)CommonFileTypes.ROOF_PATTERN:
+                                    case (uint)CommonFileTypes.WALL_TRIM:
+                                    case (uint)CommonFileTypes.TERRAIN_PATTERN:
                                         if (!hasPropsOrDecos) break;
                                         // Lot objects are looked up only under these two types;
                                         // the remaining types in this case are searched only
                                         // through resourceKeys.
-                                        if (hasLotObjects && (fileType == 0x319E4F1D || fileType == 0x1D6DF1CF))
+                                        if (hasLotObjects && (fileType == (uint)CommonFileTypes.OBJCATALOG || fileType == (uint)CommonFileTypes.COLUMN_PILLAR))
                                         {
                                             foreach (var k4 in lot_objects)
                                             {
@@ -884,13 +884,13 @@ namespace Sims4TrayImporter
                         var except = casParts.Except(casPartsFound);
                         // Orphans carry group 0 and no package, marking ids that no indexed file
                         // supplied.
-                        filesHum.AddRange(except.Select(k => new ResourceKeyRef(0x034AEECB, 0, k, null, null)));
+                        filesHum.AddRange(except.Select(k => new ResourceKeyRef((uint)CommonFileTypes.CASPART, 0, k, null, null)));
                     }
 
                     if (hasSkinTones && includeOrphans && skinTonesFound.Count != skintones.Length)
                     {
                         var except = skintones.Except(skinTonesFound);
-                        filesHum.AddRange(except.Select(k => new ResourceKeyRef(0x0354796A, 0, k, null, null)));
+                        filesHum.AddRange(except.Select(k => new ResourceKeyRef((uint)CommonFileTypes.SKINTONE, 0, k, null, null)));
                     }
 
                     if (filesHum.Count > 0)
@@ -921,7 +921,7 @@ namespace Sims4TrayImporter
                     if (hasLotObjects && includeOrphans && lotObjectsFound.Count != lot_objects.Length)
                     {
                         var except = lot_objects.Except(lotObjectsFound);
-                        filesProp.AddRange(except.Select(k => new ResourceKeyRef(0x319E4F1D, 0, k, null, null)));
+                        filesProp.AddRange(except.Select(k => new ResourceKeyRef((uint)CommonFileTypes.OBJCATALOG, 0, k, null, null)));
                     }
 
                     if (hasResourceKeys && includeOrphans && resourceKeysFound.Count != resourceKeys.Count)
@@ -1032,7 +1032,7 @@ namespace Sims4TrayImporter
 
                         // Keys of these two types are dropped from the architecture list before
                         // the search.
-                        sortedKeys = new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(bpArch.ResourceKeys2.ResourceKeys.Where(k => k.Type != 0x9F5CFF10 && k.Type != 0x9151E6BC));
+                        sortedKeys = new List<DRASANEX.Sims4.Network.ResourceKeys.ResourceKey>(bpArch.ResourceKeys2.ResourceKeys.Where(k => k.Type != (uint)CommonFileTypes.STYLE && k.Type != (uint)CommonFileTypes.WALL));
                     }
                     catch
                     {
@@ -1254,7 +1254,7 @@ namespace Sims4TrayImporter
                             var k2 = k.Key;
                             switch (k2.Type)
                             {
-                                case 0x034AEECB:
+                                case (uint)CommonFileTypes.CASPART:
                                     try
                                     {
                                         var rc = new PartDataResource(package.GetResource(k2.Type, k2.Group, k2.Instance));

@@ -73,11 +73,11 @@ namespace Sims4TrayImporter
                     var PackageResourceKey = PackageResource.Key;
                     // Any type other than these two falls through to the object path, including
                     // types with no product data; that path then has to fail quietly.
-                    if (PackageResourceKey.Type == 0x034AEECB) // CAS
+                    if (PackageResourceKey.Type == (uint)CommonFileTypes.CASPART) // CAS
                     {
                         LoadCASItemInfo(info, thumbnails_locations);
                     }
-                    else if (PackageResourceKey.Type == 0x0354796A) // SKIN
+                    else if (PackageResourceKey.Type == (uint)CommonFileTypes.SKINTONE) // SKIN
                     {
                         LoadSKINItemInfo(info, thumbnails_locations);
                     }
@@ -415,7 +415,7 @@ namespace Sims4TrayImporter
         {
             // Only product object resources of this type are handled; any other object type gets
             // no fallback thumbnail.
-            if (cc_item.Key.Type == 0x319E4F1D)
+            if (cc_item.Key.Type == (uint)CommonFileTypes.OBJCATALOG)
             {
                 try
                 {

@@ -545,7 +545,7 @@ namespace Sims4TrayImporter.Controls
                     }
 
                     // ID check
-                    if (kr.Key.Type == 0x034AEECB)
+                    if (kr.Key.Type == (uint)CommonFileTypes.CASPART)
                     {
                         if (bodyTypes != null && bodyTypes.TryGetValue(kr.Key.Instance, out var bt))
                         {
@@ -602,7 +602,7 @@ namespace Sims4TrayImporter.Controls
                 }
 
                 // ID check
-                if (kr.Key.Type == 0x034AEECB)
+                if (kr.Key.Type == (uint)CommonFileTypes.CASPART)
                 {
                     if (bodyTypes != null && bodyTypes.TryGetValue(kr.Key.Instance, out var bt))
                     {
@@ -1367,7 +1367,7 @@ namespace Sims4TrayImporter.Controls
                     type = " ??? ";
                 }
                 // ID check
-                if (key.Type == 0x034AEECB)
+                if (key.Type == (uint)CommonFileTypes.CASPART)
                 {
                     if (bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out var bt))
                     {
@@ -1615,7 +1615,7 @@ namespace Sims4TrayImporter.Controls
                     type = " ??? ";
                 }
                 // ID check
-                if (key.Type == 0x034AEECB)
+                if (key.Type == (uint)CommonFileTypes.CASPART)
                 {
                     if (bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out var bt))
                     {
@@ -1939,11 +1939,11 @@ namespace Sims4TrayImporter.Controls
                             // The two checked types go to LoadCASItemInfo and LoadSKINItemInfo.
                             // The first is also the type that gets body-type suffixes in the list;
                             // every other type is read as a catalog product.
-                            if (resource.Key.Type == 0x034AEECB)
+                            if (resource.Key.Type == (uint)CommonFileTypes.CASPART)
                             {
                                 LoadCASItemInfo(cc_item, filename, resource, paths);
                             }
-                            else if (resource.Key.Type == 0x0354796A)
+                            else if (resource.Key.Type == (uint)CommonFileTypes.SKINTONE)
                             {
                                 LoadSKINItemInfo(cc_item, filename, resource, paths);
                             }
@@ -2381,7 +2381,7 @@ namespace Sims4TrayImporter.Controls
 
         private Image FindOBJThumbnailEx(ResourceKeyRef cc_item)
         {
-            if (cc_item.Key.Type == 0x319E4F1D)
+            if (cc_item.Key.Type == (uint)CommonFileTypes.OBJCATALOG)
             {
                 try
                 {

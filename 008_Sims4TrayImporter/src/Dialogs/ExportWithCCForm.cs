@@ -485,19 +485,19 @@ namespace Sims4TrayImporter.Dialogs {
 					bool checkItem = ShouldCheckItem(keyRef, duplicateKeys);
 
 					switch(keyRef.Key.Type) {
-						case 0x034AEECB: type = "CAS"; break;
-						case 0x319E4F1D: type = "OBJ"; break;
+						case (uint)CommonFileTypes.CASPART: type = "CAS"; break;
+						case (uint)CommonFileTypes.OBJCATALOG: type = "OBJ"; break;
 						case 0xFFFFFFFF: type = "???"; break;
 						default: type = FileTypes.GetName(keyRef.Key.Type); break;
 					}
 					if(type == "INVALID") type = " ??? ";
-					if(keyRef.Key.Type == 0x034AEECB && bodyTypes != null && bodyTypes.TryGetValue(keyRef.Key.Instance, out BodyType bodyType)) {
+					if(keyRef.Key.Type == (uint)CommonFileTypes.CASPART && bodyTypes != null && bodyTypes.TryGetValue(keyRef.Key.Instance, out BodyType bodyType)) {
 						type += "/" + bodyType.ToString().Replace("_", "");
 					}
 
 					lvi = new ListViewItem(new string[]{
 						name,
-						keyRef.Key.Type == 0x034AEECB || keyRef.Key.Type == 0x319E4F1D ? type : string.Format("{0} (0x{1:X8})", type, keyRef.Key.Type).Trim(),
+						keyRef.Key.Type == (uint)CommonFileTypes.CASPART || keyRef.Key.Type == (uint)CommonFileTypes.OBJCATALOG ? type : string.Format("{0} (0x{1:X8})", type, keyRef.Key.Type).Trim(),
 						string.IsNullOrWhiteSpace(dir) ? "" : string.Format("{0} ({1})", Path.GetFileName(dir), Path.GetDirectoryName(dir)),
 						size
 					}, lvGroup) {
@@ -561,13 +561,13 @@ namespace Sims4TrayImporter.Dialogs {
 
 				string type;
 				switch(keyRef.Key.Type) {
-					case 0x034AEECB: type = "CAS"; break;
-					case 0x319E4F1D: type = "OBJ"; break;
+					case (uint)CommonFileTypes.CASPART: type = "CAS"; break;
+					case (uint)CommonFileTypes.OBJCATALOG: type = "OBJ"; break;
 					case 0xFFFFFFFF: type = "???"; break;
 					default: type = FileTypes.GetName(keyRef.Key.Type); break;
 				}
 				if(type == "INVALID") type = " ??? ";
-				if(keyRef.Key.Type == 0x034AEECB && bodyTypes != null && bodyTypes.TryGetValue(keyRef.Key.Instance, out BodyType bodyType)) {
+				if(keyRef.Key.Type == (uint)CommonFileTypes.CASPART && bodyTypes != null && bodyTypes.TryGetValue(keyRef.Key.Instance, out BodyType bodyType)) {
 					type += "/" + bodyType.ToString().Replace("_", "");
 				}
 
@@ -577,7 +577,7 @@ namespace Sims4TrayImporter.Dialogs {
 
 				var lvi = new ListViewItem(new string[]{
 						string.Format("0x{0:X16}", keyRef.Key.Instance),
-						keyRef.Key.Type == 0x034AEECB || keyRef.Key.Type == 0x319E4F1D ? type : string.Format("{0} (0x{1:X8})", type, keyRef.Key.Type).Trim(),
+						keyRef.Key.Type == (uint)CommonFileTypes.CASPART || keyRef.Key.Type == (uint)CommonFileTypes.OBJCATALOG ? type : string.Format("{0} (0x{1:X8})", type, keyRef.Key.Type).Trim(),
 						"",
 						size
 					}, lvGroup) {
@@ -928,7 +928,7 @@ namespace Sims4TrayImporter.Dialogs {
 				if(type == "INVALID") {
 					type = " ??? ";
 				}
-				if(key.Type == 0x034AEECB && bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out BodyType bodyType)) {
+				if(key.Type == (uint)CommonFileTypes.CASPART && bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out BodyType bodyType)) {
 					type += "/" + bodyType.ToString().Replace("_", "");
 				}
 
@@ -1156,7 +1156,7 @@ namespace Sims4TrayImporter.Dialogs {
 				if(type == "INVALID") {
 					type = " ??? ";
 				}
-				if(key.Type == 0x034AEECB && bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out BodyType bodyType)) {
+				if(key.Type == (uint)CommonFileTypes.CASPART && bodyTypes != null && bodyTypes.TryGetValue(key.Instance, out BodyType bodyType)) {
 					type += "/" + bodyType.ToString().Replace("_", "");
 				}
 

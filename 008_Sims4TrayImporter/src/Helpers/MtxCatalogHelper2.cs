@@ -124,46 +124,46 @@ namespace Sims4TrayImporter.Helpers
                 {
                     switch (IndexSource.Type)
                     {
-                        case 68746794:
+                        case (uint)CommonFileTypes.FENCE:
                             swatchGrouping = FromFence();
                             return true;
-                        case 1946487583:
+                        case (uint)CommonFileTypes.MAGAZINECOLLECTION:
                             swatchGrouping = FromStyledRoom();
                             return true;
-                        case 3036111561u:
+                        case (uint)CommonFileTypes.FLOOR_PATTERN:
                             swatchGrouping = FromFloor();
                             return true;
-                        case 799971390:
+                        case (uint)CommonFileTypes.FENCE_PATTERN:
                             swatchGrouping = FromFoundation();
                             return true;
-                        case 2227319321:
+                        case (uint)CommonFileTypes.FLOOR_TRIM:
                             swatchGrouping = FromFloorTrim();
                             return true;
-                        case 2690089244u:
+                        case (uint)CommonFileTypes.FRIEZE:
                             swatchGrouping = FromFrieze();
                             return true;
-                        case 3886917533u:
+                        case (uint)CommonFileTypes.FENCE_TRIM:
                             swatchGrouping = FromFountainTrim();
                             return true;
-                        case 2782919923:
+                        case (uint)CommonFileTypes.POOL_TRIM:
                             swatchGrouping = FromPoolTrim();
                             return true;
-                        case 471658999:
+                        case (uint)CommonFileTypes.RAILING:
                             swatchGrouping = FromStairRail();
                             return true;
-                        case 4058889606u:
+                        case (uint)CommonFileTypes.ROOF_PATTERN:
                             swatchGrouping = FromRoofPattern();
                             return true;
-                        case 2956008719u:
+                        case (uint)CommonFileTypes.ROOF_TRIM:
                             swatchGrouping = FromRoofTrim();
                             return true;
-                        case 1057772186:
+                        case (uint)CommonFileTypes.CEILING_RAILING:
                             swatchGrouping = FromCeilingRail();
                             return true;
-                        case 2585840924u:
+                        case (uint)CommonFileTypes.STAIRS:
                             swatchGrouping = FromStair();
                             return true;
-                        case 3589339425u:
+                        case (uint)CommonFileTypes.WALL_PATTERN:
                             swatchGrouping = FromWallPattern();
                             return true;
                     }
@@ -371,9 +371,9 @@ namespace Sims4TrayImporter.Helpers
             {
                 switch (type)
                 {
-                    case 2438063804u:
-                    case 127102176u:
-                    case 2673671952u:
+                    case (uint)CommonFileTypes.WALL:
+                    case (uint)CommonFileTypes.BLOCK:
+                    case (uint)CommonFileTypes.STYLE:
                     case 3955994988u:
                         break;
                     case 2834806039u:
@@ -833,7 +833,7 @@ namespace Sims4TrayImporter.Helpers
                         // read.
                         switch (idx.mType)
                         {
-                            case 0x034AEECB: // Cas Part
+                            case (uint)CommonFileTypes.CASPART: // Cas Part
                                 if (cas)
                                 {
                                     CASPartEx cas_part = new CASPartEx(subject.GetResource(idx))
@@ -845,7 +845,7 @@ namespace Sims4TrayImporter.Helpers
                                     casItems.Add(new MtxItem((GamePackID)cas_part.PackID, (short)cas_part.PackFlags, cas_part.CatalogGroup, idx.FullInstance, idx.mType));
                                 }
                                 break;
-                            case 0x319E4F1D: // Buy Object
+                            case (uint)CommonFileTypes.OBJCATALOG: // Buy Object
                                 if (buy)
                                 {
                                     BuyPartEx buy_obj = new BuyPartEx(subject.GetResource(idx))
@@ -855,11 +855,11 @@ namespace Sims4TrayImporter.Helpers
                                     buyItems.Add(new MtxItem((GamePackID)buy_obj.PackID, (short)buy_obj.PackFlags, buy_obj.CatalogGroup, idx.FullInstance, idx.mType));
                                 }
                                 break;
-                            case 0x1D6DF1CF:
+                            case (uint)CommonFileTypes.COLUMN_PILLAR:
                             case 0x71BDB8A2:
-                            case 0x91EDBD3E:
+                            case (uint)CommonFileTypes.ROOF:
                             case 0xA0451CBD:
-                            case 0xAC03A936:
+                            case (uint)CommonFileTypes.GENERIC_MTX:
                                 break;
                             default:        // Build only
                                 if (build)
