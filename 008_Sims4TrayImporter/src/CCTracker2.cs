@@ -11,6 +11,7 @@ using DRASANEX.Sims4.Persistence.FileSerialization;
 using DRASANEX.Sims4.Persistence.Outfits;
 using DRASANEX.Sims4.Network;
 using DRASANEX.Sims4.Network.LotTemplatePB;
+using Sims4TrayImporter.Helpers;
 
 using IndexEntry = Sims4.GameData.Package.IndexEntry;
 
@@ -144,7 +145,7 @@ namespace Sims4TrayImporter
                 // diminish redundant search folders (inner folders and game directories)
                 for (int i = 0; i < fa.Count; i++)
                 {
-                    if (fa.Take(i).Any(p => IsSameOrInside(fa[i].Name, p.Name)))
+                    if (fa.Take(i).Any(p => PathComparer.ComparePathRelation(fa[i].Name, p.Name, out int relation) && relation >= 0))
                     {
                         fa.RemoveAt(i--);
                         continue;
@@ -155,7 +156,7 @@ namespace Sims4TrayImporter
                         // A custom folder that lies inside a game directory, or contains one,
                         // would be scanned twice, so it is removed. After a removal the
                         // comparison stops.
-                        if (IsSameOrInside(fa[i].Name, fs.Name) || IsSameOrInside(fs.Name, fa[i].Name))
+                        if (PathComparer.ComparePathRelation(fa[i].Name, fs.Name, out _))
                         {
                             fa.RemoveAt(i--);
                             break;
@@ -170,15 +171,6 @@ namespace Sims4TrayImporter
             catch { }
 
             return new List<FolderSource>();
-        }
-
-        private static bool IsSameOrInside(string path, string parent)
-        {
-            var p = path.TrimEnd('/', '\\');
-            var q = parent.TrimEnd('/', '\\');
-            return p.Equals(q, StringComparison.InvariantCultureIgnoreCase) ||
-                   p.StartsWith(q + "\\", StringComparison.InvariantCultureIgnoreCase) ||
-                   p.StartsWith(q + "/", StringComparison.InvariantCultureIgnoreCase);
         }
         #endregion
 
@@ -215,7 +207,7 @@ namespace Sims4TrayImporter
             // diminish redundant search folders (inner folders and game directories)
             for (int i = 0; i < fa.Count; i++)
             {
-                if (fa.Take(i).Any(p => IsSameOrInside(fa[i], p)))
+                if (fa.Take(i).Any(p => PathComparer.ComparePathRelation(fa[i], p, out int relation) && relation >= 0))
                 {
                     fa.RemoveAt(i--);
                     continue;
@@ -223,7 +215,7 @@ namespace Sims4TrayImporter
 
                 foreach (var fs in ea)
                 {
-                    if (IsSameOrInside(fa[i], fs) || IsSameOrInside(fs, fa[i]))
+                    if (PathComparer.ComparePathRelation(fa[i], fs, out _))
                     {
                         fa.RemoveAt(i--);
                         break;
