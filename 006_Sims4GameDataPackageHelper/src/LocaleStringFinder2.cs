@@ -81,12 +81,7 @@ namespace Sims4.GameData.PackageHelper
 				}
 				catch { }
 			}
-			else
-			{
-				_currentCache = _localeCache[locale_code];
-			}
-			if (_currentCache != _localeCache[locale_code])
-				_currentCache = _localeCache[locale_code];
+			_currentCache = _localeCache[locale_code];
 
 			var strings = new string[localeKeys.Length];
 			if (_currentCache != null)
