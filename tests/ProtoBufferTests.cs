@@ -31,6 +31,35 @@ namespace Sims4TrayImporter.Tests
 
         [ProtoMember(6, ValueTypes.Bytes, Kind = LabelKinds.Repeated)]
         public byte[][] Blobs { get; set; }
+
+        [ProtoMember(7, ValueTypes.Enum, Kind = LabelKinds.Repeated)]
+        public List<SampleKind> Kinds { get; set; }
+    }
+
+    public enum SampleKind { None, Small, Large }
+
+    /// <summary>A plain class: its helpers are reflected, none is registered.</summary>
+    public class SamplePlain
+    {
+        [ProtoMember(1, ValueTypes.String)]
+        public string Name { get; set; }
+
+        [ProtoMember(2, ValueTypes.Int32, Kind = LabelKinds.Repeated)]
+        public List<int> Numbers { get; set; }
+
+        [ProtoMember(3, ValueTypes.Enum, Kind = LabelKinds.Repeated)]
+        public List<SampleKind> Kinds { get; set; }
+    }
+
+    /// <summary>A message on the older base class, whose helpers it lists itself.</summary>
+    public class SampleLegacy : ProtoMessage
+    {
+        public string Title { get; set; }
+
+        protected override ProtoFieldInfo[] CreateHelpers()
+        {
+            return new[] { new ProtoFieldInfo(2, ValueTypes.String, "Title") };
+        }
     }
 
     public class ProtoBufferTests
@@ -105,6 +134,38 @@ namespace Sims4TrayImporter.Tests
         {
             var msg = new SampleMessage { Packed = new[] { -1, 5 } };
             Assert.Equal(msg.Packed, ProtoFactory.CreateMessage<SampleMessage>(msg.Serialize()).Packed);
+        }
+
+        [Fact]
+        public void EnumListsAndPlainObjectsReadAndWriteBack()
+        {
+            var msg = new SampleMessage { Kinds = new List<SampleKind> { SampleKind.Large, SampleKind.Small } };
+            Assert.Equal(msg.Kinds, ProtoFactory.CreateMessage<SampleMessage>(msg.Serialize()).Kinds);
+
+            // A plain class is read before anything has built its helpers.
+            ProtoFactory.RemoveHelper(typeof(SamplePlain));
+            var ms = new MemoryStream();
+            using (var w = new ProtoWriter(ms))
+            {
+                w.WriteMessage(1, "plain");
+                w.WriteMessage(3, (int)SampleKind.Large, false, false);
+            }
+            var plain = ProtoFactory.CreateMessage<SamplePlain>(ms.ToArray());
+            Assert.Equal("plain", plain.Name);
+            Assert.Equal(SampleKind.Large, Assert.Single(plain.Kinds));
+
+            // Its null list is written as absent.
+            var again = ProtoFactory.CreateMessage<SamplePlain>(((MemoryStream)ProtoFactory.CreateStreamFromUnknown(plain)).ToArray());
+            Assert.Equal("plain", again.Name);
+            Assert.Null(again.Numbers);
+            Assert.Equal(SampleKind.Large, Assert.Single(again.Kinds));
+        }
+
+        [Fact]
+        public void NewLegacyMessageWritesItsFields()
+        {
+            var again = ProtoMessage.LoadFromStream<SampleLegacy>(new MemoryStream(new SampleLegacy { Title = "t" }.Serialize()));
+            Assert.Equal("t", again.Title);
         }
 
         [Fact]

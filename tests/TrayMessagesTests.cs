@@ -138,9 +138,9 @@ namespace Sims4TrayImporter.Tests
                 Assert.Equal(attributes, o.Attributes);
             });
 
-            // Read only: writing needs every required message of PersistableData set.
+            // A record holds only the payload its type selects.
+            ReadWriteBack<PersistenceMaster>(attributes, m =>
             {
-                var m = ProtoFactory.CreateMessage<PersistenceMaster>(attributes);
                 var d = Assert.Single(m.Data);
                 Assert.Equal(PersistenceMaster.PersistableData.DATA_TYPE.MannequinComponent, d.Type);
                 var s = d.PersistableData_PersistableMannequinComponent.SimInfoData;
@@ -151,7 +151,7 @@ namespace Sims4TrayImporter.Tests
                 Assert.Equal(1u, o.Category);
                 Assert.Equal(new ulong[] { 0x100, 0x200 }, o.Parts.Ids);
                 Assert.Equal(new uint[] { 5, 6 }, o.BodyTypesList.BodyTypes);
-            }
+            });
 
             var key = Pb(w => { w.WriteMessage(1, 0x319E4F1Du); w.WriteMessage(2, 0u); w.WriteMessage(3, 0x1234UL); });
             ReadWriteBack<ResourceKeyList>(Pb(w => { w.WriteMessage(1, key); w.WriteMessage(1, key); }), l =>

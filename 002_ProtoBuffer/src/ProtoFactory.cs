@@ -87,9 +87,9 @@ namespace ProtoBuffer
         {
             Type type = source.GetType();
             IProtoSupportSerialization src = source is IProtoSupportSerialization ? (IProtoSupportSerialization)source : null;
-            // Helpers supplied by the object take precedence over the registry. GetHelpers returns
-            // null for a type that was never registered or built by CreateHelpers.
-            ProtoFieldInfo[] helpers = src == null ? GetHelpers(type) : src.CreateHelpers() ?? GetHelpers(type);
+            // Helpers supplied by the object take precedence over the registry. CreateHelpers returns
+            // the registered helpers, or reflects them for a type that was never registered.
+            ProtoFieldInfo[] helpers = src == null ? CreateHelpers(type) : src.CreateHelpers() ?? CreateHelpers(type);
             PropertyAccessorCollection accessorCollection = PropertyAccessorCollection.Create(type);
 
             var lookup = helpers.ToLookup(k => k.number, v => v);
@@ -336,7 +336,7 @@ namespace ProtoBuffer
                                     // Enums go out as a plain varint, using the same flags as
                                     // Int32. The two bools select fixed width and zigzag, as the
                                     // SFixed and SInt cases show.
-                                    writer.WriteMessage(field.number, value as int[] ?? (value as List<int>).ToArray(), false, false, field.ispacked);
+                                    writer.WriteMessage(field.number, value as int[] ?? ((IList)value).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, field.ispacked);
                                     break;
                                 case ValueTypes.Fixed32:
                                     writer.WriteMessage(field.number, value as uint[] ?? (value as List<uint>).ToArray(), true, field.ispacked);
@@ -517,6 +517,7 @@ namespace ProtoBuffer
 
                     if (field.kind == LabelKinds.Repeated || field.ispacked)
                     {
+                        if (value == null) continue;
                         if (value is IList)
                         {
                             if ((field.kind == LabelKinds.Optional || field.kind == LabelKinds.Repeated) && (value == null || (value as IList).Count <= 0))
@@ -535,7 +536,7 @@ namespace ProtoBuffer
                                     writer.WriteMessage(field.number, value as double[] ?? (value as List<double>).ToArray(), field.ispacked);
                                     break;
                                 case ValueTypes.Enum:
-                                    writer.WriteMessage(field.number, value as int[] ?? (value as List<int>).ToArray(), false, false, field.ispacked);
+                                    writer.WriteMessage(field.number, value as int[] ?? ((IList)value).Cast<object>().Select(k => Convert.ToInt32(k)).ToArray(), false, false, field.ispacked);
                                     break;
                                 case ValueTypes.Fixed32:
                                     writer.WriteMessage(field.number, value as uint[] ?? (value as List<uint>).ToArray(), true, field.ispacked);
@@ -667,7 +668,7 @@ namespace ProtoBuffer
                 }
                 // For plain objects, unknown fields are taken from a property named
                 // UninterpretedFields, when one exists.
-                var messages = accessorCollection.GetPropertyValue<List<ProtoFieldResult>>("UninterpretedFields", message);
+                var messages = accessorCollection.GetProperty("UninterpretedFields")?.GetValue(message) as List<ProtoFieldResult>;
                 if (messages != null)
                     writer.WriteAllMessages(outStream, messages.ToArray());
             }

@@ -194,8 +194,8 @@ namespace ProtoBuffer.Serialization
     }
 
     /// <summary>
-    /// Only fields recorded in ProtoFields are written, so a newly created instance writes no
-    /// mapped fields.
+    /// Every helper field whose property is set is written, in helper order; a null property is
+    /// absent.
     /// </summary>
     public void Serialize(Stream stream)
     {
@@ -209,16 +209,16 @@ namespace ProtoBuffer.Serialization
       // The ShouldSerialize methods are looked up only once per call, and only when a non-default
       // property needs them.
       IEnumerable<MethodInfo> methods = null;
-      foreach (var coll_field in this.ProtoFields)
+      foreach (var help in dictFields.Values)
       {
-        ProtoFieldInfo help;
         PropertyInfo prop;
-        if (dictFields.TryGetValue(coll_field.number, out help)
-          && !string.IsNullOrEmpty(help.name)
+        if (!string.IsNullOrEmpty(help.name)
           && dictProps.TryGetValue(help.name, out prop))
         {
 
           object prop_val = prop.GetValue(this, null);
+          if (prop_val == null) continue;
+          var coll_field = new ProtoFieldResult(help.number << 3) { name = help.name };
 
           if (help.kind != LabelKinds.Required)
           {

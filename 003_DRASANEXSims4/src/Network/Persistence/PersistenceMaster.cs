@@ -78,130 +78,130 @@ namespace DRASANEX.Sims4.Network.Persistence {
             }
 
             /// <summary>
-            /// Each payload is marked Required, so serializing needs every one of them to be set,
-            /// not just the one that Type selects.
+            /// Each payload is Optional: a record holds the one that Type selects, and the others
+            /// are absent.
             /// </summary>
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21001, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21001, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableSimInfoAttributes PersistableData_PersistableSimInfoAttributes {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21002, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21002, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableStateComponent PersistableData_PersistableStateComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21003, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21003, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableRelationshipTracker PersistableData_PersistableRelationshipTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21004, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21004, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableRelationship PersistableData_PersistableRelationship {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21005, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21005, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableCommodityTracker PersistableData_PersistableCommodityTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21006, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21006, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableStatisticsTracker PersistableData_PersistableStatisticsTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21007, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21007, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableObjectPreferences PersistableData_PersistableObjectPreferences {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21008, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21008, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableCraftingComponent PersistableData_PersistableCraftingComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21009, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21009, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableObjectOwnership PersistableData_PersistableObjectOwnership {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21010, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21010, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableStereo PersistableData_PersistableStereo {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21011, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21011, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableInventoryItemComponent PersistableData_PersistableInventoryItemComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21012, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21012, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableLightingComponent PersistableData_PersistableLightingComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21013, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21013, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableEventDataTracker PersistableData_PersistableEventDataTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21014, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21014, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableNameComponent PersistableData_PersistableNameComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21015, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21015, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableStoredSimInfoComponent PersistableData_PersistableStoredSimInfoComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21016, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21016, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistablePregnancyTracker PersistableData_PersistablePregnancyTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21017, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21017, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableSimPermissions PersistableData_PersistableSimPermissions {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21018, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21018, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableTraitTracker PersistableData_PersistableTraitTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21019, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21019, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableCanvasComponent PersistableData_PersistableCanvasComponent {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21020, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21020, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableDeathTracker PersistableData_PersistableDeathTracker {
                 get;
                 set;
             }
 
-            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21021, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Required)]
+            [global::ProtoBuffer.Serialization.ProtoMemberAttribute(21021, global::ProtoBuffer.Serialization.ValueTypes.Message, Kind=global::ProtoBuffer.Serialization.LabelKinds.Optional)]
             public PersistableOwnableComponent PersistableData_PersistableOwnableComponent {
                 get;
                 set;
