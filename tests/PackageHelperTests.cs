@@ -70,11 +70,9 @@ namespace Sims4TrayImporter.Tests
                 Assert.Equal("mod", Read(finder.Find(T, 0, 2)));
                 // The broken file in Mods is passed over.
                 Assert.Null(finder.Find(T, 0, 4));
-                // FindAll does not catch open failures.
-                Assert.ThrowsAny<Exception>(() => finder.FindAll(T).ToList());
-                Directory.Delete(mod + ".d", true);
-                Directory.CreateDirectory(mod + ".d");
+                // FindAll passes over the broken file too, whether Find marked it or not.
                 Assert.Equal(new[] { "base", "delta", "mod" }, finder.FindAll(T).Select(Read).Distinct().OrderBy(s => s));
+                Assert.Equal(new[] { "base", "delta", "mod" }, new ResourceFinder().FindAll(T).Select(Read).Distinct().OrderBy(s => s));
             }
             finally { RemoveMod(mod); }
         }
@@ -91,6 +89,10 @@ namespace Sims4TrayImporter.Tests
                 // The second search reads the cached indexes.
                 Assert.Equal("mod", Read(finder.Find(T, 0, 2)));
                 Assert.Null(finder.Find(T, 0, 4));
+
+                // A masked search compares only the bits its mask holds.
+                var masked = Helper.FindResource(Path.GetDirectoryName(mod), T, 0, 3, null, null, ~1UL, Helper.SearchDefaultPath.None);
+                Assert.Equal(2UL, masked.indexEntry.FullInstance);
             }
             finally { RemoveMod(mod); }
         }

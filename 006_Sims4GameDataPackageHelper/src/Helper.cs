@@ -86,8 +86,9 @@ namespace Sims4.GameData.PackageHelper
             bool maskG = resourceGroupMask.HasValue;
             bool maskI = resourceIdMask.HasValue;
 
-            // A mask of all ones counts the same as no mask. This block and the two below only
-            // settle the mask flags.
+            // A mask of all ones counts the same as no mask. This block and the two below settle
+            // the mask flags and keep each mask in _resourceType, _resourceGroup and _resourceId
+            // (all ones when none is given).
             if (ruleT)
             {
                 if (maskT)
@@ -158,11 +159,18 @@ namespace Sims4.GameData.PackageHelper
 
                 ResourceReference resource = null;
 
+                // Each given field matches on the bits of its mask, so all-ones masks match exactly.
+                Func<Package, Package.IndexEntry?> find = p => p.Entries.Where(e => e.mnCompressionType != Package.CompressionType.DeletedRecord
+                    && (!ruleT || (e.mType & _resourceType) == (resourceType.Value & _resourceType))
+                    && (!ruleG || (e.mGroup & _resourceGroup) == (resourceGroup.Value & _resourceGroup))
+                    && (!ruleI || (e.FullInstance & _resourceId) == (resourceId.Value & _resourceId)))
+                    .Select(e => (Package.IndexEntry?)e).FirstOrDefault();
+
                 // The package that matched last is tried first, even if it lies outside the folder
                 // searched now. A hit here returns a reference whose pp is null.
                 if (lastPP != null)
                 {
-                    Package.IndexEntry? index = lastPP.sims4pp.Find(resourceType, resourceGroup, resourceId);
+                    Package.IndexEntry? index = find(lastPP.sims4pp);
                     if (index.HasValue)
                     {
                         resource = new ResourceReference(lastPP.filename, index.Value);
@@ -229,7 +237,7 @@ namespace Sims4.GameData.PackageHelper
                     // Each package that passes the name filter is opened in turn until one holds a
                     // match.
                     Package pp = Package.Open(filename);
-                    Package.IndexEntry? index = pp.Find(resourceType, resourceGroup, resourceId);
+                    Package.IndexEntry? index = find(pp);
 
                     if (index.HasValue)
                     {

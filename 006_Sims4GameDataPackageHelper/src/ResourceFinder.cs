@@ -334,13 +334,22 @@ namespace Sims4.GameData.PackageHelper
 				}
 			}
 
-			// Unlike Find, open failures are not caught here, and SearchPath and SearchPriority
-			// are ignored.
+			// As in Find, a file that fails to open is marked broken and passed over. Unlike Find,
+			// SearchPath and SearchPriority are ignored.
 			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Data", "Client"), "Client*Build*.package"))
 			{
-				if (!cache.ContainsKey(z))
+				if (!cache.ContainsKey(z) && !cache_broken.ContainsKey(z))
 				{
-					Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
+					Sims4.GameData.Package pk;
+					try
+					{
+						pk = Sims4.GameData.Package.Open(z);
+					}
+					catch
+					{
+						cache_broken[z] = "failed to load!";
+						continue;
+					}
 
 					cache[z] = pk.Entries;
 					outside_success = false;
@@ -387,9 +396,18 @@ namespace Sims4.GameData.PackageHelper
 			// Recurses through all of Delta, so pack folders of any name are included.
 			foreach (var z in Directory.EnumerateFiles(Path.Combine(GameInstallation.InstallDir, "Delta"), "Client*Build*.package", SearchOption.AllDirectories))
 			{
-				if (!cache.ContainsKey(z))
+				if (!cache.ContainsKey(z) && !cache_broken.ContainsKey(z))
 				{
-					Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
+					Sims4.GameData.Package pk;
+					try
+					{
+						pk = Sims4.GameData.Package.Open(z);
+					}
+					catch
+					{
+						cache_broken[z] = "failed to load!";
+						continue;
+					}
 
 					cache[z] = pk.Entries;
 
@@ -437,9 +455,18 @@ namespace Sims4.GameData.PackageHelper
 			{
 				foreach (var z in Directory.EnumerateFiles(f, "Client*Build*.package", SearchOption.AllDirectories))
 				{
-					if (!cache.ContainsKey(z))
+					if (!cache.ContainsKey(z) && !cache_broken.ContainsKey(z))
 					{
-						Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
+						Sims4.GameData.Package pk;
+						try
+						{
+							pk = Sims4.GameData.Package.Open(z);
+						}
+						catch
+						{
+							cache_broken[z] = "failed to load!";
+							continue;
+						}
 
 						cache[z] = pk.Entries;
 
@@ -486,9 +513,18 @@ namespace Sims4.GameData.PackageHelper
 
 			foreach (var z in Directory.EnumerateFiles(GameInstallation.UserDataModsDir, "*.package", SearchOption.AllDirectories))
 			{
-				if (!cache.ContainsKey(z))
+				if (!cache.ContainsKey(z) && !cache_broken.ContainsKey(z))
 				{
-					Sims4.GameData.Package pk = Sims4.GameData.Package.Open(z);
+					Sims4.GameData.Package pk;
+					try
+					{
+						pk = Sims4.GameData.Package.Open(z);
+					}
+					catch
+					{
+						cache_broken[z] = "failed to load!";
+						continue;
+					}
 
 					cache[z] = pk.Entries;
 					inside_success = false;
