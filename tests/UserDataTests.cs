@@ -188,6 +188,11 @@ namespace Sims4TrayImporter.Tests
                 var output = new MemoryStream();
                 Assert.True(Utility.Uncompress(new MemoryStream(Cat(U32(1), U32(packed.Length), packed)), output));
                 Assert.Equal(data, output.ToArray());
+                // The decompressor's own two-argument call, which reads the length prefix itself.
+                var snappy = Activator.CreateInstance(typeof(Utility).Assembly.GetType("Sims4.UserData.Compression.SnappyDecompressor"));
+                var args = new object[] { packed, null };
+                Assert.True((bool)snappy.GetType().GetMethod("Decompress", new[] { typeof(byte[]), typeof(byte[]).MakeByRefType() }).Invoke(snappy, args));
+                Assert.Equal(data, args[1]);
             }
         }
 
@@ -215,6 +220,10 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(new FileInfo(plain).Length + 24, new FileInfo(headed).Length);
             Assert.Equal(16, TrayImageUtility.ReadImage(plain).Width);
             Assert.Equal(16, Utility.LoadImageWithAlpha(headed).Height);
+            // The two-stream encoder writes what the decoder reads back.
+            var encoded = new MemoryStream();
+            Utility.EncodeStream(new MemoryStream(File.ReadAllBytes(plain)), encoded);
+            Assert.Equal(File.ReadAllBytes(plain), Utility.DecodeData(encoded.ToArray()));
 
             // A PNG with alpha is written as a JPEG with an ALFA mask; every reader gives the alpha back.
             string masked = Path.Combine(dir, "masked.bpi");

@@ -455,8 +455,9 @@ namespace Sims4.UserData
 		/// <param name="input">The input stream of content</param>
 		/// <param name="output">The output stream of the encoded result.</param>
 		public static void EncodeStream(Stream input, Stream output) {
-			Stream encoder = CreateEncoderStream(input);
-			encoder.CopyTo(output);
+			using (Stream encoder = CreateEncoderStream(output)) {
+				input.CopyTo(encoder);
+			}
 		}
 
 		/// <summary>
@@ -531,9 +532,8 @@ namespace Sims4.UserData
 		/// <remarks>Images with alpha channels are usually composite images containing the "visible" image followed by the alpha image data when the format is unknown to the internal renders (e.g. the jpeg with custom headers).</remarks>
 		/// <returns></returns>
 		public static Image LoadImageWithAlpha(string filename) {
-			using (FileStream input = File.OpenRead(filename)) {
-				return LoadImageWithAlpha(input);
-			}
+			// A plain JPEG's bitmap keeps reading its stream, so the file is read into memory.
+			return LoadImageWithAlpha(new MemoryStream(File.ReadAllBytes(filename)));
 		}
 
 		/// <summary>
@@ -843,7 +843,7 @@ namespace Sims4.UserData
 			public bool Decompress(byte[] compressed, out byte[] uncompressed) {
 				int lengthLength, length;
 				if (ReadUncompressedLength(compressed, 0, out length, out lengthLength)) {
-					if (Decompress(compressed, lengthLength, compressed.Length, length, out uncompressed)) {
+					if (Decompress(compressed, lengthLength, compressed.Length - lengthLength, length, out uncompressed)) {
 						return true;
 					}
 				} else {
