@@ -114,5 +114,25 @@ namespace Sims4TrayImporter.Tests
             Assert.Equal(new ulong[] { 0xCD01, 0xCD02, 0xCD03 }, refs.Select(r => r.Key.Instance).OrderBy(i => i));
             Assert.All(refs, r => Assert.Equal(cc, r.Location));
         }
+
+        [Fact]
+        public void FolderNodesAndGroupsMatchWholeNames()
+        {
+            string mods = TestGame.NewTempDir();
+            var root = new FolderSource(mods, FolderOrigin.UserMods);
+            var hair = root.Intersect(Path.Combine(mods, "Hair"));
+            Assert.Equal("Hair", hair.Name);
+            Assert.Equal(Path.Combine(mods, "Hair"), hair.FullName);
+            Assert.Equal(FolderOrigin.UserMods, hair.Origin);
+            Assert.Equal(FolderOrigin.None, root.Intersect(mods + "2").Origin);
+
+            // A group set by index is then found by its own name, and the one it replaced is not.
+            var groups = new CCList().Groups;
+            groups.AddRange(CCList.CreateDefaultGroups());
+            var internals = new CCGroup(CCGroupCategory.Internals);
+            groups[0] = internals;
+            Assert.Same(internals, groups[CCGroup.InternalsName]);
+            Assert.Null(groups["Mods - Matched"]);
+        }
     }
 }

@@ -86,12 +86,16 @@ namespace Sims4TrayImporter
 			}
 
 			/// <summary>
-			/// Setting by index leaves the hash map untouched, so the stored index still belongs to
-			/// the old element's hash.
+			/// Setting by index moves the slot in the hash map from the old element's hash to the
+			/// new one's.
 			/// </summary>
 			public CCGroup this[int index] {
 				get { return _innerItems[index]; }
-				set { _innerItems[index] = value; }
+				set {
+					_innerHashes.Remove(_innerItems[index].GetHashCode());
+					_innerItems[index] = value;
+					_innerHashes[value.GetHashCode()] = index;
+				}
 			}
 
 			/// <summary>
@@ -283,7 +287,11 @@ namespace Sims4TrayImporter
 
 			public CCItem this[int index] {
 				get { return _innerItems[index]; }
-				set { _innerItems[index] = value; }
+				set {
+					_innerHashes.Remove(_innerItems[index].GetHashCode());
+					_innerItems[index] = value;
+					_innerHashes[value.GetHashCode()] = index;
+				}
 			}
 
 			public CCItem this[string name] {

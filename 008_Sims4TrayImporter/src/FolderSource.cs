@@ -1,4 +1,5 @@
 using Sims4.GameInfos;
+using Sims4TrayImporter.Helpers;
 using Sims4.UserData;
 using System;
 using System.Diagnostics;
@@ -61,23 +62,23 @@ namespace Sims4TrayImporter
 
         /// <summary>
         /// When path lies under this folder, returns a child node for the remaining part of the
-        /// path. Otherwise it returns a new root with no origin. The comparison is a plain prefix
-        /// match that ignores case, so "Mods2" counts as lying under "Mods".
+        /// path. Otherwise it returns a new root with no origin. The comparison goes by whole
+        /// folder names and ignores case, so "Mods2" does not lie under "Mods".
         /// </summary>
         public FolderSource Intersect(string path)
         {
             string fullName = FullName;
-            if (!path.StartsWith(fullName, StringComparison.InvariantCultureIgnoreCase))
+            if (!PathComparer.ComparePathRelation(path, fullName, out int relation) || relation < 0)
             {
                 return new FolderSource(path, FolderOrigin.None);
             }
-            if (path.Length == fullName.Length)
+            if (relation == 0)
             {
                 return this;
             }
-            // The remainder keeps its leading separator. For example, "C:\Mods\Hair" under
-            // "C:\Mods" gives the name "\Hair", so FullName then contains a doubled separator.
-            return new FolderSource(path.Substring(fullName.Length), this);
+            // The remainder loses its leading separator. For example, "C:\Mods\Hair" under
+            // "C:\Mods" gives the name "Hair".
+            return new FolderSource(path.Substring(fullName.Length).TrimStart('\\', '/'), this);
         }
 
         public string Name { get; }

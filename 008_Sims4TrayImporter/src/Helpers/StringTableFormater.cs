@@ -129,8 +129,8 @@ namespace Sims4TrayImporter.Helpers {
 			}
 
 			public string Name => _simData == null ? "<none>" : _simData.HouseholdName;
-			public string LastName => _simData == null ? "<none>" : _simData.FirstName;
-			public string FirstName => _simData == null ? "<none>" : _simData.LastName;
+			public string LastName => _simData == null ? "<none>" : _simData.LastName;
+			public string FirstName => _simData == null ? "<none>" : _simData.FirstName;
 			public SimGender Gender => (SimGender)(_simData?.Gender ?? (uint)SimGender.Male);
 			public SimAge Age => (SimAge)(_simData?.Age ?? (uint)SimAge.YoungAdult);
 		}
